@@ -1,0 +1,118 @@
+using PELTERA.STAN_Print.Common;
+using PSRKCommon2;
+using PELTERA.STAN_Print.Reports;
+using PELTERA.STAN_Print.Utils;
+using PELTERA.STAN_Print.Utils.Exp;
+using PELTERA.STAN_Print.Utils.Exp.STAN;
+using PELTERA.STAN_Print.Utils.Exp.Tmp;
+using PELTERA.STAN_Print.Utils.Stan.EnvUtils;
+
+using PELTERA.Post;
+using PELTERA.Post.AxisLib;
+using PELTERA.Post.AxisLib.vm;
+using PELTERA.Post.Model;
+using PELTERA.STAN_Print.Model;
+
+using PELTERA.Stan.StanForm;
+using PELTERA.Stan.Utils;
+
+using PELTERA.Post.Model.Loads;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+
+
+namespace PELTERA.STAN_Print
+{
+	/// <summary>
+	/// Lets the user edit the Y grid axes, merges the edits into NrPost by axis number and saves
+	/// the axis file.
+	/// </summary>
+	public class OutputCommand_Cmd6: Commands.CommandBase
+	{
+		public OutputCommand_Cmd6() { }
+
+		public override bool Do()
+		{
+			var manager = Manager.GetInstance();
+			var printTarget = manager.StanModel.Control.Prop4;
+			NrPost post = NrPost.GetInstance();
+
+			List<AxisItem> items = new List<AxisItem>();
+
+
+			foreach (var item in post.AxisYs)
+			{
+				items.Add(new AxisItem(AxisType.AxisY, item.No, item.Text, item.Coord, item.IsPrint, item.PaperSize, item.ConsiderRange));
+			}
+
+
+			using (EditAxisForm frm = new EditAxisForm(AxisType.AxisY, printTarget))
+			{
+				frm.SetAxes(items);
+				if (frm.ShowDialog() == DialogResult.OK)
+				{
+					items = frm.GetAxes();
+
+
+					// 削除
+					for (int i = 0; i < post.AxisYs.Count; i++)
+					{
+						int number = post.AxisYs[i].No;
+						var find = items.Where(p => p.Number == number);
+						if (find.Count() == 0)
+						{
+							post.AxisYs.RemoveAt(i);
+							i--;
+						}
+					}
+
+					// 更新
+					foreach (var editAxis in items)
+					{
+						var item = post.AxisYs.FirstOrDefault(p => p.No == editAxis.Number);
+						if (item == null)
+						{
+							item = new NrAxis();
+							item.Dir = eDirection.Y;
+							item.No = editAxis.Number;
+							post.AxisYs.Add(item);
+						}
+						item.Text = editAxis.Name.Trim();
+						item.Coord = editAxis.Coord;
+						item.IsPrint = editAxis.IsPrint;
+						item.PaperSize = editAxis.PaperSize;
+						item.ConsiderRange = editAxis.ConsiderRange;
+					}
+
+					// fLev請求に合わせてリセット
+					post.StressStreets = new List<NrStreetPrint>();
+					post.TestStreets = new List<NrStreetPrint>();
+
+					var csv = new Utils.AxisLib.AxisFileWriter();
+
+
+					// A failed save only shows a message; the in-memory edits are kept and the
+					// command still returns true.
+					if (csv.SaveFile(manager) == false)
+					{
+						MessageBox.Show("通り軸、部材ファイルデータのファイル出力処理時エラーが発生しました。");
+
+					}
+				}
+			}
+
+			// When the dialog is cancelled, this traces the unedited copies.
+			foreach (var item in items)
+			{
+				var t = item.Name;
+				var p = item.PaperSize;
+				System.Diagnostics.Trace.WriteLine(item.dump());
+			}
+
+			return true;
+		}
+	}
+}

@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using PELTERA.Stan;
+using PELTERA.Stan.Convert;
+
+namespace PELTERA.STAN_Print
+{
+    //  部材リストファイル
+    internal static class SetMemberLSTFile
+    {
+        //  部材リストファイルの読み込み
+        public static bool Exec(
+            string stanDataFilePath, NrResult nrResult, StanModel model)
+        {
+            // Reads the normal member list and then the fire one into nrResult. Each missing file
+            // ends the read early but still returns true, so the fire file is only read when the
+            // normal file exists.
+            string fileName;
+
+            fileName = stanDataFilePath + Common.M_W_MemberLST_EXT;
+            if (!System.IO.File.Exists(fileName)) { return true; }
+
+            // The normal pass runs first because it clears SectionVerificationts. The fire pass
+            // that follows only appends to the list.
+            setNrResult(
+                MR_W_MenberLSTFileManager.ReadMR_W_MemberLSTFile(fileName),
+                nrResult, model, false);
+
+            fileName = stanDataFilePath + Common.M_W_MemberLST_burn_EXT;
+            if (!System.IO.File.Exists(fileName)) { return true; }
+
+            setNrResult(
+                MR_W_MenberLSTFileManager.ReadMR_W_MemberLSTFile(fileName),
+                nrResult, model, true);
+
+            return true;
+        }
+
+        /// <summary>StanModel から削除したので必要なものを復活
+        /// </summary>
+        private static void setNrResult(
+            MR_W_MemberLSTFile memberLSTFile,
+            NrResult nrResult, StanModel stanModel, bool isburn)
+        {
+            // Only the normal pass clears the list. Clearing on the fire pass would drop the
+            // normal results read just before it.
+            if (!isburn) { nrResult.SectionVerificationts.Clear(); }
+
+            foreach (KeyValuePair<MR_W_MemberKey, MR_W_MemberLSTData> pair 
+                in memberLSTFile.MR_W_MemberLSTDataDic)
+            {
+                MR_W_MemberKey key = pair.Key;
+                MR_W_MemberLSTData data = pair.Value;
+
+                eLoadCase loadCase;
+                if (isburn)
+                {
+                    loadCase = eLoadCase.Burn;
+                }
+                else
+                {
+                    // Records whose analysis case maps to NotLoadCase are skipped, so they never
+                    // reach the print result.
+                    loadCase = NrCalcUtility.GeteAnalysisCase(stanModel, key.AnalysisCase);
+                    if (loadCase == eLoadCase.NotLoadCase) { continue; }
+                }
+
+                // The signed combined stress is split by sign. Zero or positive goes to
+                // compression, negative goes to tension, and the unused side is set to 0. For
+                // example, σct = -3.2 gives Sigma_c = 0 and Sigma_t = -3.2, and the tension value
+                // keeps its minus sign.
+                double sigma_c = 0.0 <= data.σct ? data.σct : 0.0;
+                double sigma_t = 0.0 > data.σct ? data.σct : 0.0;
+                NrSectionVerification memberStress
+                    = new NrSectionVerification();
+
+                memberStress.MemberNum = key.MemberNo;
+                memberStress.LoadCase = loadCase;
+                memberStress.Lkx = data.Lk;
+                memberStress.Lky = data.Lk_orthogonal;
+                memberStress.Lambdax = data.λ;
+                memberStress.Etax = data.η;
+
+                memberStress.Sigma_c = sigma_c;
+                memberStress._f_c = data.fc;
+                memberStress.Ratio_c = data.αc;
+
+                memberStress.Sigma_t = sigma_t;
+                memberStress._f_t = data.ft;
+                memberStress.Ratio_t = data.αt;
+
+                memberStress.Sigma_b = data.σb;
+                memberStress._f_b = data.fb;
+                memberStress.Ratio_b = data.αb;
+
+                memberStress.Sigma_s = data.τ;
+                memberStress._f_s = data.fs;
+                memberStress.Ratio_s = data.αs;
+
+                memberStress.Ratio_b_c = data.αcb;
+                memberStress.Ratio_b_t = data.αtb;
+
+                nrResult.SectionVerificationts.Add(memberStress);
+            }
+        }
+    }
+}

@@ -114,6 +114,15 @@ public static partial class Monads
       return App.MaybeBuilderHost.Builder;
     }
   }
+
+  /// <summary>
+  /// The option computation expression: None (null) stops the chain, Some passes its value on.
+  /// </summary>
+  [Serializable]
+  public sealed class MaybeBuilder
+  {
+    public FSharpOption<U> Bind<T, U>(FSharpOption<T> m, FSharpFunc<T, FSharpOption<U>> f) => m == null ? null : f.Invoke(m.Value);
+  }
 }
 
 namespace App

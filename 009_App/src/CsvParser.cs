@@ -176,7 +176,8 @@ public static partial class CsvParser
     /// </summary>
     public static global::CsvParser.CsvTable parse(string path)
     {
-        global::System.IO.StreamReader sr = new global::System.IO.StreamReader(path);
+        // The files are written in Shift-JIS by the section tool, so they are read in it too.
+        global::System.IO.StreamReader sr = new global::System.IO.StreamReader(path, global::System.Text.Encoding.GetEncoding("shift_jis"));
         // "\r\n" is listed before "\n" so Windows line endings split as a single break rather than
         // leaving a stray "\r". Empty entries are kept, but the line classifier then drops lines
         // with no content.

@@ -1,8 +1,6 @@
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using SDesign;
-using RunUtils = AppUtilities.RunUtils;
 
 /// <summary>
 /// Entry point that pairs property rows with load cases by member number, section position and

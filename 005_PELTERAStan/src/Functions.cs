@@ -1,5 +1,4 @@
 using System;
-using PELTERA.Stan.Properties;
 
 
 namespace PELTERA.Stan {

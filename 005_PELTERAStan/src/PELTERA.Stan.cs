@@ -392,6 +392,8 @@ namespace PELTERA.Stan
         public static readonly string PLM_EXT = ".PLM";
         public static readonly string M_INPUT_EXT = "_M_input.dam";
         public static readonly string M_W_PS_OUT_EXT = "_M_W_PS_OUT.csv";
+        public static readonly string M_W_MemberLST_EXT = "_M_W_MemberLST.csv";
+        public static readonly string M_W_MemberLST_burn_EXT = "_M_W_MemberLST_burn.csv";
         /// <summary>
         /// Result files are read with this encoding; the Japanese markers in them depend on it.
         /// </summary>
@@ -455,6 +457,79 @@ namespace PELTERA.Stan
                 oMR_W_MemberLSTFile.MR_W_MemberLSTDataDic.Add(key, mr);
             }
             return oMR_W_MemberLSTFile;
+        }
+    }
+
+    public class MR_W_MemberLSTFile
+    {
+        public Dictionary<MR_W_MemberKey,MR_W_MemberLSTData> MR_W_MemberLSTDataDic { get; set; }
+
+        public MR_W_MemberLSTFile()
+        {
+            // The comparer is needed because MR_W_MemberKey does not override Equals or
+            // GetHashCode; without it lookups would compare references.
+            MR_W_MemberLSTDataDic = new Dictionary<MR_W_MemberKey, MR_W_MemberLSTData>(new MR_W_MemberKeyComparer());
+        }
+    }
+
+    public class MR_W_MemberLSTData
+    {
+        public double Lk { get; set; }
+        public double Lk_orthogonal { get; set; }
+        public double λ { get; set; }
+        public double η { get; set; }
+        public double fb { get; set; }
+        public double fc { get; set; }
+        public double fs { get; set; }
+        public double ft { get; set; }
+        public double αb { get; set; }
+        public double αc { get; set; }
+        public double αcb { get; set; }
+        public double αs { get; set; }
+        public double αt { get; set; }
+        public double αtb { get; set; }
+        public double σb { get; set; }
+        public double σct { get; set; }
+        public double τ { get; set; }
+
+        public MR_W_MemberLSTData()
+        {
+
+        }
+    }
+
+    public class MR_W_MemberKey
+    {
+        public int MemberNo { get; private set; }
+        public MemberTrussType MemberTrussType { get; private set; }
+        public string SectionName { get; private set; }
+        public int AnalysisCase { get; private set; }
+        public MR_W_MemberKey(
+            int memberNo,
+            MemberTrussType memberTrussType,
+            string sectionName,
+            int analysisCase)
+        {
+            this.MemberNo = memberNo;
+            this.MemberTrussType = memberTrussType;
+            this.SectionName = sectionName;
+            this.AnalysisCase = analysisCase;
+        }
+    }
+
+    class MR_W_MemberKeyComparer : IEqualityComparer<MR_W_MemberKey>
+    {
+        public bool Equals(MR_W_MemberKey x, MR_W_MemberKey y)
+        {
+            return x.MemberNo == y.MemberNo && x.MemberTrussType == y.MemberTrussType
+                && x.SectionName == y.SectionName && x.AnalysisCase == y.AnalysisCase;
+        }
+
+        public int GetHashCode(MR_W_MemberKey obj)
+        {
+            // Hashes the same four fields Equals compares, so equal keys always share a hash.
+            var objStr = $"{obj.MemberNo},{obj.MemberTrussType},{obj.SectionName},{obj.AnalysisCase}";
+            return objStr.GetHashCode();
         }
     }
 

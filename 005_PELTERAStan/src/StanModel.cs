@@ -924,4 +924,84 @@ namespace PELTERA.Stan
         public Double? M2 { get; set; }
         public Double? M3 { get; set; }
     }
+
+    public class StanModel_F_Member
+    {
+        public Int32   MemberNo      { get; set; }
+        public Int32   LengthType    { get; set; }
+        public Int32   LoadType      { get; set; }
+        public Int32   Direction     { get; set; }
+        public Double  Magnification { get; set; }
+        public String  UnitLoadName  { get; set; }
+        public Double  UnitLoad      { get; set; }
+        public Double? P1 { get; set; }
+        public Double? P2 { get; set; }
+        public Double? P3 { get; set; }
+        public Double? P4 { get; set; }
+        public Double? P5 { get; set; }
+        public Double? P6 { get; set; }
+        public Double? SizeI { get; set; }
+        public Double? SizeJ { get; set; }
+    }
+
+    public class StanModel_Plane_Load
+    {
+        public Int32  PlaneNo                { get; set; }
+        public Int32  LoadTransmissionFormat { get; set; }
+        public Int32  Direction              { get; set; }
+        public Int32  Partition              { get; set; }
+        public String UnitLoadName           { get; set; }
+        public String BeamUnitLoadName       { get; set; }
+        public Int32  N1 { get; set; }
+        public Int32  N2 { get; set; }
+        public Int32  N3 { get; set; }
+        public Int32  N4 { get; set; }
+    }
+
+    public class StanModel_Calculation_Case
+    {
+        public List<StanModel_LoadCase> LoadCases;
+
+        public int    No         { get; set; }
+        public string Name       { get; set; }
+        public int    BoundaryNo { get; set; }
+        public int    UpliftType { get; set; }
+
+        public StanModel_Calculation_Case()
+        {
+            LoadCases = new List<StanModel_LoadCase>();
+        }
+    }
+
+    /// <summary>
+    /// A null factor means none was given for the load.
+    /// </summary>
+    public class StanModel_LoadCase
+    {
+        public Int32   LoadNo        { get; set; }
+        public Double? Magnification { get; set; }
+    }
+
+    public class StanModel_F_Data
+    {
+        public List<StanModel_F_Data_Floor> Floors;
+
+        public int CalculationMethod { get; set; }
+        public int CaseNoX           { get; set; }
+        public int CaseNoY           { get; set; }
+        public int CaseNoGravity     { get; set; }
+
+        public StanModel_F_Data()
+        {
+            Floors = new List<StanModel_F_Data_Floor>();
+        }
+    }
+
+    public class StanModel_F_Data_Floor
+    {
+        public Int32?  NodeNo      { get; set; }
+        public Double? CoordinateZ { get; set; }
+        public Double? GravityX    { get; set; }
+        public Double? GravityY    { get; set; }
+    }
 }

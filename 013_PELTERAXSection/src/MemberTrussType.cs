@@ -1,4 +1,4 @@
-namespace PELTERA.XSection {
+namespace PELTERA {
     public enum MemberTrussType {
         /// <summary>
         /// Zero is an ordinary member, one a truss.

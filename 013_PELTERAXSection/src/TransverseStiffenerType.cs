@@ -1,4 +1,4 @@
-namespace PELTERA.XSection {
+namespace PELTERA {
     /// <summary>
     /// 横補剛の種類
     /// </summary>

@@ -1,4 +1,4 @@
-namespace PELTERA.Stan.Convert {
+namespace PELTERA {
 
     /// <summary>
     /// 荷重ケース enum

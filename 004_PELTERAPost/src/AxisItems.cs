@@ -342,4 +342,34 @@ namespace PELTERA.Post
       return false;
     }
   }
+
+  //----------------------------------------------------------
+  /// <summary>
+  /// The street an axis item belongs to; written to the axis file as its integer value.
+  /// </summary>
+  public enum AxisType
+  {
+    X,
+    Y,
+    Z,
+    File,
+    None,
+  }
+
+  //----------------------------------------------------------
+  /// <summary>
+  /// Page layout on the sheet; written to the axis file as its integer value.
+  /// </summary>
+  public enum PaperSizeType
+  {
+    A4L,
+    A4P,
+    A3L,
+    A3P,
+    A4Lx2H,
+    A4Lx2V,
+    A3Lx2H,
+    A4Px2V,
+    A4Px2H,
+  }
 }

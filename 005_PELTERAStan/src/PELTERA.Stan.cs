@@ -410,6 +410,14 @@ namespace PELTERA.Stan
         public static readonly int INDX_I_MZ = 7;
         public static readonly int INDX_J_MY = 12;
         public static readonly int INDX_J_MZ = 13;
+        /// <summary>
+        /// How the host runs the print commands: stress values or test (check) values.
+        /// </summary>
+        public enum AppMode
+        {
+            PrintNormal,
+            PrintTestValue,
+        }
     }
 
     public static class MR_W_MenberLSTFileManager

@@ -1,26 +1,15 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Action = PELTERA.STAN_Print.Common.Action;
 
 using PELTERA.STAN_Print;
 using PELTERA.STAN_Print.Commands;
-using PELTERA.STAN_Print.Reports;
-using PELTERA.STAN_Print.Views;
-using PELTERA.STAN_Print.Design;
-using PELTERA.STAN_Print.Utils.LevelConvert;
 
 
 using PELTERA.Stan;
 using PELTERA.Stan.Convert;
-using PELTERA.Stan.Manager;
-using PELTERA.Stan.StanForm;
-using PELTERA.Stan.STANFiles;
-using PELTERA.Stan.Things;
 
-using PSRKCommon2;
 using PELTERA.Post;
-using PELTERA.Stan.Reports;
 
 namespace PELTERA.STAN_Print
 {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using PELTERA.Stan.BO;
 using PELTERA.Stan.Convert;
 
 namespace PELTERA.Stan.Convert

@@ -3,8 +3,6 @@ using System.IO;
 
 namespace PELTERA.Stan.Convert
 {
-    using DynamicData;
-    using BO;
 
     /// <summary>
     /// Stan振り分け計算のPltファイルの取込実行クラス

@@ -1116,7 +1116,7 @@ namespace PELTERA.Stan.Convert
             // For X, the wall-face symbols take the sign of the flag and the side-wall symbols the
             // opposite sign. Any other direction swaps both. Flags other than ±1, and symbols not
             // listed here such as the roof ones, keep 1.0.
-            if (dir == eDirection.X_Direction)
+            if (dir == eDirection.X)
             {
                 if ((symbol == "sWWF" || symbol == "rWWF" || symbol == "sLWF" || symbol == "rLWF"))
                 {

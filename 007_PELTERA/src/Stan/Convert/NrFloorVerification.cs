@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PELTERA.Stan.BO;
 
 namespace PELTERA.Stan.Convert
 {

@@ -1,4 +1,3 @@
-using PELTERA.Stan.BO;
 using PELTERA.Stan.Convert;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PELTERA.Stan.BO;
 using PELTERA.Stan.Convert;
 
 namespace PELTERA.Stan.Convert

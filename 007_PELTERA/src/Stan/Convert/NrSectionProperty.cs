@@ -1,5 +1,4 @@
 using System;
-using PELTERA.Stan.BO;
 
 namespace PELTERA.Stan.Convert
 {

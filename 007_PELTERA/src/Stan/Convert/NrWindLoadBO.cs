@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PELTERA.Stan.BO;
 
 namespace PELTERA.Stan.Convert
 {

@@ -611,7 +611,7 @@ namespace PELTERA.Stan.Convert
                         post.JointVerificationts.Add(jVerification.MemberNum, new Dictionary<int, string>());
                     }
 
-                    if (jVerification.ijTan == eItanOrJtan.itan)
+                    if (jVerification.ijTan == eijTan.Itan)
                     {
                         iNodeNum = GetMemberItanNodeNum(jVerification.MemberNum);
                     }

@@ -447,8 +447,8 @@ namespace PELTERA.Stan
                         m_Section.HX = Util.ParseDoubleOrNull(lineArr[++idxCount]);
                         m_Section.BX = Util.ParseDoubleOrNull(lineArr[++idxCount]);
                         m_Section.TwX = Util.ParseDoubleOrNull(lineArr[++idxCount]);
-                        m_Section.TfX = Util.ParseIntOrNull(lineArr[++idxCount]);
-                        m_Section.RX = Util.ParseIntOrNull(lineArr[++idxCount]);
+                        m_Section.TfX = Util.ParseDoubleOrNull(lineArr[++idxCount]);
+                        m_Section.RX = Util.ParseDoubleOrNull(lineArr[++idxCount]);
                         m_Section.Prop28 = Util.ParseDoubleOrNull(lineArr[++idxCount]);
                         m_Section.Prop29 = Util.ParseDoubleOrNull(lineArr[++idxCount]);
                         m_Section.Prop30 = int.Parse(lineArr[++idxCount]);

@@ -92,13 +92,17 @@ namespace PELTERA.STAN_Print
                 }
 
 
-                // No message is shown here; any text left in errorMsg is reported by the check at
-                // the end of the method.
+                // The message shown is the text the step left in errorMsg.
                 ConvertAnalysisBatch_ImportStanPltFile action2 = new ConvertAnalysisBatch_ImportStanPltFile();
                 if (!action2.Run(ref errorMsg, ref nrResult, stanPath, stan))
                 {
+                    MessageBox.Show(errorMsg);
                     return false;
                 }
+
+                // The wood member lists that XSection writes beside the model fill the section
+                // checks; the plt step above has just replaced nrResult, so they follow it.
+                SetMemberLSTFile.Exec(stanPath, nrResult, stan);
 
 
                 //------------------  post data ------------------

@@ -59,10 +59,9 @@ namespace PELTERA.Stan.Convert
            eElementType elementType = eElementType.Member;
             int memberNum = 1;
             #region 梁部材
-            // The file is read as one flat sequence: the first result.MemberNum records are
-            // members, the next result.TrussNum are walls, and the rest are trusses. For example,
-            // with MemberNum 3 and TrussNum 2, records 1 to 3 are members, 4 and 5 are walls, and
-            // 6 onward are trusses.
+            // The file is read as one flat sequence, members then trusses as XSection writes it:
+            // the first result.MemberNum records are members and the rest are trusses. For
+            // example, with MemberNum 3, records 1 to 3 are members and 4 onward are trusses.
             foreach (PLMData dat in plmFile.Datas)
             {
                 // A null record still advances the counter below, so it keeps its slot in the
@@ -97,7 +96,7 @@ namespace PELTERA.Stan.Convert
                         if (memberNum > result.MemberNum)
                         {
                             memberNum = 1;
-                            elementType = eElementType.Wall;
+                            elementType = eElementType.Truss;
                         }
                         break;
                     case eElementType.Wall:
@@ -150,7 +149,7 @@ namespace PELTERA.Stan.Convert
                         if (memberNum > result.MemberNum)
                         {
                             memberNum = 1;
-                            elementType = eElementType.Wall;
+                            elementType = eElementType.Truss;
                         }
                         break;
                     case eElementType.Wall:

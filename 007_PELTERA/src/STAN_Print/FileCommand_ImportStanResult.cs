@@ -1,26 +1,15 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Action = PELTERA.STAN_Print.Common.Action;
 
 using PELTERA.STAN_Print;
 using PELTERA.STAN_Print.Commands;
-using PELTERA.STAN_Print.Reports;
-using PELTERA.STAN_Print.Views;
-using PELTERA.STAN_Print.Design;
-using PELTERA.STAN_Print.Utils.LevelConvert;
 
 
 using PELTERA.Stan;
 using PELTERA.Stan.Convert;
-using PELTERA.Stan.Manager;
-using PELTERA.Stan.StanForm;
-using PELTERA.Stan.STANFiles;
-using PELTERA.Stan.Things;
 
-using PSRKCommon2;
 using PELTERA.Post;
-using PELTERA.Stan.Reports;
 
 namespace PELTERA.STAN_Print
 {
@@ -103,13 +92,17 @@ namespace PELTERA.STAN_Print
                 }
 
 
-                // No message is shown here; any text left in errorMsg is reported by the check at
-                // the end of the method.
+                // The message shown is the text the step left in errorMsg.
                 ConvertAnalysisBatch_ImportStanPltFile action2 = new ConvertAnalysisBatch_ImportStanPltFile();
                 if (!action2.Run(ref errorMsg, ref nrResult, stanPath, stan))
                 {
+                    MessageBox.Show(errorMsg);
                     return false;
                 }
+
+                // The wood member lists that XSection writes beside the model fill the section
+                // checks; the plt step above has just replaced nrResult, so they follow it.
+                SetMemberLSTFile.Exec(stanPath, nrResult, stan);
 
 
                 //------------------  post data ------------------

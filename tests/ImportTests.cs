@@ -28,7 +28,10 @@ namespace Tests
             Console.SetOut(output);
             try
             {
-                return (global::Host.Program.Main(args), output.ToString());
+                using (Dialogs.AnswerMessageBoxes())
+                {
+                    return (global::Host.Program.Main(args), output.ToString());
+                }
             }
             finally
             {
@@ -150,7 +153,7 @@ namespace Tests
             var output = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(output);
-            using (global::Host.Program.AnswerMessageBoxes())
+            using (Dialogs.AnswerMessageBoxes())
             {
                 model = new StanDataFileReader_v11(new StanModel()).ReadFile(dat);
             }

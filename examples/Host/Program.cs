@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PELTERA;
 using PELTERA.Post;
@@ -20,40 +19,12 @@ namespace Host
         [STAThread]
         public static int Main(string[] args)
         {
-            using (AnswerMessageBoxes())
+            if (args.Length >= 2 && args[0] == "import")
             {
-                if (args.Length >= 2 && args[0] == "import")
-                {
-                    return Import(args[1], args.Length >= 3 && args[2] == "test") ? 0 : 1;
-                }
+                return Import(args[1], args.Length >= 3 && args[2] == "test") ? 0 : 1;
             }
             Console.Error.WriteLine("usage: Host.exe import <file.dat> [test]");
             return 2;
-        }
-
-        /// <summary>
-        /// Nobody sits at the screen of this host (it runs under xvfb), so it answers each message
-        /// box the code shows: the text goes to standard output as "message: ..." and the box is
-        /// closed. The timer ticks inside the message box's own modal loop. Mono keeps the text
-        /// of its message box form in the field msgbox_text.
-        /// </summary>
-        public static IDisposable AnswerMessageBoxes()
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text != null)
-                    {
-                        Console.WriteLine("message: " + text.GetValue(form));
-                        form.Close();
-                    }
-                }
-            };
-            timer.Start();
-            return timer;
         }
 
         /// <summary>

@@ -36,6 +36,8 @@ namespace PELTERA.Post
             // separate from the per-axis member symbols.
             WallSymbols = new Dictionary<int, string>();
             WallMagnitudes = new Dictionary<int, double>();
+            TrussDatas = new Dictionary<int, List<int>>();
+            TrussSymbols = new Dictionary<int, string>();
             LoadCaseNames = new Dictionary<int, string>();
             MemberAxialStresses = new Dictionary<int, Dictionary<int, List<double>>>();
             MemberShearForceSys = new Dictionary<int, Dictionary<int, List<double>>>(); ;
@@ -43,6 +45,7 @@ namespace PELTERA.Post
             MemberBendingMomentMys = new Dictionary<int, Dictionary<int, List<double>>>(); ;
             MemberBendingMomentMzs = new Dictionary<int, Dictionary<int, List<double>>>(); ;
             WallStresses = new Dictionary<int, Dictionary<int, List<double>>>();
+            TrussStresses = new Dictionary<int, Dictionary<int, List<double>>>();
             NodeDisplacements = new Dictionary<int, Dictionary<int, List<double>>>();
             Reactions = new Dictionary<int, Dictionary<int, List<double>>>();
             SectionVerificationts = new Dictionary<int, Dictionary<int, List<double>>>();
@@ -573,9 +576,6 @@ namespace PELTERA.Post
         public List<int> GetTrussesStreetX(double coordinate)
         {
             List<int> trussNos = new List<int>();
-            // TrussDatas is not created in the constructor, so it stays null until something
-            // assigns it, and these truss lookups then throw NullReferenceException. The same
-            // holds for TrussSymbols and TrussStresses.
             foreach (var item in TrussDatas)
             {
                 int key = item.Key;

@@ -377,6 +377,15 @@ namespace PELTERA.Post {
                 // 印刷対象領域
                 MarginBounds = e.MarginBounds;
 
+                // Mono's printer Graphics places text at a point and curves in points whatever the
+                // page unit, and the rest in the page unit (1/100 inch): there the page is drawn
+                // in points throughout, in the same sheet area.
+                if (m_Graphics == null && Type.GetType("Mono.Runtime") != null) {
+                    g.PageUnit = GraphicsUnit.Point;
+                    MarginBounds = new Rectangle(MarginBounds.X * 72 / 100, MarginBounds.Y * 72 / 100,
+                        MarginBounds.Width * 72 / 100, MarginBounds.Height * 72 / 100);
+                }
+
                 // In picture mode the drawing covers the whole sheet, including margins. For
                 // example, margins at X=100 and width 900 give a width of 1100. The plot is then
                 // scaled so the zoom rectangle fits both ways.
@@ -534,7 +543,9 @@ namespace PELTERA.Post {
             for (int i = 0; i < m_Document.PrinterSettings.PaperSizes.Count; i++) {
                 // 指定された用紙サイズが見つかったら、それを返す
                 PaperSize paperSize = m_Document.PrinterSettings.PaperSizes[i];
-                if (paperSize.Kind == kind) return paperSize;
+                // Mono lists most sizes of a CUPS printer as Custom, under the PaperKind's name
+                // (A4, A3), so the name is matched as well.
+                if (paperSize.Kind == kind || paperSize.PaperName == kind.ToString()) return paperSize;
             }
             // If the printer does not offer the requested kind, the first size it lists is used
             // instead.

@@ -258,9 +258,11 @@ namespace PELTERA.Post
               {"B_S","燃え代_短期荷重時"},
               {"B_LS","燃え代_全荷重ケースの最大"},
             };
-            // The lookup throws KeyNotFoundException when Force is not one of these ten case codes
-            // for these plot kinds. The other kinds print the raw code without this lookup.
-            ftxt = ftxt + "：" + dic[ftxt];
+            // Only the check-ratio case codes have a long name here; a load case name of a normal
+            // print is printed as it is, as for the other kinds.
+            string longName;
+            if (dic.TryGetValue(ftxt, out longName))
+              ftxt = ftxt + "：" + longName;
             break;
         }
         using (Font fblack = new Font(FONT_NAME, 10))

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using PELTERA.Gen.Model;
 
 namespace PELTERA.Post
 {
@@ -670,7 +669,7 @@ namespace PELTERA.Post
                                         this.DrawValue(
                                             g, item, result,
                                             StringAlignment.Near, StringAlignment.Far,
-                                            PlotPage.FormatNumDisplacement,
+                                            FormatNumDisplacement,
                                             ConvertRound.RoundType.ROUND);
                                         // Moves up by the height of one line of text in the value
                                         // font, e.g. about 14 pixels for a 10.5-point font at 96
@@ -722,7 +721,7 @@ namespace PELTERA.Post
                                         this.DrawValue(
                                             g, item, result,
                                             StringAlignment.Near, StringAlignment.Far,
-                                            PlotPage.FormatNumReaction,
+                                            FormatNumReaction,
                                             ConvertRound.RoundType.ROUND);
                                         result.Y -= g.MeasureString(" ", font).Height;
                                     }

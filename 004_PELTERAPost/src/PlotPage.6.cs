@@ -1,4 +1,3 @@
-using PELTERA.Data;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -537,5 +537,187 @@ namespace PELTERA.Post
                 }
             }
         }
+
+
+        /// <summary>
+        /// Draws the walls of the member file (memDatas) the way the grid-line overload draws
+        /// them; node X comes from mapNodes, as for the members.
+        /// </summary>
+        protected void PlotValueWalls(Graphics g, int loadcase, Dictionary<int, PointF> mapNodes, int mapX, int mapY, List<NrMemData> memDatas)
+        {
+            foreach (NrMemData item in memDatas.Where(p => p.memType == eElementType.Wall))
+            {
+                int key = item.No;
+                if (!m_data.WallDatas.ContainsKey(key))
+                    continue;
+                List<PointF> pools = new List<PointF>();
+                PointF center = new PointF(0, 0);
+                foreach (var no in m_data.WallDatas[key])
+                {
+                    if (!mapNodes.ContainsKey(no))
+                        continue;
+                    var node = m_data.Nodes[no];
+                    PointF pt;
+                    if (CoordOnPlotArea(node[mapX], node[mapY], out pt))
+                    {
+                        pt.X = mapNodes[no].X;
+                        pools.Add(pt);
+                        center.X += pt.X;
+                        center.Y += pt.Y;
+                    }
+                }
+                if (pools.Count() < 4 || pools.GroupBy(p => p.X).Count() == 1)
+                    continue;
+                center.X /= 4;
+                center.Y /= 4;
+                float tempY = 20;
+                float minX = pools.Min(pt => pt.X);
+                float maxX = pools.Max(pt => pt.X);
+                float minY = pools.Min(pt => pt.Y);
+                float maxY = pools.Max(pt => pt.Y);
+                var CX = (minX + maxX) / 2;
+                if (tempY > (maxY - minY))
+                {
+                    tempY = (maxY - minY) / 5;
+                }
+                switch (Kind)
+                {
+                    case PlotKind.MemberNumber:
+                        if (TargetMemberTypes == null || TargetMemberTypes.Any(p => p == 3))
+                        {
+                            DrawValue(g, key, center, StringAlignment.Far, StringAlignment.Center);
+                        }
+                        break;
+
+                    case PlotKind.SectionName:
+                        var name = m_data.WallSymbols[key];
+                        if (SectionHighlights.Any(p => p.ToUpper() == name.ToUpper()))
+                            DrawValueHighlight(g, name, center, StringAlignment.Far, StringAlignment.Far);
+                        else
+                            DrawValue(g, name, center, StringAlignment.Far, StringAlignment.Far);
+                        break;
+
+                    case PlotKind.AxisForce:
+                        var force = m_data.WallStresses[loadcase][key][0];
+                        DrawValue(g, force, center, StringAlignment.Far, StringAlignment.Far, FormatNumAxisForce);
+                        DrawDistribution(g, new PointF(CX, maxY - tempY), new PointF(CX, minY + tempY), new List<double> { force, force }, AxisForceRatio, false, Pens.Orange);
+                        break;
+
+                    case PlotKind.ShearForce:
+                        var force2 = m_data.WallStresses[loadcase][key][1];
+                        DrawValue(g, force2, center, StringAlignment.Far, StringAlignment.Near, FormatNumShearForce);
+                        DrawDistribution(g, new PointF(CX, maxY - tempY), new PointF(CX, minY + tempY), new List<double> { force2, force2 }, ShearForceRatio, false, Pens.SkyBlue);
+                        break;
+
+                    case PlotKind.BendingMoment:
+                        var forces3 = m_data.WallStresses[loadcase][key];
+                        var top = Math.Abs(pools[0].Y - minY) < 0.00001;
+                        var force3 = top ? forces3[3] : forces3[2];
+                        var force4 = top ? forces3[2] : forces3[3];
+                        var pt1a = new PointF(CX, minY + tempY);
+                        var pt1b = new PointF(CX, maxY - tempY);
+                        DrawValue(g, force3, pt1a, StringAlignment.Near, StringAlignment.Near, FormatNumBendingMoment);
+                        DrawValue(g, force4, pt1b, StringAlignment.Near, StringAlignment.Far, FormatNumBendingMoment);
+                        DrawMoment(g, pt1b, pt1a, new List<double> { force4, force3 }, BendingMomentRatio, false, Pens.DarkBlue);
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Draws the trusses on the current grid line (or between Setting and NextSetting when
+        /// ConsiderRange is 1): number, section name, or axial force as a band along the truss.
+        /// </summary>
+        protected void PlotValueTrusses(Graphics g, int loadcase, Dictionary<Point, PointF> mapNode, int mapX, int mapY)
+        {
+            List<int> trusses = null;
+            if (Setting.ConsiderRange == 1 && NextSetting != null)
+            {
+                switch (Setting.Type)
+                {
+                    case AxisType.X: trusses = m_data.GetTrussesStreetX(Setting.Coord, NextSetting.Coord); break;
+                    case AxisType.Y: trusses = m_data.GetTrussesStreetY(Setting.Coord, NextSetting.Coord); break;
+                    case AxisType.Z: trusses = m_data.GetTrussesStreetZ(Setting.Coord, NextSetting.Coord); break;
+                }
+            }
+            else
+            {
+                switch (Setting.Type)
+                {
+                    case AxisType.X: trusses = m_data.GetTrussesStreetX(Setting.Coord); break;
+                    case AxisType.Y: trusses = m_data.GetTrussesStreetY(Setting.Coord); break;
+                    case AxisType.Z: trusses = m_data.GetTrussesStreetZ(Setting.Coord); break;
+                }
+            }
+            if (trusses == null)
+                return;
+            foreach (int key in trusses)
+            {
+                List<int> nodes = m_data.TrussDatas[key];
+                var node0 = m_data.Nodes[nodes[0]];
+                var node1 = m_data.Nodes[nodes[1]];
+                PointF pt1, pt2;
+                if (!CoordOnPlotArea(node0[mapX], node0[mapY], out pt1)) continue;
+                if (!CoordOnPlotArea(node1[mapX], node1[mapY], out pt2)) continue;
+                PlotValueTruss(g, loadcase, key, pt1, pt2);
+            }
+        }
+
+        /// <summary>
+        /// Draws the trusses of the member file (memDatas); node X comes from mapNodes.
+        /// </summary>
+        protected void PlotValueTrusses(Graphics g, int loadcase, Dictionary<int, PointF> mapNodes, int mapX, int mapY, List<NrMemData> memDatas)
+        {
+            foreach (NrMemData item in memDatas.Where(p => p.memType == eElementType.Truss))
+            {
+                int key = item.No;
+                if (!m_data.TrussDatas.ContainsKey(key))
+                    continue;
+                List<int> nodes = m_data.TrussDatas[key];
+                if (!mapNodes.ContainsKey(nodes[0]) || !mapNodes.ContainsKey(nodes[1]))
+                    continue;
+                var node0 = m_data.Nodes[nodes[0]];
+                var node1 = m_data.Nodes[nodes[1]];
+                PointF pt1, pt2;
+                if (!CoordOnPlotArea(node0[mapX], node0[mapY], out pt1)) continue;
+                if (!CoordOnPlotArea(node1[mapX], node1[mapY], out pt2)) continue;
+                pt1.X = mapNodes[nodes[0]].X;
+                pt2.X = mapNodes[nodes[1]].X;
+                PlotValueTruss(g, loadcase, key, pt1, pt2);
+            }
+        }
+
+        /// <summary>
+        /// One truss between pt1 and pt2, by Kind. The axial force is the first value of the load
+        /// case's TrussStresses; a truss or case without one draws no force.
+        /// </summary>
+        void PlotValueTruss(Graphics g, int loadcase, int key, PointF pt1, PointF pt2)
+        {
+            switch (Kind)
+            {
+                case PlotKind.MemberNumber:
+                    if (ElemHighlights.Any(p => p == key))
+                        DrawValueMidHighlight(g, key, pt1, pt2, StringAlignment.Near);
+                    else
+                        DrawValueMid(g, key, pt1, pt2, StringAlignment.Near);
+                    break;
+
+                case PlotKind.SectionName:
+                    var name = m_data.TrussSymbols[key];
+                    if (SectionHighlights.Any(p => p.ToUpper() == name.ToUpper()))
+                        DrawValueMidHighlight(g, name, pt1, pt2, StringAlignment.Far);
+                    else
+                        DrawValueMid(g, name, pt1, pt2, StringAlignment.Far);
+                    break;
+
+                case PlotKind.AxisForce:
+                    if (!m_data.TrussStresses.ContainsKey(loadcase) || !m_data.TrussStresses[loadcase].ContainsKey(key))
+                        break;
+                    var force = m_data.TrussStresses[loadcase][key][0];
+                    DrawValueMid(g, force, pt1, pt2, StringAlignment.Far, FormatNumAxisForce);
+                    DrawDistribution(g, pt1, pt2, new List<double> { force, force }, AxisForceRatio, false, Pens.Orange);
+                    break;
+            }
+        }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using PELTERA.Post.Properties;
 
 namespace PELTERA.Post
 {

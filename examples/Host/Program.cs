@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using PELTERA;
 using PELTERA.Post;
@@ -23,7 +24,11 @@ namespace Host
             {
                 return Import(args[1], args.Length >= 3 && args[2] == "test") ? 0 : 1;
             }
-            Console.Error.WriteLine("usage: Host.exe import <file.dat> [test]");
+            if (args.Length >= 2 && (args[0] == "print" || args[0] == "preview"))
+            {
+                return PrintResult(args[1], args.Length >= 3 && args[2] == "test", args[0] == "preview") ? 0 : 1;
+            }
+            Console.Error.WriteLine("usage: Host.exe import|print|preview <file.dat> [test]");
             return 2;
         }
 
@@ -45,6 +50,64 @@ namespace Host
                 Print(NrPost.GetInstance());
             }
             return ok;
+        }
+
+        /// <summary>
+        /// Imports, then hands the print settings NrPost holds to Plot (the stress settings, or the
+        /// check-ratio ones in test mode) and prints the diagrams on the default printer or opens
+        /// the preview. The printed grid lines and member files are the streets marked 1.
+        /// </summary>
+        public static bool PrintResult(string datPath, bool test, bool preview)
+        {
+            if (!Import(datPath, test))
+            {
+                return false;
+            }
+            NrPost post = NrPost.GetInstance();
+            var area = post.AxisXs.Select(a => new AxisItem(AxisType.X, a))
+                .Concat(post.AxisYs.Select(a => new AxisItem(AxisType.Y, a)))
+                .Concat(post.AxisZs.Select(a => new AxisItem(AxisType.Z, a)))
+                .Concat(post.memDatas.Select(m => new AxisItem(AxisType.File, m))).ToList();
+            var streets = test ? post.TestStreets : post.StressStreets;
+            var items = streets.Where(s => s.isPrint == 1)
+                .Select(s => area.FirstOrDefault(a => a.Type == s.streetType && a.Name == s.streetName))
+                .Where(a => a != null).ToList();
+
+            using (var plot = new Plot())
+            {
+                plot.PlotData = post;
+                plot.DrawingMode = PlotDrawingMode.PRINTER;
+                plot.PrinterSetting = new PrinterSettings();
+                plot.PrintTypes = test ? post.TestTypes : post.StressTypes;
+                plot.PrintForce = test ? post.TestLoadCases : post.StressLoadCases;
+                plot.PrintData = area;
+                plot.PrintItems = items;
+                plot.ValueFontSize = test ? post.FontSizeTest : post.FontSizeStress;
+                plot.HouseName = post.HouseName;
+                plot.DataName = post.HouseName;
+                plot.FilePath = Path.GetFullPath(datPath);
+                plot.UnitType = Manager.GetInstance().StanModel.Control.Prop4;
+                // BasicConfiguration: digits and magnification of 0 moment, 1 shear, 2 axial
+                // force, 3 displacement, 4 reaction, 11 check ratio.
+                var basic = post.PrintBasicDatas;
+                if (basic.ContainsKey(0)) { plot.FormatNumBendingMoment = basic[0].numberDigit; plot.BendingMomentRatio = basic[0].magnifyTest; }
+                if (basic.ContainsKey(1)) { plot.FormatNumShearForce = basic[1].numberDigit; plot.ShearForceRatio = basic[1].magnifyTest; }
+                if (basic.ContainsKey(2)) { plot.FormatNumAxisForce = basic[2].numberDigit; plot.AxisForceRatio = basic[2].magnifyTest; }
+                if (basic.ContainsKey(3)) { plot.FormatNumDisplacement = basic[3].numberDigit; plot.DisplacementRatio = basic[3].magnifyTest; }
+                if (basic.ContainsKey(4)) { plot.FormatNumReaction = basic[4].numberDigit; }
+                if (basic.ContainsKey(11)) { plot.FormatNumKenteizu = basic[11].numberDigit; }
+                Console.WriteLine((preview ? "preview " : "print ") + string.Join(", ", plot.PrintTypes) + " / "
+                    + string.Join(", ", plot.PrintForce) + " / " + string.Join(", ", items.Select(a => a.Type + ":" + a.Name)));
+                if (preview)
+                {
+                    plot.PrintPreview();
+                }
+                else
+                {
+                    plot.Print();
+                }
+            }
+            return true;
         }
 
         static void Print(NrPost post)

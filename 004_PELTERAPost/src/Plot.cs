@@ -377,10 +377,10 @@ namespace PELTERA.Post {
                 // 印刷対象領域
                 MarginBounds = e.MarginBounds;
 
-                // Mono's printer Graphics places text at a point and curves in points whatever the
-                // page unit, and the rest in the page unit (1/100 inch): there the page is drawn
-                // in points throughout, in the same sheet area.
-                if (m_Graphics == null && Type.GetType("Mono.Runtime") != null) {
+                // Mono's printer Graphics (not the preview's) places text at a point and curves
+                // in points whatever the page unit, and the rest in the page unit (1/100 inch):
+                // there the page is drawn in points throughout, in the same sheet area.
+                if (m_Graphics == null && Type.GetType("Mono.Runtime") != null && !m_Document.PrintController.IsPreview) {
                     g.PageUnit = GraphicsUnit.Point;
                     MarginBounds = new Rectangle(MarginBounds.X * 72 / 100, MarginBounds.Y * 72 / 100,
                         MarginBounds.Width * 72 / 100, MarginBounds.Height * 72 / 100);

@@ -37,5 +37,18 @@ namespace PELTERA.XSection
 			// Whitespace-only strings count as not empty.
 			return string.IsNullOrEmpty(obj.ToStrOrEmpty());
 		}
+
+		/// <summary>
+		/// ToDictionaryと同様に、キー順のSortedDictionaryを作ります。
+		/// </summary>
+		public static System.Collections.Generic.SortedDictionary<TKey, TValue> ToSortedDictionary<TSource, TKey, TValue>(this System.Collections.Generic.IEnumerable<TSource> source, System.Func<TSource, TKey> keySelector, System.Func<TSource, TValue> valueSelector)
+		{
+			var result = new System.Collections.Generic.SortedDictionary<TKey, TValue>();
+			foreach (var item in source)
+			{
+				result.Add(keySelector(item), valueSelector(item));
+			}
+			return result;
+		}
 	} // end class
 }

@@ -1,4 +1,3 @@
-using PELTERA.Exec.DG.MR.WPF.Utils;
 using System;
 
 namespace PELTERA.XSection

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using PELTERA.LineParser.Legacy;
-using LM;
 using static PELTERA.XSection.MR_LSTFileManager;
+using PELTERA.Stan;
 
 namespace PELTERA.XSection
 {

@@ -1,4 +1,3 @@
-using LM;
 
 namespace PELTERA.XSection
 {

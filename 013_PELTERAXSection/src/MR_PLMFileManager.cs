@@ -4,6 +4,7 @@ namespace PELTERA.XSection
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
+    using PELTERA.Stan;
     static class MR_PLMFileManager
     {
         /// <summary>
@@ -32,12 +33,12 @@ namespace PELTERA.XSection
             for (int i = 0; i < mr_plmFile.Datas.Count; i++)
             {
                 var data = mr_plmFile.Datas[i];
-                if (data.要素種別 == MemberTrussType.MEMBER)
+                if (data.MenberTrussType == MemberTrussType.MEMBER)
                 {
                     // Group totals are keyed only by each group's representative number. So only
                     // the representative row is replaced here, and it prints the group-wide
                     // maxima. Other members of the group find nothing and keep their "*" marks.
-                    var singleData = singleElements.Find(x => x.要素種別 == data.要素種別 && x.部材番号 == data.部材番号);
+                    var singleData = singleElements.Find(x => x.MenberTrussType == data.MenberTrussType && x.No == data.No);
                     if (singleData != null)
                     {
                         data = singleData;
@@ -46,13 +47,13 @@ namespace PELTERA.XSection
                 // Each of the six columns prints its marker string if one is set, otherwise the
                 // number. The member number is right-aligned to width 5, e.g. 12 becomes "   12".
                 mr_plmFile.FileLines.Add(string.Join(Common.COMMA,
-                    string.Format("{0,5}", data.部材番号),
-                    string.IsNullOrEmpty(data.長期_M_str) ? formatOutputDouble(data.長期_M) : data.長期_M_str ,
-                    string.IsNullOrEmpty(data.長期_Q_str) ? formatOutputDouble(data.長期_Q) : data.長期_Q_str ,
-                    string.IsNullOrEmpty(data.短期X_M_str) ? formatOutputDouble(data.短期X_M) : data.短期X_M_str ,
-                    string.IsNullOrEmpty(data.短期X_Q_str) ? formatOutputDouble(data.短期X_Q) : data.短期X_Q_str ,
-                    string.IsNullOrEmpty(data.短期Y_M_str) ? formatOutputDouble(data.短期Y_M) : data.短期Y_M_str ,
-                    string.IsNullOrEmpty(data.短期Y_Q_str) ? formatOutputDouble(data.短期Y_Q) : data.短期Y_Q_str
+                    string.Format("{0,5}", data.No),
+                    string.IsNullOrEmpty(data.LongM_str) ? formatOutputDouble(data.LongM) : data.LongM_str ,
+                    string.IsNullOrEmpty(data.LongQ_str) ? formatOutputDouble(data.LongQ) : data.LongQ_str ,
+                    string.IsNullOrEmpty(data.ShortX_M_str) ? formatOutputDouble(data.ShortX_M) : data.ShortX_M_str ,
+                    string.IsNullOrEmpty(data.ShortX_Q_str) ? formatOutputDouble(data.ShortX_Q) : data.ShortX_Q_str ,
+                    string.IsNullOrEmpty(data.ShortY_M_str) ? formatOutputDouble(data.ShortY_M) : data.ShortY_M_str ,
+                    string.IsNullOrEmpty(data.ShortY_Q_str) ? formatOutputDouble(data.ShortY_Q) : data.ShortY_Q_str
 ));
             }
 
@@ -74,23 +75,23 @@ namespace PELTERA.XSection
             PLMData plmData;
             // The kind comes from the result row, so a member and a truss with the same number
             // stay separate entries.
-            if (plmDatas != null && plmDatas.Any(x => x.部材番号 == 部材番号 && x.要素種別 == mr_ps_outData.要素種別))
+            if (plmDatas != null && plmDatas.Any(x => x.No == 部材番号 && x.MenberTrussType == mr_ps_outData.要素種別))
             {
-                plmData = plmDatas.Find(x => x.部材番号 == 部材番号 && x.要素種別 == mr_ps_outData.要素種別);
+                plmData = plmDatas.Find(x => x.No == 部材番号 && x.MenberTrussType == mr_ps_outData.要素種別);
             }
             else
             {
                 plmData = new PLMData();
-                plmData.部材番号 = 部材番号;
-                plmData.要素種別 = mr_ps_outData.要素種別;
+                plmData.No = 部材番号;
+                plmData.MenberTrussType = mr_ps_outData.要素種別;
                 // Ratios start at 0.0, so a negative ratio never replaces the start value and the
                 // lowest value written is 0.0000.
-                plmData.長期_M = 0.0;
-                plmData.長期_Q = 0.0;
-                plmData.短期X_M = 0.0;
-                plmData.短期X_Q = 0.0;
-                plmData.短期Y_M = 0.0;
-                plmData.短期Y_Q = 0.0;
+                plmData.LongM = 0.0;
+                plmData.LongQ = 0.0;
+                plmData.ShortX_M = 0.0;
+                plmData.ShortX_Q = 0.0;
+                plmData.ShortY_M = 0.0;
+                plmData.ShortY_Q = 0.0;
                 if (plmDatas != null)
                 {
                     plmDatas.Add(plmData);
@@ -131,12 +132,12 @@ namespace PELTERA.XSection
                             // representative keeps numeric output.
                             if (mr_ps_outData.部材番号 != memberTableNo)
                             {
-                                plmData.長期_M_str = "*";
-                                plmData.長期_Q_str = "*";
-                                plmData.短期X_M_str = "*";
-                                plmData.短期X_Q_str = "*";
-                                plmData.短期Y_M_str = "*";
-                                plmData.短期Y_Q_str = "*";
+                                plmData.LongM_str = "*";
+                                plmData.LongQ_str = "*";
+                                plmData.ShortX_M_str = "*";
+                                plmData.ShortX_Q_str = "*";
+                                plmData.ShortY_M_str = "*";
+                                plmData.ShortY_Q_str = "*";
                             }
                             singleData = getPlmData(singleElements, mr_ps_outData, memberTableNo);
                         }
@@ -172,35 +173,35 @@ namespace PELTERA.XSection
                     switch (caseType)
                     {
                         case AnalysisCaseType.Long:
-                            if (plmData.長期_M < m)
+                            if (plmData.LongM < m)
                             {
-                                plmData.長期_M = m;
+                                plmData.LongM = m;
                             }
-                            if (plmData.長期_Q < q)
+                            if (plmData.LongQ < q)
                             {
-                                plmData.長期_Q = q;
+                                plmData.LongQ = q;
                             }
                             break;
                         case AnalysisCaseType.ShortXPlus:
                         case AnalysisCaseType.ShortXMinus:
-                            if (plmData.短期X_M < m)
+                            if (plmData.ShortX_M < m)
                             {
-                                plmData.短期X_M = m;
+                                plmData.ShortX_M = m;
                             }
-                            if (plmData.短期X_Q < q)
+                            if (plmData.ShortX_Q < q)
                             {
-                                plmData.短期X_Q = q;
+                                plmData.ShortX_Q = q;
                             }
                             break;
                         case AnalysisCaseType.ShortYPlus:
                         case AnalysisCaseType.ShortYMinus:
-                            if (plmData.短期Y_M < m)
+                            if (plmData.ShortY_M < m)
                             {
-                                plmData.短期Y_M = m;
+                                plmData.ShortY_M = m;
                             }
-                            if (plmData.短期Y_Q < q)
+                            if (plmData.ShortY_Q < q)
                             {
-                                plmData.短期Y_Q = q;
+                                plmData.ShortY_Q = q;
                             }
                             break;
                         // Any case type outside long-term and short-term X/Y aborts the whole
@@ -215,35 +216,35 @@ namespace PELTERA.XSection
                         switch (caseType)
                         {
                             case AnalysisCaseType.Long:
-                                if (singleData.長期_M < m)
+                                if (singleData.LongM < m)
                                 {
-                                    singleData.長期_M = m;
+                                    singleData.LongM = m;
                                 }
-                                if (singleData.長期_Q < q)
+                                if (singleData.LongQ < q)
                                 {
-                                    singleData.長期_Q = q;
+                                    singleData.LongQ = q;
                                 }
                                 break;
                             case AnalysisCaseType.ShortXPlus:
                             case AnalysisCaseType.ShortXMinus:
-                                if (singleData.短期X_M < m)
+                                if (singleData.ShortX_M < m)
                                 {
-                                    singleData.短期X_M = m;
+                                    singleData.ShortX_M = m;
                                 }
-                                if (singleData.短期X_Q < q)
+                                if (singleData.ShortX_Q < q)
                                 {
-                                    singleData.短期X_Q = q;
+                                    singleData.ShortX_Q = q;
                                 }
                                 break;
                             case AnalysisCaseType.ShortYPlus:
                             case AnalysisCaseType.ShortYMinus:
-                                if (singleData.短期Y_M < m)
+                                if (singleData.ShortY_M < m)
                                 {
-                                    singleData.短期Y_M = m;
+                                    singleData.ShortY_M = m;
                                 }
-                                if (singleData.短期Y_Q < q)
+                                if (singleData.ShortY_Q < q)
                                 {
-                                    singleData.短期Y_Q = q;
+                                    singleData.ShortY_Q = q;
                                 }
                                 break;
                             default: throw new Exception("規定外のデータです。");
@@ -256,14 +257,14 @@ namespace PELTERA.XSection
                 // No result rows for this element: the row is still written, marked "#" in every
                 // column.
                 var plmData = new PLMData();
-                plmData.部材番号 = 部材番号;
-                plmData.要素種別 = memberTrussType;
-                plmData.長期_M_str = "#";
-                plmData.長期_Q_str = "#";
-                plmData.短期X_M_str = "#";
-                plmData.短期X_Q_str = "#";
-                plmData.短期Y_M_str = "#";
-                plmData.短期Y_Q_str = "#";
+                plmData.No = 部材番号;
+                plmData.MenberTrussType = memberTrussType;
+                plmData.LongM_str = "#";
+                plmData.LongQ_str = "#";
+                plmData.ShortX_M_str = "#";
+                plmData.ShortX_Q_str = "#";
+                plmData.ShortY_M_str = "#";
+                plmData.ShortY_Q_str = "#";
 
                 mr_plmFile.Datas.Add(plmData);
             }

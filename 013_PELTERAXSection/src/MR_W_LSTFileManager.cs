@@ -1,3 +1,5 @@
+using PELTERA.Stan;
+
 namespace PELTERA.XSection
 {
     using System;

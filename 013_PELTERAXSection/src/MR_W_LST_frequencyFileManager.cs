@@ -1,6 +1,4 @@
 using PELTERA;
-using PELTERA.LSTFile;
-using PELTERA.MRFile;
 using PELTERA.XSection;
 using System;
 using System.Collections.Generic;

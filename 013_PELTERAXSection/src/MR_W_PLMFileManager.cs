@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using System.Linq;
+using PELTERA.Stan;
 
 namespace PELTERA.XSection
 {
@@ -45,7 +46,7 @@ namespace PELTERA.XSection
                 PLMData mr_plmData = mr_plmFile.Datas[i];
                 // Find keeps the first match; getPlmData keeps at most one entry per number and
                 // type, so there is never more than one.
-                PLMData reNoData = reNoDatas.Find(x => x.要素種別 == mr_plmData.要素種別 && x.部材番号 == mr_plmData.部材番号);
+                PLMData reNoData = reNoDatas.Find(x => x.MenberTrussType == mr_plmData.MenberTrussType && x.No == mr_plmData.No);
                 if (reNoData != null)
                 {
                     mr_plmData = reNoData;
@@ -53,13 +54,13 @@ namespace PELTERA.XSection
                 // plmファイルに保存する
                 mr_plmFile.FileLines.Add(string.Join(
                                     Common.COMMA,
-                                    string.Format("{0,5}", mr_plmData.部材番号),
-                                    string.IsNullOrEmpty(mr_plmData.長期_M_str) ? formatOutputDouble(mr_plmData.長期_M) : mr_plmData.長期_M_str,
-                                    string.IsNullOrEmpty(mr_plmData.長期_Q_str) ? formatOutputDouble(mr_plmData.長期_Q) : mr_plmData.長期_Q_str,
-                                    string.IsNullOrEmpty(mr_plmData.短期X_M_str) ? formatOutputDouble(mr_plmData.短期X_M) : mr_plmData.短期X_M_str,
-                                    string.IsNullOrEmpty(mr_plmData.短期X_Q_str) ? formatOutputDouble(mr_plmData.短期X_Q) : mr_plmData.短期X_Q_str,
-                                    string.IsNullOrEmpty(mr_plmData.短期Y_M_str) ? formatOutputDouble(mr_plmData.短期Y_M) : mr_plmData.短期Y_M_str,
-                                    string.IsNullOrEmpty(mr_plmData.短期Y_Q_str) ? formatOutputDouble(mr_plmData.短期Y_Q) : mr_plmData.短期Y_Q_str
+                                    string.Format("{0,5}", mr_plmData.No),
+                                    string.IsNullOrEmpty(mr_plmData.LongM_str) ? formatOutputDouble(mr_plmData.LongM) : mr_plmData.LongM_str,
+                                    string.IsNullOrEmpty(mr_plmData.LongQ_str) ? formatOutputDouble(mr_plmData.LongQ) : mr_plmData.LongQ_str,
+                                    string.IsNullOrEmpty(mr_plmData.ShortX_M_str) ? formatOutputDouble(mr_plmData.ShortX_M) : mr_plmData.ShortX_M_str,
+                                    string.IsNullOrEmpty(mr_plmData.ShortX_Q_str) ? formatOutputDouble(mr_plmData.ShortX_Q) : mr_plmData.ShortX_Q_str,
+                                    string.IsNullOrEmpty(mr_plmData.ShortY_M_str) ? formatOutputDouble(mr_plmData.ShortY_M) : mr_plmData.ShortY_M_str,
+                                    string.IsNullOrEmpty(mr_plmData.ShortY_Q_str) ? formatOutputDouble(mr_plmData.ShortY_Q) : mr_plmData.ShortY_Q_str
                                     ));
             }
             return mr_plmFile;
@@ -72,21 +73,21 @@ namespace PELTERA.XSection
         private static PLMData getPlmData(List<PLMData> plmDatas, MR_PS_OUTData_Wood mr_w_ps_outData, int 部材番号)
         {
             PLMData result;
-            if (plmDatas.Any(x => x.部材番号 == 部材番号 && x.要素種別 == mr_w_ps_outData.要素種別))
+            if (plmDatas.Any(x => x.No == 部材番号 && x.MenberTrussType == mr_w_ps_outData.要素種別))
             {
-                result = plmDatas.Find(x => x.部材番号 == 部材番号 && x.要素種別 == mr_w_ps_outData.要素種別);
+                result = plmDatas.Find(x => x.No == 部材番号 && x.MenberTrussType == mr_w_ps_outData.要素種別);
             }
             else
             {
                 result = new PLMData();
-                result.部材番号 = 部材番号;
-                result.要素種別 = mr_w_ps_outData.要素種別;
-                result.長期_M = 0;
-                result.長期_Q = 0;
-                result.短期X_M = 0;
-                result.短期X_Q = 0;
-                result.短期Y_M = 0;
-                result.短期Y_Q = 0;
+                result.No = 部材番号;
+                result.MenberTrussType = mr_w_ps_outData.要素種別;
+                result.LongM = 0;
+                result.LongQ = 0;
+                result.ShortX_M = 0;
+                result.ShortX_Q = 0;
+                result.ShortY_M = 0;
+                result.ShortY_Q = 0;
                 plmDatas.Add(result);
             }
 
@@ -120,12 +121,12 @@ namespace PELTERA.XSection
                             // being updated.
                             if (mr_w_ps_outData.部材番号 != reno)
                             {
-                                mr_plmData.長期_M_str = "*";
-                                mr_plmData.長期_Q_str = "*";
-                                mr_plmData.短期X_M_str = "*";
-                                mr_plmData.短期X_Q_str = "*";
-                                mr_plmData.短期Y_M_str = "*";
-                                mr_plmData.短期Y_Q_str = "*";
+                                mr_plmData.LongM_str = "*";
+                                mr_plmData.LongQ_str = "*";
+                                mr_plmData.ShortX_M_str = "*";
+                                mr_plmData.ShortX_Q_str = "*";
+                                mr_plmData.ShortY_M_str = "*";
+                                mr_plmData.ShortY_Q_str = "*";
                             }
 
 
@@ -158,35 +159,35 @@ namespace PELTERA.XSection
                             // Both plus and minus short-term directions share one column, so the
                             // column holds the larger of the two.
                             case AnalysisCaseType.Long:
-                                if (mr_plmData.長期_M < αc)
+                                if (mr_plmData.LongM < αc)
                                 {
-                                    mr_plmData.長期_M = αc;
+                                    mr_plmData.LongM = αc;
                                 }
-                                if (mr_plmData.長期_Q < αs)
+                                if (mr_plmData.LongQ < αs)
                                 {
-                                    mr_plmData.長期_Q = αs;
+                                    mr_plmData.LongQ = αs;
                                 }
                                 break;
                             case AnalysisCaseType.ShortXPlus:
                             case AnalysisCaseType.ShortXMinus:
-                                if (mr_plmData.短期X_M < αc)
+                                if (mr_plmData.ShortX_M < αc)
                                 {
-                                    mr_plmData.短期X_M = αc;
+                                    mr_plmData.ShortX_M = αc;
                                 }
-                                if (mr_plmData.短期X_Q < αs)
+                                if (mr_plmData.ShortX_Q < αs)
                                 {
-                                    mr_plmData.短期X_Q = αs;
+                                    mr_plmData.ShortX_Q = αs;
                                 }
                                 break;
                             case AnalysisCaseType.ShortYPlus:
                             case AnalysisCaseType.ShortYMinus:
-                                if (mr_plmData.短期Y_M < αc)
+                                if (mr_plmData.ShortY_M < αc)
                                 {
-                                    mr_plmData.短期Y_M = αc;
+                                    mr_plmData.ShortY_M = αc;
                                 }
-                                if (mr_plmData.短期Y_Q < αs)
+                                if (mr_plmData.ShortY_Q < αs)
                                 {
-                                    mr_plmData.短期Y_Q = αs;
+                                    mr_plmData.ShortY_Q = αs;
                                 }
                                 break;
                             default:
@@ -200,35 +201,35 @@ namespace PELTERA.XSection
                             switch (mr_analysisCase.AnalysisCaseType)
                             {
                                 case AnalysisCaseType.Long:
-                                    if (nonExpMxPlmData.長期_M < αc)
+                                    if (nonExpMxPlmData.LongM < αc)
                                     {
-                                        nonExpMxPlmData.長期_M = αc;
+                                        nonExpMxPlmData.LongM = αc;
                                     }
-                                    if (nonExpMxPlmData.長期_Q < αs)
+                                    if (nonExpMxPlmData.LongQ < αs)
                                     {
-                                        nonExpMxPlmData.長期_Q = αs;
+                                        nonExpMxPlmData.LongQ = αs;
                                     }
                                     break;
                                 case AnalysisCaseType.ShortXPlus:
                                 case AnalysisCaseType.ShortXMinus:
-                                    if (nonExpMxPlmData.短期X_M < αc)
+                                    if (nonExpMxPlmData.ShortX_M < αc)
                                     {
-                                        nonExpMxPlmData.短期X_M = αc;
+                                        nonExpMxPlmData.ShortX_M = αc;
                                     }
-                                    if (nonExpMxPlmData.短期X_Q < αs)
+                                    if (nonExpMxPlmData.ShortX_Q < αs)
                                     {
-                                        nonExpMxPlmData.短期X_Q = αs;
+                                        nonExpMxPlmData.ShortX_Q = αs;
                                     }
                                     break;
                                 case AnalysisCaseType.ShortYPlus:
                                 case AnalysisCaseType.ShortYMinus:
-                                    if (nonExpMxPlmData.短期Y_M < αc)
+                                    if (nonExpMxPlmData.ShortY_M < αc)
                                     {
-                                        nonExpMxPlmData.短期Y_M = αc;
+                                        nonExpMxPlmData.ShortY_M = αc;
                                     }
-                                    if (nonExpMxPlmData.短期Y_Q < αs)
+                                    if (nonExpMxPlmData.ShortY_Q < αs)
                                     {
-                                        nonExpMxPlmData.短期Y_Q = αs;
+                                        nonExpMxPlmData.ShortY_Q = αs;
                                     }
 
                                     break;
@@ -242,14 +243,14 @@ namespace PELTERA.XSection
             else
             {
                 PLMData newData = new PLMData();
-                newData.部材番号 = 部材番号;
-                newData.要素種別 = memberTrussType;
-                newData.長期_M_str = "#";
-                newData.長期_Q_str = "#";
-                newData.短期X_M_str = "#";
-                newData.短期X_Q_str = "#";
-                newData.短期Y_M_str = "#";
-                newData.短期Y_Q_str = "#";
+                newData.No = 部材番号;
+                newData.MenberTrussType = memberTrussType;
+                newData.LongM_str = "#";
+                newData.LongQ_str = "#";
+                newData.ShortX_M_str = "#";
+                newData.ShortX_Q_str = "#";
+                newData.ShortY_M_str = "#";
+                newData.ShortY_Q_str = "#";
                 mr_plmFile.Datas.Add(newData);
             }
         }

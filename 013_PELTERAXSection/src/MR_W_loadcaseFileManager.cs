@@ -1,7 +1,8 @@
-using PELTERA.UnitUtil;
+using static PELTERA.XSection.UnitUtil;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PELTERA.Stan;
 
 namespace PELTERA.XSection
 {
@@ -184,7 +185,7 @@ namespace PELTERA.XSection
                         mr_loadcaseData.calculationCaseNo = calcCaseNo;
 
                         // 荷重種別
-                        mr_loadcaseData.荷重種別 = AnalysisCaseType.Long == analysisCase.AnalysisCaseType ? LoadCaseType.Long : LoadCaseType.Short;
+                        mr_loadcaseData.荷重種別 = AnalysisCaseType.Long == analysisCase.AnalysisCaseType ? LoadCaseType.L : LoadCaseType.S;
 
                         // 許容応力度種別
                         mr_loadcaseData.許容応力度種別 = GetAllowableStressType(analysisCase_Wood.SnowStressAdoption, mr_loadcaseData.荷重種別, isCalcBurn);
@@ -296,7 +297,7 @@ namespace PELTERA.XSection
                             if (断面位置 == SectionPositionType.I_Node || 断面位置 == SectionPositionType.J_Node)
                             {
                                 // 長期荷重時
-                                if (mr_loadcaseData.荷重種別 == LoadCaseType.Long)
+                                if (mr_loadcaseData.荷重種別 == LoadCaseType.L)
                                 {
                                     // The uncorrected long-term shears are stored so that later
                                     // horizontal cases can subtract them.
@@ -477,7 +478,7 @@ namespace PELTERA.XSection
                     mr_loadcaseData.calculationCaseNo = calcCaseNo;
 
                     // 荷重種別
-                    mr_loadcaseData.荷重種別 = AnalysisCaseType.Long == analysisCase.AnalysisCaseType ? LoadCaseType.Long : LoadCaseType.Short;
+                    mr_loadcaseData.荷重種別 = AnalysisCaseType.Long == analysisCase.AnalysisCaseType ? LoadCaseType.L : LoadCaseType.S;
 
                     // 許容応力度種別
                     mr_loadcaseData.許容応力度種別 = GetAllowableStressType(analysisCase_Wood.SnowStressAdoption, mr_loadcaseData.荷重種別, isCalcBurn);
@@ -508,8 +509,7 @@ namespace PELTERA.XSection
         }
 
         /// <summary>
-        /// Falls back to the member's section ID. Per-position names are used only when the I-end
-        /// name is set, and the check is always on M_SectionNameI, even for the other positions.
+        /// Falls back to the member's section ID when the name for the position is empty.
         /// </summary>
         private static string getCrossSectionName_Member(SectionPositionType 断面位置, StanModel_Member dat_member)
         {
@@ -523,25 +523,25 @@ namespace PELTERA.XSection
                     }
                     break;
                 case SectionPositionType.I_Joint:
-                    if (String.IsNullOrEmpty(dat_member.M_SectionNameI) == false)
+                    if (String.IsNullOrEmpty(dat_member.M_SectionNameJointI) == false)
                     {
                         crosSectionName = dat_member.M_SectionNameJointI;
                     }
                     break;
                 case SectionPositionType.Center:
-                    if (String.IsNullOrEmpty(dat_member.M_SectionNameI) == false)
+                    if (String.IsNullOrEmpty(dat_member.M_SectionNameC) == false)
                     {
                         crosSectionName = dat_member.M_SectionNameC;
                     }
                     break;
                 case SectionPositionType.J_Joint:
-                    if (String.IsNullOrEmpty(dat_member.M_SectionNameI) == false)
+                    if (String.IsNullOrEmpty(dat_member.M_SectionNameJointJ) == false)
                     {
                         crosSectionName = dat_member.M_SectionNameJointJ;
                     }
                     break;
                 case SectionPositionType.J_Node:
-                    if (String.IsNullOrEmpty(dat_member.M_SectionNameI) == false)
+                    if (String.IsNullOrEmpty(dat_member.M_SectionNameJ) == false)
                     {
                         crosSectionName = dat_member.M_SectionNameJ;
                     }
@@ -574,8 +574,8 @@ namespace PELTERA.XSection
         }
 
         /// <summary>
-        /// Burn margin uses LS, or LSW when the snow adoption is other than 無風時, whatever the load
-        /// type. Otherwise long cases get L or LW and short cases get LS or LSW.
+        /// Burn margin uses S, or SSN when the snow stress is adopted, whatever the load type.
+        /// Otherwise long cases get L or LSN and short cases get S or SSN.
         /// </summary>
         public static AllowableStressType GetAllowableStressType(SnowStressAdoption snowStressAdoption, LoadCaseType loadCaseType, bool isCalcBurn)
         {
@@ -583,17 +583,17 @@ namespace PELTERA.XSection
 
             if (isCalcBurn)
             {
-                allowableStressType = SnowStressAdoption.無風時 == snowStressAdoption ? AllowableStressType.LS : AllowableStressType.LSW;
+                allowableStressType = SnowStressAdoption.採用しない == snowStressAdoption ? AllowableStressType.S : AllowableStressType.SSN;
             }
             else
             {
-                if (SnowStressAdoption.無風時 == snowStressAdoption)
+                if (SnowStressAdoption.採用しない == snowStressAdoption)
                 {
-                    allowableStressType = LoadCaseType.Long == loadCaseType ? AllowableStressType.L : AllowableStressType.LS;
+                    allowableStressType = LoadCaseType.L == loadCaseType ? AllowableStressType.L : AllowableStressType.S;
                 }
                 else
                 {
-                    allowableStressType = LoadCaseType.Long == loadCaseType ? AllowableStressType.LW : AllowableStressType.LSW;
+                    allowableStressType = LoadCaseType.L == loadCaseType ? AllowableStressType.LSN : AllowableStressType.SSN;
                 }
             }
 

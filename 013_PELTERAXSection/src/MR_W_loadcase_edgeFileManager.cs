@@ -1,3 +1,5 @@
+using PELTERA.Stan;
+
 namespace PELTERA.XSection
 {
     using System;
@@ -199,9 +201,9 @@ namespace PELTERA.XSection
 
                         data.crossSectionCaseNo = crossSectionCaseNo;
                         data.calculationCaseNo = calculationCaseNo;
-                        // Normal analysis cases map to load type value 0. Every other case type
+                        // Long analysis cases map to load type value 0. Every other case type
                         // maps to 1.
-                        data.荷重種別 = (LoadCaseType)(analysisCase.AnalysisCaseType == AnalysisCaseType.Normal ? 0 : 1);
+                        data.荷重種別 = (LoadCaseType)(analysisCase.AnalysisCaseType == AnalysisCaseType.Long ? 0 : 1);
                         data.許容応力度種別 = MR_W_loadcaseFileManager.GetAllowableStressType(analysisCase_Wood.SnowStressAdoption, data.荷重種別, false);
                         data.部材番号 = 部材番号;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LM;
+using PELTERA.Stan;
 
 namespace PELTERA.XSection {
     /// <summary>

@@ -1,4 +1,3 @@
-using ExtensionCs;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using PELTERA.Stan;
 
 namespace PELTERA.XSection
 {
@@ -124,7 +125,7 @@ namespace PELTERA.XSection
             {
                 // Case1 is always the long-term case and Case2 to Case5 are short-term. Empty
                 // cases are skipped.
-                LoadCaseType loadCase = ii == 0 ? LoadCaseType.LONG : LoadCaseType.SHORT;
+                LoadCaseType loadCase = ii == 0 ? LoadCaseType.L : LoadCaseType.S;
                 if (analysisCase[ii].HasValue)
                 {
                     int analysisCaseVal = analysisCase[ii].Value;
@@ -203,7 +204,7 @@ namespace PELTERA.XSection
                     // The long-term row for the same member and end is taken from the whole list.
                     // That list holds the long case from Case1 and the short cases together, so
                     // both must have been read before this loop runs.
-                    var pltData_fix = pltDatas.Find(x => x.LoadCase == LoadCaseType.LONG && x.MemberNo == pltData.MemberNo && x.MemberTruss == MemberTrussType.MEMBER && x.SectionPosition == pltData.SectionPosition);
+                    var pltData_fix = pltDatas.Find(x => x.LoadCase == LoadCaseType.L && x.MemberNo == pltData.MemberNo && x.MemberTruss == MemberTrussType.MEMBER && x.SectionPosition == pltData.SectionPosition);
                     var fixQx = pltData_fix.Qy_useX;
                     var fixQy = pltData_fix.Qz_useY;
                     var fixMx = pltData_fix.Mz_useX;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using PELTERA.Stan;
 
 namespace PELTERA.XSection
 {
@@ -186,10 +187,10 @@ namespace PELTERA.XSection
             mr_propertyData.断面位置 = 断面位置;
             mr_propertyData.検定方向 = 検定方向;
             // When the check input has no shape, or asks for the analysis shape, the analysis
-            // section's shape is used; a 未指定 result then falls back to its drawing number, cast to
+            // section's shape is used; a DIRECT result then falls back to its drawing number, cast to
             // the same enum.
             mr_propertyData.断面形状 = mr_section.断面形状 is null || mr_section.断面形状 is mr_input_SectionProportionType.応力解析時断面と同じ ? (dat_SectionProportionType)dat_section.断面形状 : (dat_SectionProportionType)mr_section.断面形状;
-            if (mr_propertyData.断面形状 == dat_SectionProportionType.未指定)
+            if (mr_propertyData.断面形状 == dat_SectionProportionType.DIRECT)
             {
                 mr_propertyData.断面形状 = (dat_SectionProportionType)dat_section.DrawSectionNo;
             }
@@ -251,13 +252,13 @@ namespace PELTERA.XSection
             // NoDeficit radii.
             setF(lengthFactor, stressFactor, mr_propertyData, mr_material, mr_section, dat_section);
             setArea(sectionShape, lengthFactor, mr_control, mr_propertyData, mr_section, dat_section);
-            // For 未指定, Lk, Lb, λ and the lateral-buckling values stay at their defaults. setArea,
-            // however, has already thrown for that shape.
-            if (sectionShape != dat_SectionProportionType.未指定)
+            // For DIRECT (properties given directly), Lk, Lb, λ and the lateral-buckling values
+            // stay at their defaults.
+            if (sectionShape != dat_SectionProportionType.DIRECT)
             {
                 setFb(sectionShape, lengthFactor, stressFactor, mr_propertyData, mr_control, mr_section, dat_section, nodeSet, 検定方向, mr_singleElementStress, BucklingMagnificationX, BucklingMagnificationY, 要素種別);
             }
-            if (sectionShape != dat_SectionProportionType.未指定)
+            if (sectionShape != dat_SectionProportionType.DIRECT)
             {
                 setFcFtParameter(mr_propertyData);
             }
@@ -432,7 +433,7 @@ namespace PELTERA.XSection
 
                     goto case dat_SectionProportionType.DIRECT;
                 default:
-                    // Any shape not listed, including 未指定, throws here, so setArea must only be
+                    // Any shape not listed throws here, so setArea must only be
                     // reached with a known shape.
                     throw new Exception($"規定されていないデータです。: {mr_propertyData.断面形状}");
             }

@@ -1,6 +1,3 @@
-using PELTERA.Led.DG.LSTXml;
-using PELTERA.Exec.DG.MR.LST;
-using PELTERA.Math;
 
 namespace PELTERA.XSection
 {

@@ -1,4 +1,3 @@
-using PELTERA.STANModel;
 namespace PELTERA.XSection {
     public static class UnitUtil {
         public class UnitCombination {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using PELTERA.LM;
 
 namespace PELTERA.XSection
 {
@@ -495,7 +494,7 @@ namespace PELTERA.XSection
 					case CrossSectionElementType.S_Girder:
 						{
 							柱梁ウェブの曲げ耐力の考慮 = mr_control.S梁_ウェブ曲げ耐力の考慮 == STANEnableType.考慮する;
-							低減率_梁柱 = mr_control.S梁_ウェブ欠損考慮 == StanRedType.考慮する ? mr_control.S梁_ウェブ低減率 / 100.0 : 0;
+							低減率_梁柱 = mr_control.S梁_ウェブ欠損考慮 == STANEnableType.考慮する ? mr_control.S梁_ウェブ低減率 / 100.0 : 0;
 							if (柱梁ウェブの曲げ耐力の考慮)
 							{
 								剛性率 = 低減率_梁柱;
@@ -504,13 +503,13 @@ namespace PELTERA.XSection
 							{
 								剛性率 = 0;
 							}
-							ボルト低減率 = mr_control.S梁_ボルト穴欠損考慮 == StanRedType.考慮する ? CalcBoltReduction(B, mr_control.S梁_ボルト本数判定用フランジ幅, tf, mr_control.S梁_ボルト径) : 0;
+							ボルト低減率 = mr_control.S梁_ボルト穴欠損考慮 == STANEnableType.考慮する ? CalcBoltReduction(B, mr_control.S梁_ボルト本数判定用フランジ幅, tf, mr_control.S梁_ボルト径) : 0;
 							break;
 						}
 					case CrossSectionElementType.S_Column:
 						{
 							柱梁ウェブの曲げ耐力の考慮 = mr_control.S柱_ウェブ曲げ耐力の考慮 == STANEnableType.考慮する;
-							低減率_梁柱 = mr_control.S柱_ウェブ欠損考慮 == StanRedType.考慮する ? mr_control.S柱_ウェブ低減率 / 100.0 : 0;
+							低減率_梁柱 = mr_control.S柱_ウェブ欠損考慮 == STANEnableType.考慮する ? mr_control.S柱_ウェブ低減率 / 100.0 : 0;
 							if (柱梁ウェブの曲げ耐力の考慮)
 							{
 								剛性率 = 低減率_梁柱;
@@ -519,7 +518,7 @@ namespace PELTERA.XSection
 							{
 								剛性率 = 0;
 							}
-							ボルト低減率 = mr_control.S柱_ボルト穴欠損考慮 == StanRedType.考慮する ? CalcBoltReduction(B, mr_control.S柱_ボルト本数判定用フランジ幅, tf, mr_control.S柱_ボルト径) : 0;
+							ボルト低減率 = mr_control.S柱_ボルト穴欠損考慮 == STANEnableType.考慮する ? CalcBoltReduction(B, mr_control.S柱_ボルト本数判定用フランジ幅, tf, mr_control.S柱_ボルト径) : 0;
 							break;
 						}
 					default:
@@ -610,7 +609,7 @@ namespace PELTERA.XSection
 					case CrossSectionElementType.S_Girder:
 						{
 							bool 柱梁ウェブの曲げ耐力の考慮 = mr_control.S梁_ウェブ曲げ耐力の考慮 == STANEnableType.考慮する;
-							低減率_梁柱 = mr_control.S梁_ウェブ欠損考慮 == StanRedType.考慮する ? mr_control.S梁_ウェブ低減率 / 100.0 : 0;
+							低減率_梁柱 = mr_control.S梁_ウェブ欠損考慮 == STANEnableType.考慮する ? mr_control.S梁_ウェブ低減率 / 100.0 : 0;
 							if (柱梁ウェブの曲げ耐力の考慮)
 							{
 								剛性率_梁柱 = 低減率_梁柱;
@@ -619,13 +618,13 @@ namespace PELTERA.XSection
 							{
 								剛性率_梁柱 = 0;
 							}
-							ボルト低減率 = mr_control.S梁_ボルト穴欠損考慮 == StanRedType.考慮する ? CalcBoltReduction(B, mr_control.S梁_ボルト本数判定用フランジ幅, tf, mr_control.S梁_ボルト径) : 0;
+							ボルト低減率 = mr_control.S梁_ボルト穴欠損考慮 == STANEnableType.考慮する ? CalcBoltReduction(B, mr_control.S梁_ボルト本数判定用フランジ幅, tf, mr_control.S梁_ボルト径) : 0;
 							break;
 						}
 					case CrossSectionElementType.S_Column:
 						{
 							bool 柱梁ウェブの曲げ耐力の考慮 = mr_control.S柱_ウェブ曲げ耐力の考慮 == STANEnableType.考慮する;
-							低減率_梁柱 = mr_control.S柱_ウェブ欠損考慮 == StanRedType.考慮する ? mr_control.S柱_ウェブ低減率 / 100.0 : 0;
+							低減率_梁柱 = mr_control.S柱_ウェブ欠損考慮 == STANEnableType.考慮する ? mr_control.S柱_ウェブ低減率 / 100.0 : 0;
 							if (柱梁ウェブの曲げ耐力の考慮)
 							{
 								剛性率_梁柱 = 低減率_梁柱;
@@ -634,7 +633,7 @@ namespace PELTERA.XSection
 							{
 								剛性率_梁柱 = 0;
 							}
-							ボルト低減率 = mr_control.S柱_ボルト穴欠損考慮 == StanRedType.考慮する ? CalcBoltReduction(B, mr_control.S柱_ボルト本数判定用フランジ幅, tf, mr_control.S柱_ボルト径) : 0;
+							ボルト低減率 = mr_control.S柱_ボルト穴欠損考慮 == STANEnableType.考慮する ? CalcBoltReduction(B, mr_control.S柱_ボルト本数判定用フランジ幅, tf, mr_control.S柱_ボルト径) : 0;
 							break;
 						}
 					default:

@@ -1,4 +1,3 @@
-using LM;
 using System.Collections.Generic;
 
 namespace PELTERA.XSection

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LM;
 
 namespace PELTERA.XSection
 {

@@ -1083,7 +1083,7 @@ namespace PELTERA.XSection
 				return -1;
 			}
 
-			var fileName = string.Format("\"{0}\"", Path.Combine(myPath, exeName));
+			var fileName = Path.Combine(myPath, exeName);
 
 			// propertyとloadcaseは省略可能だが、本来の利用方法に合わせるために省略はしない
 			if (!System.IO.File.Exists(propertyFilePath))

@@ -51,7 +51,7 @@ namespace Tests
             Console.SetOut(output);
             try
             {
-                using (global::Host.Program.AnswerMessageBoxes())
+                using (Dialogs.AnswerMessageBoxes())
                 {
                     action();
                 }

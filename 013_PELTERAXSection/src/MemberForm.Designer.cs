@@ -191,7 +191,6 @@ namespace PELTERA.XSection
             this.okButton.TabIndex = 16;
             this.okButton.Text = "OK";
             this.okButton.UseVisualStyleBackColor = true;
-            this.okButton.Click += new System.EventHandler(this.OKbutton_Click);
             // 
             // dataGridView1
             // 

@@ -212,7 +212,12 @@ namespace PELTERA.XSection
 
         private void MemberForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // OKの検証に失敗した時だけ閉じない
+            // OKはここで検証する(Monoはボタンのクリック処理より先にDialogResultを設定して閉じる)
+            // 検証に失敗した時だけ閉じない
+            if (DialogResult == DialogResult.OK)
+            {
+                setResult();
+            }
             if (IsValidDatas == false)
             {
                 e.Cancel = true;
@@ -270,7 +275,7 @@ namespace PELTERA.XSection
             dataGridView1.Rows.RemoveAt(idx);
         }
 
-        private void OKbutton_Click(object sender, EventArgs e)
+        private void setResult()
         {
             string message;
             var tmpMR_Members_wood = new List<MR_Member_Wood>();

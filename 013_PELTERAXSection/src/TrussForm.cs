@@ -137,8 +137,13 @@ namespace PELTERA.XSection
 
         private void TrussForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // OK closes the form through its DialogResult after the Click handler has run, so this
-            // flag, set by the OK validation, is what keeps the dialog open when rows are invalid.
+            // OK is validated here, as it closes the form: Mono sets the DialogResult, and so
+            // closes, before the button's Click handlers run. The flag keeps the dialog open when
+            // rows are invalid.
+            if (DialogResult == DialogResult.OK)
+            {
+                setMR_Trusses_Wood_Result();
+            }
             if (IsValidDatas == false)
             {
                 e.Cancel = true;
@@ -212,11 +217,6 @@ namespace PELTERA.XSection
             dataGridView_Wood.Rows.RemoveAt(idx);
         }
 
-        private void OKbutton_Click(object sender, EventArgs e)
-        {
-            // Return value unused; FormClosing reads IsValidDatas instead.
-            setMR_Trusses_Wood_Result();
-        }
         #endregion //ControlEvent
 
         #region private

@@ -275,6 +275,9 @@ namespace PELTERA.XSection
             dataGridView1.Rows.RemoveAt(idx);
         }
 
+        #endregion //ControlEvent
+
+        #region private
         private void setResult()
         {
             string message;
@@ -289,9 +292,7 @@ namespace PELTERA.XSection
                 MR_Members_Wood_Result = tmpMR_Members_wood;
             }
         }
-        #endregion //ControlEvent
 
-        #region private
         private bool checkValidData(List<MR_Member_Wood> tmpMR_Members_wood, out string message)
         {
             var strBld = new StringBuilder();

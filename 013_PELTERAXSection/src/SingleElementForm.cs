@@ -137,6 +137,9 @@ namespace PELTERA.XSection
             dataGridView1.Rows.RemoveAt(idx);
         }
 
+        #endregion //ControlEvent
+
+        #region private
         private void setResult()
         {
             string message;
@@ -151,9 +154,7 @@ namespace PELTERA.XSection
                 MR_singleElementResults = tmpMR_singleElements;
             }
         }
-        #endregion //ControlEvent
 
-        #region private
         /// <summary>
         /// 表を一本部材のリストにし、CheckValidSingleElementで検証する。部材が1本も無い行は登録しない
         /// </summary>

@@ -1,0 +1,20 @@
+namespace PELTERA.XSection
+{
+    partial class SectionDataForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+        }
+    }
+}

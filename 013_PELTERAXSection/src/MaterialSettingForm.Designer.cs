@@ -43,13 +43,13 @@ namespace PELTERA.XSection
             // okButton
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(292, 226);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 1;
             this.okButton.Text = "OK";
             this.okButton.UseVisualStyleBackColor = true;
-            this.okButton.Click += new System.EventHandler(this.OKbutton_Click);
             // 
             // dataGridView_Wood
             // 
@@ -129,6 +129,7 @@ namespace PELTERA.XSection
             this.Controls.Add(this.dataGridView_Wood);
             this.Name = "MaterialSettingForm";
             this.Text = "【STAN/3D-M 断面算定】材料条件指定";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MaterialSettingForm_FormClosing);
             this.Load += new System.EventHandler(this.MaterialSettingForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_Wood)).EndInit();
             this.ResumeLayout(false);

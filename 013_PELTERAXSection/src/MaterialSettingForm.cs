@@ -12,9 +12,12 @@ namespace PELTERA.XSection
         public MR_inputFile MR_inputFile { get; private set; }
         public List<MR_Material_Wood> MR_Material_Wood_Result { get; set; }
 
+        private bool IsValidDatas { get; set; }
+
         public MaterialSettingForm()
         {
             InitializeComponent();
+            IsValidDatas = true;
         }
 
         public void SetFile(MR_inputFile mr_inputFile, DatFile datFile)
@@ -51,19 +54,33 @@ namespace PELTERA.XSection
             }
         }
 
-        private void OKbutton_Click(object sender, EventArgs e)
+        private void MaterialSettingForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // OKはここで検証する(Monoはボタンのクリック処理より先にDialogResultを設定して閉じる)
+            // 検証に失敗した時だけ閉じない
+            if (DialogResult == DialogResult.OK)
+            {
+                setResult();
+            }
+            if (IsValidDatas == false)
+            {
+                e.Cancel = true;
+                IsValidDatas = true;
+            }
+        }
+
+        private void setResult()
         {
             string message;
             var tmpMR_Material_Wood = new List<MR_Material_Wood>();
-            if (!checkValidData(tmpMR_Material_Wood, out message))
+            IsValidDatas = checkValidData(tmpMR_Material_Wood, out message);
+            if (!IsValidDatas)
             {
                 UIUtil.ShowMessageBox(message);
             }
             else
             {
                 MR_Material_Wood_Result = tmpMR_Material_Wood;
-                // OKボタンにDialogResultは持たせず、正しい場合だけ閉じる
-                DialogResult = DialogResult.OK;
             }
         }
 

@@ -49,13 +49,13 @@ namespace PELTERA.XSection
             // okButton
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(420, 566);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 2;
             this.okButton.Text = "OK";
             this.okButton.UseVisualStyleBackColor = true;
-            this.okButton.Click += new System.EventHandler(this.OKbutton_Click);
             // 
             // dataGridView_Case
             // 
@@ -173,6 +173,7 @@ namespace PELTERA.XSection
             this.Controls.Add(this.dataGridView_Case);
             this.Name = "SectionCalcSettingForm";
             this.Text = "【STAN/3D-M 断面算定】断面算定条件設定";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SectionCalcSettingForm_FormClosing);
             this.Load += new System.EventHandler(this.SectionCalcSettingForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_Case)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_Control)).EndInit();

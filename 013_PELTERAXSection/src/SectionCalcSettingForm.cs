@@ -14,9 +14,12 @@ namespace PELTERA.XSection
         public List<MR_AnalysisCase_Wood> MR_AnalysisCaseResult_Wood { get; set; }
         public MR_Control_Wood MR_ControlResult_Wood { get; set; }
 
+        private bool IsValidDatas { get; set; }
+
         public SectionCalcSettingForm()
         {
             InitializeComponent();
+            IsValidDatas = true;
         }
 
         public void SetFile(MR_inputFile mr_inputFile, DatFile datFile)
@@ -118,13 +121,29 @@ namespace PELTERA.XSection
             "振動 固有振動数の限界値(Hz)",
         };
 
-        private void OKbutton_Click(object sender, EventArgs e)
+        private void SectionCalcSettingForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // OKはここで検証する(Monoはボタンのクリック処理より先にDialogResultを設定して閉じる)
+            // 検証に失敗した時だけ閉じない
+            if (DialogResult == DialogResult.OK)
+            {
+                setResult();
+            }
+            if (IsValidDatas == false)
+            {
+                e.Cancel = true;
+                IsValidDatas = true;
+            }
+        }
+
+        private void setResult()
         {
             string message;
             var tmpMR_AnalysisCases = new List<MR_AnalysisCase>();
             var tmpMR_AnalysisCases_Wood = new List<MR_AnalysisCase_Wood>();
             var tmpMR_Control_Wood = new MR_Control_Wood();
-            if (!checkValidData(tmpMR_AnalysisCases, tmpMR_AnalysisCases_Wood, tmpMR_Control_Wood, out message))
+            IsValidDatas = checkValidData(tmpMR_AnalysisCases, tmpMR_AnalysisCases_Wood, tmpMR_Control_Wood, out message);
+            if (!IsValidDatas)
             {
                 UIUtil.ShowMessageBox(message);
             }
@@ -133,8 +152,6 @@ namespace PELTERA.XSection
                 MR_AnalysisCaseResult = tmpMR_AnalysisCases;
                 MR_AnalysisCaseResult_Wood = tmpMR_AnalysisCases_Wood;
                 MR_ControlResult_Wood = tmpMR_Control_Wood;
-                // OKボタンにDialogResultは持たせず、正しい場合だけ閉じる
-                DialogResult = DialogResult.OK;
             }
         }
 

@@ -51,13 +51,13 @@ namespace PELTERA.XSection
             // okButton
             // 
             this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(690, 326);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 1;
             this.okButton.Text = "OK";
             this.okButton.UseVisualStyleBackColor = true;
-            this.okButton.Click += new System.EventHandler(this.OKbutton_Click);
             // 
             // dataGridView_Wood
             // 
@@ -198,6 +198,7 @@ namespace PELTERA.XSection
             this.Controls.Add(this.dataGridView_Wood);
             this.Name = "SectionDataForm";
             this.Text = "【STAN/3D-M 断面算定】断面別設定";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SectionDataForm_FormClosing);
             this.Load += new System.EventHandler(this.SectionDataForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_Wood)).EndInit();
             this.ResumeLayout(false);

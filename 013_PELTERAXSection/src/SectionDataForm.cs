@@ -12,9 +12,12 @@ namespace PELTERA.XSection
         public MR_inputFile MR_inputFile { get; private set; }
         public List<MR_Section_Wood> M_Sections_Wood_Result { get; set; }
 
+        private bool IsValidDatas { get; set; }
+
         public SectionDataForm()
         {
             InitializeComponent();
+            IsValidDatas = true;
         }
 
         public void SetFile(DatFile datFile, MR_inputFile mr_inputFile)
@@ -90,19 +93,33 @@ namespace PELTERA.XSection
             }
         }
 
-        private void OKbutton_Click(object sender, EventArgs e)
+        private void SectionDataForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // OKはここで検証する(Monoはボタンのクリック処理より先にDialogResultを設定して閉じる)
+            // 検証に失敗した時だけ閉じない
+            if (DialogResult == DialogResult.OK)
+            {
+                setResult();
+            }
+            if (IsValidDatas == false)
+            {
+                e.Cancel = true;
+                IsValidDatas = true;
+            }
+        }
+
+        private void setResult()
         {
             string message;
             var tmpMR_Sections_Wood = new List<MR_Section_Wood>();
-            if (!checkValidData(tmpMR_Sections_Wood, out message))
+            IsValidDatas = checkValidData(tmpMR_Sections_Wood, out message);
+            if (!IsValidDatas)
             {
                 UIUtil.ShowMessageBox(message);
             }
             else
             {
                 M_Sections_Wood_Result = tmpMR_Sections_Wood;
-                // OKボタンにDialogResultは持たせず、正しい場合だけ閉じる
-                DialogResult = DialogResult.OK;
             }
         }
 

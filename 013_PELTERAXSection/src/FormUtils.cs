@@ -15,6 +15,8 @@ namespace PELTERA.XSection
         public static IWin32Window GetWindowFromHandle(IntPtr handle)
         {
             IWin32Window win32Window = (IWin32Window)null;
+            // A handle of zero is no parent window: no owner (Show(null) shows the form unowned).
+            if (handle == IntPtr.Zero) { return win32Window; }
 
             try
             {
@@ -34,6 +36,8 @@ namespace PELTERA.XSection
 
         public static void CenterParent(IntPtr parent, IntPtr hChildWnd)
         {
+            // No parent window (a handle of zero): nothing to centre on, and no user32 under Mono.
+            if (parent == IntPtr.Zero) { return; }
             Rectangle lpRect1 = new Rectangle(0, 0, 0, 0);
             GetWindowRect(hChildWnd, ref lpRect1);
             // GetWindowRect writes a native RECT of left, top, right, bottom into this Rectangle,

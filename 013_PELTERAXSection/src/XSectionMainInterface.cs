@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using AssistantMain;
+using PELTERA.Stan;
 using LM;
 
 namespace PELTERA.XSection
@@ -402,6 +402,7 @@ namespace PELTERA.XSection
 				string m_W_burn_PS_OutPath = getFilePath(Common.M_W_burn_PS_OUT_EXT);
 				string m_W_LSTPath = getFilePath(Common.M_W_LST_EXT);
 				string m_W_MemberLSTPath = getFilePath(Common.M_W_MemberLST_EXT);
+				string m_W_burn_MemberLSTPath = getFilePath(Common.M_W_MemberLST_burn_EXT);
 				string m_W_burn_LSTPath = getFilePath(Common.M_W_burn_LST_EXT);
 				string m_W_burn_plmPath = getFilePath(Common.PLM_burn_EXT);
 
@@ -420,6 +421,7 @@ namespace PELTERA.XSection
 				File.Delete(m_W_burn_PS_OutPath);
 				File.Delete(m_W_LSTPath);
 				File.Delete(m_W_MemberLSTPath);
+				File.Delete(m_W_burn_MemberLSTPath);
 				File.Delete(m_W_burn_LSTPath);
 				File.Delete(m_W_burn_plmPath);
 
@@ -473,6 +475,10 @@ namespace PELTERA.XSection
 					return false;
 				}
 				if (File.Exists(m_W_MemberLSTPath))
+				{
+					return false;
+				}
+				if (File.Exists(m_W_burn_MemberLSTPath))
 				{
 					return false;
 				}
@@ -1060,7 +1066,7 @@ namespace PELTERA.XSection
 
 			// MR断面算定から出力されるにbinファイルからコンバートしたlstファイルのコンバート処理
 			// 計算結果ファイルの値以外にモデルの情報をもとに出力を行うので情報を渡す
-			MR_LSTFile mr_lstFile = MR_LSTFileManager.ConvertFile(m_ps_outFile, DatFile, m_loadCaseFile, MR_inputFile, datFilePath, m_propertyFile);
+			MR_LSTFile mr_lstFile = MR_LSTFileManager.ConvertFile(m_ps_outFile, DatFile, pltFile, MR_inputFile, datFilePath, m_propertyFile);
 			Util.WriteCsv(m_LSTPath, mr_lstFile.CsvDatas);
 			
 			// エラーが発生した場合は終了
@@ -1215,7 +1221,7 @@ namespace PELTERA.XSection
 			}
 
 			// W_loadcaseファイルコンバート処理
-			VerificationType verificationType = isCalcBurn ? VerificationType.Burn : VerificationType.AllowableStress;
+			VerificationType verificationType = isCalcBurn ? VerificationType.BurnMargin : VerificationType.AllowableStress;
 			MR_W_loadcaseFile m_W_loadCaseFile = MR_W_loadcaseFileManager.ConvertFile(DatFile, MR_inputFile, pltFile, verificationType);
 			MR_W_loadcaseFileManager.WriteFile(m_W_LoadCasePath, m_W_loadCaseFile);
 

@@ -8,6 +8,7 @@ using PELTERA;
 using PELTERA.Post;
 using PELTERA.Stan;
 using PELTERA.STAN_Print;
+using PELTERA.XSection;
 
 namespace Host
 {
@@ -20,6 +21,15 @@ namespace Host
         [STAThread]
         public static int Main(string[] args)
         {
+            if (args.Length >= 1 && args[0] == "xsection")
+            {
+                if (args.Length < 3)
+                {
+                    Console.Error.WriteLine("usage: Host.exe xsection <method>[+<method>...] <file.dat> [S|W | readonly | <new.dat>]");
+                    return 2;
+                }
+                return XSection(args[1], args[2], args.Length >= 4 ? args[3] : null) ? 0 : 1;
+            }
             if (args.Length >= 2 && args[0] == "import")
             {
                 return Import(args[1], args.Length >= 3 && args[2] == "test") ? 0 : 1;
@@ -108,6 +118,50 @@ namespace Host
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// Calls the XSectionMainInterface methods named (several joined by '+', in turn on the one
+        /// instance a host holds, whose settings stay held between the calls) with the model's full
+        /// path and a window handle of zero; the argument is S or W for ExecXSectionSolver,
+        /// "readonly" for ShowMemberForm and ShowTrussForm, the new .dat path for
+        /// RenameSaveMR_inputFile. Prints each method's result.
+        /// </summary>
+        public static bool XSection(string methods, string datPath, string argument)
+        {
+            string dat = Path.GetFullPath(datPath);
+            var xsection = new XSectionMainInterface();
+            bool ok = true;
+            foreach (string method in methods.Split('+'))
+            {
+                bool result;
+                switch (method)
+                {
+                    case "ShowSectionCalcSettingForm": result = xsection.ShowSectionCalcSettingForm(dat); break;
+                    case "ShowMaterialSettingForm": result = xsection.ShowMaterialSettingForm(dat); break;
+                    case "ShowSectionDataForm": result = xsection.ShowSectionDataForm(dat); break;
+                    case "ShowSingleElementForm": result = xsection.ShowSingleElementForm(dat); break;
+                    case "ShowMemberForm": result = xsection.ShowMemberForm(dat, argument == "readonly"); break;
+                    case "ShowTrussForm": result = xsection.ShowTrussForm(dat, argument == "readonly"); break;
+                    case "ShowSectionCalcResultForm": result = xsection.ShowSectionCalcResultForm(dat); break;
+                    case "ExecXSectionSolver":
+                        result = xsection.ExecXSectionSolver(dat, (XSectionType)Enum.Parse(typeof(XSectionType), argument ?? ""), IntPtr.Zero);
+                        break;
+                    case "DeleteXSectionDataFile": result = xsection.DeleteXSectionDataFile(dat); break;
+                    case "SaveMR_inputFile":
+                        xsection.SaveMR_inputFile();
+                        Console.WriteLine(method + " done");
+                        continue;
+                    case "RenameSaveMR_inputFile": result = xsection.RenameSaveMR_inputFile(Path.GetFullPath(argument ?? "")); break;
+                    case "ReloadDatFileAndMR_input": result = xsection.ReloadDatFileAndMR_input(dat); break;
+                    default:
+                        Console.Error.WriteLine("unknown method " + method);
+                        return false;
+                }
+                Console.WriteLine(method + " " + result);
+                ok &= result;
+            }
+            return ok;
         }
 
         static void Print(NrPost post)

@@ -8,7 +8,8 @@ using PELTERA;
 using PELTERA.Post;
 using PELTERA.Stan;
 using PELTERA.STAN_Print;
-using PELTERA.XSection;
+using XSectionMainInterface = PELTERA.XSection.XSectionMainInterface;
+using XSectionType = PELTERA.XSection.XSectionType;
 
 namespace Host
 {

@@ -120,5 +120,68 @@ namespace Tests
             Assert.Contains("import ok", output);
             Assert.Equal(ratio, PELTERA.Post.NrPost.GetInstance().MValues[PELTERA.eElementType.Member][0][3]);
         }
+        /// <summary>
+        /// The burn member list goes with the other results: a run, then DeleteXSectionDataFile,
+        /// leaves the model, its settings and the deflection and vibration lists.
+        /// </summary>
+        [Fact]
+        public void DeleteXSectionDataFile_LeavesNoResultTheImportReads()
+        {
+            string dat = Copy("wood.dat");
+            var (code, output) = Host(f => { }, "xsection", "ExecXSectionSolver+DeleteXSectionDataFile", dat, "W");
+            Assert.True(code == 0, output);
+            Assert.Contains("DeleteXSectionDataFile True", output);
+            Assert.Equal(new[] { "wood.axs", "wood.dat", "wood.plt", "wood_M_W_flexure_LST.csv", "wood_M_W_frequency_LST.csv", "wood_M_input.dam" },
+                Directory.GetFiles(Path.GetDirectoryName(dat)).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+        }
+
+        /// <summary>
+        /// Each settings dialog as the host opens it: the edits ("+" adds a row, "row,column=value")
+        /// and OK put the result into the held settings, SaveMR_inputFile writes them, and
+        /// ReloadDatFileAndMR_input reads them back (RenameSaveMR_inputFile writes them under the
+        /// new name). The steel model has no settings file: the make-or-copy box makes it.
+        /// </summary>
+        [Theory]
+        [InlineData("ShowSectionCalcSettingForm", "steel.dat", "dataGridView_Control", "15,1=10", "MR-CONTROL-WOOD", "0, 90, 90, 0, 0, 20, 300, 300, 300, 300, 300, 300, 0, 2, 1, 10")]
+        [InlineData("ShowMaterialSettingForm", "wood.dat", "dataGridView_Wood", "0,1=20.5", "MR-MATERIAL-WOOD", "1, 20.5, 13.5, 22.2, 1.8, 0")]
+        [InlineData("ShowSectionDataForm", "wood.dat", "dataGridView_Wood", "0,13=屋根", "MR-SECTION-WOOD", "WG1, W_Girder, 応力解析時断面と同じ, 0, 0, 0, 1, 1, 1, 1, 1, 25, 25, Roof")]
+        [InlineData("ShowSingleElementForm", "wood.dat", "dataGridView1", "+;0,1=1;0,2=3", "MR-SINGLEELEMENT", "1, 1, 3, , ")]
+        [InlineData("ShowMemberForm", "wood.dat", "dataGridView1", "+;0,0=3;0,4=1.2", "MR-MEMBER-WOOD", "3, 0, 1.2, 1, 1, 1, 1, 25, 25, ")]
+        [InlineData("ShowTrussForm", "wood.dat", "dataGridView_Wood", "+;0,0=1;0,3=0.8", "MR-TRUSS-WOOD", "1, 0.8, 1, 1, 25, 25, 1, 1")]
+        public void Dialogs_EditReachesTheSavedSettings(string method, string model, string grid, string edits, string command, string line)
+        {
+            string dat = Copy(model);
+            var (code, output) = Host(form =>
+            {
+                if (form is MakeOrCopyMessageBox)
+                {
+                    Click(form, "makeButton");
+                    return;
+                }
+                var view = (DataGridView)form.Controls.Find(grid, true).Single();
+                foreach (string edit in edits.Split(';'))
+                {
+                    if (edit == "+")
+                    {
+                        view.Rows.Add();
+                        continue;
+                    }
+                    string[] cell = edit.Split(',', '=');
+                    view.Rows[int.Parse(cell[0])].Cells[int.Parse(cell[1])].Value = cell[2];
+                }
+                Click(form, "okButton");
+            }, "xsection", method + "+SaveMR_inputFile", dat);
+            Assert.True(code == 0, output);
+            Assert.Equal(method + " True\nSaveMR_inputFile done", output.Trim().Replace("\r", ""));
+
+            string copy = Path.Combine(Path.GetDirectoryName(dat), "copy.dat");
+            (code, output) = Host(f => { }, "xsection", "ReloadDatFileAndMR_input+RenameSaveMR_inputFile", dat, copy);
+            Assert.True(code == 0, output);
+            foreach (string dam in new[] { Base(dat), Base(copy) }.Select(b => b + Common.M_INPUT_EXT))
+            {
+                var lines = File.ReadAllLines(dam, SJIS).SkipWhile(l => l != command).Skip(1).TakeWhile(l => !l.StartsWith("MR-")).Select(l => l.Trim());
+                Assert.Contains(lines, l => l.StartsWith(line));
+            }
+        }
     }
 }

@@ -183,5 +183,26 @@ namespace Tests
                 Assert.Contains(lines, l => l.StartsWith(line));
             }
         }
+        /// <summary>
+        /// Where the jobs stop: a missing .plt or .dat, the make-or-copy box cancelled; with no
+        /// settings file, reloading holds none and saving writes none.
+        /// </summary>
+        [Theory]
+        [InlineData("ExecXSectionSolver", "steel.dat", "S", ".plt", "ExecXSectionSolver False", "解析結果ファイル(.plt)がありません。応力解析を行って下さい。", true)]
+        [InlineData("ExecXSectionSolver", "wood.dat", "W", ".dat", "ExecXSectionSolver False", "datファイルが存在しません。ファイルの保存を行って下さい。", true)]
+        [InlineData("ShowSectionCalcSettingForm", "steel.dat", null, "", "ShowSectionCalcSettingForm False", null, false)]
+        [InlineData("ReloadDatFileAndMR_input+SaveMR_inputFile", "steel.dat", null, "", "ReloadDatFileAndMR_input True", null, false)]
+        public void Jobs_StopOrSkip(string methods, string model, string argument, string drop, string result, string message, bool dam)
+        {
+            string dat = Copy(model);
+            File.Delete(Base(dat) + drop);
+            var (code, output) = Host(form => Click(form, "cancelButton"), "xsection", methods, dat, argument);
+            Assert.Contains(result, output);
+            if (message != null)
+            {
+                Assert.Contains("message: " + message, output);
+            }
+            Assert.Equal(dam, File.Exists(Base(dat) + Common.M_INPUT_EXT));
+        }
     }
 }

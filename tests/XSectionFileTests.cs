@@ -257,9 +257,9 @@ namespace Tests
         /// column; a bad temperature is read as none.
         /// </summary>
         [Theory]
-        [InlineData("4,6,0,4,,,,,,,", "4,6,0,4,x,,,,,,", null)]
-        [InlineData("4,6,0,4,,,,,,,", "4x,6,0,4,,,,,,,", "解析データファイル(.dat)読み込みエラー: 14行, 1列")]
-        [InlineData("1,205000000,79000000,,,,SS400", "1,2.05e8,7.9e7", "解析データファイル(.dat)読み込みエラー: 16行, 4列")]
+        [InlineData("4,6,0,4,,0,,,,,", "4,6,0,4,x,0,,,,,", null)]
+        [InlineData("4,6,0,4,,0,,,,,", "4x,6,0,4,,0,,,,,", "解析データファイル(.dat)読み込みエラー: 14行, 1列")]
+        [InlineData("1,205000000,79000000,,,,SS400", "1,2.05e8,7.9e7", "解析データファイル(.dat)読み込みエラー: 20行, 4列")]
         [InlineData("1,0,1,1,20,0,1,1\r\n", "1,0,1,1,20,0,1,1\r\n1,1\r\n", "規定されていない動作です")]
         public void DatReader_BadLines(string from, string to, string message)
         {
@@ -363,7 +363,7 @@ namespace Tests
             Assert.Equal(new[] { 1, 50.0 }, plt.Trusses[2][0]);
 
             File.WriteAllText(Base(dat) + Common.PLT_EXT, File.ReadAllText(Base(dat) + Common.PLT_EXT, SJIS).Replace("1,50", "1,5o"), SJIS);
-            Assert.Equal("message: 解析結果ファイル(.plt)読み込みエラー: 19行, 2列", Messages(() => plt = PltFileManager.ReadFile(Base(dat) + Common.PLT_EXT)).Trim());
+            Assert.Equal("message: 解析結果ファイル(.plt)読み込みエラー: 23行, 2列", Messages(() => plt = PltFileManager.ReadFile(Base(dat) + Common.PLT_EXT)).Trim());
             Assert.Null(plt);
         }
 

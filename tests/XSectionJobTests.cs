@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PELTERA.XSection;
 using Xunit;
@@ -20,19 +19,7 @@ namespace Tests
         static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "xsection");
 
         /// <summary>
-        /// What PELTERA's readers need for the import beyond what XSection reads: all node fields,
-        /// a blank field after each calculation case, a boundary, the frame components of the .plt.
-        /// </summary>
-        static readonly (string pattern, string replacement)[] ForImport =
-        {
-            (@"^(\d+,[-\d.]+,[-\d.]+,[-\d.]+),,,,,,,(?=\r?$)", "$1,0,0,0,0,,0,\"\""),
-            (@"^(\d,(LONG|EQX),1,0)(?=\r?$)", "$1,"),
-            (@"^(?=CALCULATION-CASE)", "BOUNDARY\n1,\"fixed\"\n1,1,1,1,1,1,1,0,0,0,,,\n2,1,1,1,1,1,1,0,0,0,,,\n"),
-            (@"^(?=解析ケース,1)", "骨組部材数,3\nトラス部材数,1\n骨組要素応力表示成分\n1,Mz,Qy,N\n2,Mz,Qy,N\n3,Mz,Qy,M\n"),
-        };
-
-        /// <summary>
-        /// The model's files in a fresh folder, ready for the import.
+        /// The model's files in a fresh folder (the jobs write beside them).
         /// </summary>
         static string Copy(string name)
         {
@@ -40,8 +27,7 @@ namespace Tests
             Directory.CreateDirectory(dir);
             foreach (string file in Directory.GetFiles(Data, Path.GetFileNameWithoutExtension(name) + "*"))
             {
-                string text = ForImport.Aggregate(File.ReadAllText(file, SJIS), (t, e) => Regex.Replace(t, e.pattern, e.replacement, RegexOptions.Multiline));
-                File.WriteAllText(Path.Combine(dir, Path.GetFileName(file)), text, SJIS);
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
             }
             return Path.Combine(dir, name);
         }
@@ -118,6 +104,7 @@ namespace Tests
             (code, output) = Host(f => { }, "import", dat, "test");
             Assert.True(code == 0, output);
             Assert.Contains("import ok", output);
+            Assert.DoesNotContain("message:", output);                      // both readers take the shipped files as they are
             Assert.Equal(ratio, PELTERA.Post.NrPost.GetInstance().MValues[PELTERA.eElementType.Member][0][3]);
         }
         /// <summary>

@@ -266,7 +266,9 @@ namespace PELTERA.Post
         private void dataGridView1_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             string colName = dataGridView1.Columns[e.ColumnIndex].Name;
-            string strNewValue = e.FormattedValue.ToString();
+            // Mono hands the parsed value here (a PaperSizeType for "2"), .NET the typed text:
+            // an enum is turned back into its number so both read the same.
+            string strNewValue = e.FormattedValue is Enum ? ((Enum)e.FormattedValue).ToString("D") : e.FormattedValue.ToString();
             switch (colName)
             {
                 case "Name":

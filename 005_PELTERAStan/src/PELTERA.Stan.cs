@@ -411,12 +411,14 @@ namespace PELTERA.Stan
         public static readonly int INDX_J_MY = 12;
         public static readonly int INDX_J_MZ = 13;
         /// <summary>
-        /// How the host runs the print commands: stress values or test (check) values.
+        /// How the host runs the print commands: stress values or test (check) values; or the
+        /// grid-line and member-layout commands, which write the axis file and so import without it.
         /// </summary>
         public enum AppMode
         {
             PrintNormal,
             PrintTestValue,
+            EditAxis,
         }
     }
 

@@ -21,22 +21,52 @@ namespace Host
         {
             if (args.Length >= 2 && args[0] == "import")
             {
-                return Import(args[1], args.Length >= 3 && args[2] == "test") ? 0 : 1;
+                return Import(args[1], args.Length >= 3 && args[2] == "test" ? Common.AppMode.PrintTestValue : Common.AppMode.PrintNormal) ? 0 : 1;
+            }
+            if (args.Length >= 2 && Edits.ContainsKey(args[0]))
+            {
+                return Edit(args[1], Edits[args[0]]()) ? 0 : 1;
             }
             Console.Error.WriteLine("usage: Host.exe import <file.dat> [test]");
+            Console.Error.WriteLine("       Host.exe axis-x|axis-y|axis-z|layout <file.dat>");
             return 2;
+        }
+
+        /// <summary>
+        /// The commands that edit the grid lines (X, Y, Z) and the member-layout files.
+        /// </summary>
+        static readonly Dictionary<string, Func<PELTERA.STAN_Print.Commands.CommandBase>> Edits = new Dictionary<string, Func<PELTERA.STAN_Print.Commands.CommandBase>>
+        {
+            { "axis-x", () => new OutputCommand_Cmd5() },
+            { "axis-y", () => new OutputCommand_Cmd6() },
+            { "axis-z", () => new OutputCommand_Cmd7() },
+            { "layout", () => new OutputCommand_Cmd8() },
+        };
+
+        /// <summary>
+        /// Imports the model (the axis file may not exist yet), then runs the edit command.
+        /// </summary>
+        public static bool Edit(string datPath, PELTERA.STAN_Print.Commands.CommandBase command)
+        {
+            if (!Import(datPath, Common.AppMode.EditAxis))
+            {
+                return false;
+            }
+            bool ok = command.Do();
+            Console.WriteLine(command.GetType().Name + " " + (ok ? "ok" : "failed"));
+            return ok;
         }
 
         /// <summary>
         /// Sets the data file and the mode on the Manager as the host does, runs the import and
         /// prints what NrPost then holds.
         /// </summary>
-        public static bool Import(string datPath, bool test)
+        public static bool Import(string datPath, Common.AppMode mode)
         {
             string full = Path.GetFullPath(datPath);
             Manager manager = Manager.GetInstance();
             manager.StanDataFilePath = Path.Combine(Path.GetDirectoryName(full), Path.GetFileNameWithoutExtension(full));
-            manager.AppMode = test ? Common.AppMode.PrintTestValue : Common.AppMode.PrintNormal;
+            manager.AppMode = mode;
 
             bool ok = new FileCommand_ImportStanResult().Do();
             Console.WriteLine("import " + (ok ? "ok" : "failed"));

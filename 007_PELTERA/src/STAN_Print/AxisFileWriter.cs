@@ -80,6 +80,8 @@ namespace PELTERA.STAN_Print
     private void OutputFile(StreamWriter sw, NrPost post)
     {
       StringBuilder sbBuf = new StringBuilder();
+      // A section's trailing separator: the last record's "," and the newline AppendLine gave it.
+      int cut = 1 + Environment.NewLine.Length;
 
       // The three axis sections share one record layout: direction, number, quoted text,
       // coordinate, span, print flag, paper size and range flag.
@@ -94,9 +96,9 @@ namespace PELTERA.STAN_Print
           // changes what saved files mean.
           sbBuf.AppendFormat("{0}, {1}, \"{2}\", {3}, {4},{5},{6},{7},", (int)nrAxis.Dir, nrAxis.No, nrAxis.Text, nrAxis.Coord, nrAxis.Span, nrAxis.IsPrint, (int)nrAxis.PaperSize, nrAxis.ConsiderRange).AppendLine();
         }
-        // Each record ends with "," plus the newline; removing three characters drops that comma
-        // and the two-character CRLF, so WriteLine gives the section a clean ending.
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        // Each record ends with "," plus the newline; removing both gives WriteLine the section's
+        // clean ending.
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -109,7 +111,7 @@ namespace PELTERA.STAN_Print
           NrAxis nrAxis = post.AxisYs[i];
           sbBuf.AppendFormat("{0}, {1}, \"{2}\", {3}, {4},{5},{6},{7},", (int)nrAxis.Dir, nrAxis.No, nrAxis.Text, nrAxis.Coord, nrAxis.Span, nrAxis.IsPrint, (int)nrAxis.PaperSize, nrAxis.ConsiderRange).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -122,7 +124,7 @@ namespace PELTERA.STAN_Print
           NrAxis nrAxis = post.AxisZs[i];
           sbBuf.AppendFormat("{0}, {1}, \"{2}\", {3}, {4},{5},{6},{7},", (int)nrAxis.Dir, nrAxis.No, nrAxis.Text, nrAxis.Coord, nrAxis.Span, nrAxis.IsPrint, (int)nrAxis.PaperSize, nrAxis.ConsiderRange).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -147,9 +149,9 @@ namespace PELTERA.STAN_Print
           NrMemData nrMemDataLast = nrMemFileData.MemDatas[nrMemFileData.MemDatas.Count - 1];
           sbBuf.AppendFormat("{0},{1},", (int)nrMemDataLast.memType, nrMemDataLast.No).AppendLine();
         }
-        // The last record here also ends with "," plus CRLF, so three characters are dropped in
-        // the same way as for the axis sections.
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        // The last record here also ends with "," plus the newline, dropped in the same way as
+        // for the axis sections.
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -165,7 +167,7 @@ namespace PELTERA.STAN_Print
           NrBasicConfiguration po = post.PrintBasicDatas[key];
           sbBuf.AppendFormat("{0}, {1}, {2},", key, po.numberDigit, po.magnifyTest).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
 
       }
@@ -180,7 +182,7 @@ namespace PELTERA.STAN_Print
           // escaped.
           sbBuf.AppendFormat("\"{0}\",", stresstype).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -192,7 +194,7 @@ namespace PELTERA.STAN_Print
         {
           sbBuf.AppendFormat("\"{0}\",", LoadCases).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -204,7 +206,7 @@ namespace PELTERA.STAN_Print
         {
           sbBuf.AppendFormat("{0},\"{1}\",{2},", (int)sprint.streetType, sprint.streetName, sprint.isPrint).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -216,7 +218,7 @@ namespace PELTERA.STAN_Print
         {
           sbBuf.AppendFormat("\"{0}\",", testtype).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -228,7 +230,7 @@ namespace PELTERA.STAN_Print
         {
           sbBuf.AppendFormat("\"{0}\",", LoadCases).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 
@@ -240,7 +242,7 @@ namespace PELTERA.STAN_Print
         {
           sbBuf.AppendFormat("{0},\"{1}\",{2},", (int)tprint.streetType, tprint.streetName, tprint.isPrint).AppendLine();
         }
-        sbBuf = sbBuf.Remove(sbBuf.Length - 3, 3);
+        sbBuf = sbBuf.Remove(sbBuf.Length - cut, cut);
         sw.WriteLine(sbBuf.ToString());
       }
 

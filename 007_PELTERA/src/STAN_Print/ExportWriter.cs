@@ -1,3 +1,5 @@
+using PELTERA.Stan.Wrapper;
+
 namespace PELTERA.STAN_Print
 {
     public class ExportWriter : ExcelWrapper

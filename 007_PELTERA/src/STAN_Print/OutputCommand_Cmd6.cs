@@ -1,22 +1,7 @@
-using PELTERA.STAN_Print.Common;
-using PSRKCommon2;
-using PELTERA.STAN_Print.Reports;
-using PELTERA.STAN_Print.Utils;
-using PELTERA.STAN_Print.Utils.Exp;
-using PELTERA.STAN_Print.Utils.Exp.STAN;
-using PELTERA.STAN_Print.Utils.Exp.Tmp;
-using PELTERA.STAN_Print.Utils.Stan.EnvUtils;
 
 using PELTERA.Post;
-using PELTERA.Post.AxisLib;
-using PELTERA.Post.AxisLib.vm;
-using PELTERA.Post.Model;
-using PELTERA.STAN_Print.Model;
 
-using PELTERA.Stan.StanForm;
-using PELTERA.Stan.Utils;
 
-using PELTERA.Post.Model.Loads;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,11 +30,11 @@ namespace PELTERA.STAN_Print
 
 			foreach (var item in post.AxisYs)
 			{
-				items.Add(new AxisItem(AxisType.AxisY, item.No, item.Text, item.Coord, item.IsPrint, item.PaperSize, item.ConsiderRange));
+				items.Add(new AxisItem(AxisType.Y, item.No, item.Text, item.Coord, item.IsPrint, item.PaperSize, item.ConsiderRange));
 			}
 
 
-			using (EditAxisForm frm = new EditAxisForm(AxisType.AxisY, printTarget))
+			using (EditAxisForm frm = new EditAxisForm(AxisType.Y, printTarget))
 			{
 				frm.SetAxes(items);
 				if (frm.ShowDialog() == DialogResult.OK)
@@ -80,7 +65,7 @@ namespace PELTERA.STAN_Print
 							item.No = editAxis.Number;
 							post.AxisYs.Add(item);
 						}
-						item.Text = editAxis.Name.Trim();
+						item.Text = (editAxis.Name ?? string.Empty).Trim(); // a row added in the dialog and left unnamed has none
 						item.Coord = editAxis.Coord;
 						item.IsPrint = editAxis.IsPrint;
 						item.PaperSize = editAxis.PaperSize;
@@ -91,7 +76,7 @@ namespace PELTERA.STAN_Print
 					post.StressStreets = new List<NrStreetPrint>();
 					post.TestStreets = new List<NrStreetPrint>();
 
-					var csv = new Utils.AxisLib.AxisFileWriter();
+					var csv = new AxisFileWriter();
 
 
 					// A failed save only shows a message; the in-memory edits are kept and the

@@ -48,12 +48,12 @@ namespace PELTERA.STAN_Print
                 memData.No = ++no;
                 int dir = (int)memData.Dir;   // 描画方向
                 double angle = memData.Angle; // 描画角度
-                axes.Add(new AxisItem(AxisType.部材レイアウト印刷一覧, no, name, filepath,
+                axes.Add(new AxisItem(AxisType.File, no, name, filepath,
                     dir, angle, memData.IsPrint, memData.PaperSize));
 
             }
 
-            using (var dlg = new EditAxisForm(AxisType.部材レイアウト印刷一覧, papersize))
+            using (var dlg = new EditAxisForm(AxisType.File, papersize))
             {
                 dlg.SetAxes(axes);
 
@@ -91,7 +91,7 @@ namespace PELTERA.STAN_Print
                             nrpost.memDatas.Add(aMemData);
                         }
 
-                        aMemData.Text = editAxis.Name.Trim();
+                        aMemData.Text = (editAxis.Name ?? string.Empty).Trim(); // a row added in the dialog and left unnamed has none
 
                         aMemData.filePath = editAxis.FilePath;
                         aMemData.Dir = (eDirection)editAxis.Dir;
@@ -109,7 +109,7 @@ namespace PELTERA.STAN_Print
                             //骨組み、トラス、壁エレメントのいずれかの中にあれば許容する
                             var mem = aMemData.MemDatas[i];
                             // Any element type other than frame, truss or wall is kept unchecked.
-                            if (mem.memType == eElementType.骨組み部材)
+                            if (mem.memType == eElementType.Member)
                             {
                                 var stanMember = model.Members.FirstOrDefault(p => p.No == mem.No);
                                 if (stanMember == null)
@@ -128,7 +128,7 @@ namespace PELTERA.STAN_Print
                                     aMemData.MemDatas.RemoveAt(i);
                                 }
                             }
-                            else if (mem.memType == eElementType.トラス部材)
+                            else if (mem.memType == eElementType.Truss)
                             {
                                 var stanTruss = model.Trusses.FirstOrDefault(p => p.No == mem.No);
                                 if (stanTruss == null)
@@ -139,7 +139,7 @@ namespace PELTERA.STAN_Print
                                     aMemData.MemDatas.RemoveAt(i);
                                 }
                             }
-                            else if (mem.memType == eElementType.壁エレメント)
+                            else if (mem.memType == eElementType.Wall)
                             {
                                 var stanWall = model.Walls.FirstOrDefault(p => p.No == mem.No);
                                 if (stanWall == null)

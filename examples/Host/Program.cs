@@ -21,7 +21,7 @@ namespace Host
         {
             if (args.Length >= 2 && args[0] == "import")
             {
-                return Import(args[1], args.Length >= 3 && args[2] == "test" ? Common.AppMode.PrintTestValue : Common.AppMode.PrintNormal) ? 0 : 1;
+                return Import(args[1], args.Length >= 3 && args[2] == "test") ? 0 : 1;
             }
             if (args.Length >= 2 && Edits.ContainsKey(args[0]))
             {
@@ -55,6 +55,11 @@ namespace Host
             bool ok = command.Do();
             Console.WriteLine(command.GetType().Name + " " + (ok ? "ok" : "failed"));
             return ok;
+        }
+
+        public static bool Import(string datPath, bool test)
+        {
+            return Import(datPath, test ? Common.AppMode.PrintTestValue : Common.AppMode.PrintNormal);
         }
 
         /// <summary>

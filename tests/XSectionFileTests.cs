@@ -249,7 +249,7 @@ namespace Tests
             Assert.Equal(1, dat.Members[2].RigidNo);
             Assert.Equal(1.0, dat.Members[2].M_JointJ);
             Assert.Equal("B1", dat.Trusses.Single().断面ID);
-            Assert.Equal(new[] { "LONG", "EQX" }, dat.CalculationCases.Select(x => x.Name));
+            Assert.Equal(new[] { "長期", "地震X+" }, dat.CalculationCases.Select(x => x.Name));
         }
 
         /// <summary>

@@ -51,6 +51,11 @@ namespace PELTERA.STAN_Print
                 MR_W_MemberKey key = pair.Key;
                 MR_W_MemberLSTData data = pair.Value;
 
+                // The section checks are kept and drawn by member number on the frame members
+                // (NrPost.SectionVerificationts); truss rows, numbered on their own, have no place
+                // there and would collide with the member of the same number.
+                if (key.MemberTrussType == MemberTrussType.TRUSS) { continue; }
+
                 eLoadCase loadCase;
                 if (isburn)
                 {

@@ -24,7 +24,8 @@ namespace Tests
 
         /// <summary>
         /// Shows the dialog; each tick of a timer runs the next step on it (not while a step or a
-        /// message box is still open). Returns the dialog's result and the messages shown.
+        /// message box is still open), and cancels it if the steps leave it open. Returns the
+        /// dialog's result and the messages shown.
         /// </summary>
         static (DialogResult result, string messages) Drive(Form form, params Action<XSDataGridView>[] steps)
         {
@@ -36,7 +37,12 @@ namespace Tests
             var timer = new Timer { Interval = 150 };
             timer.Tick += (s, e) =>
             {
-                if (busy || !form.Visible || next >= steps.Length) return;
+                if (busy || !form.Visible) return;
+                if (next >= steps.Length)
+                {
+                    form.DialogResult = DialogResult.Cancel;
+                    return;
+                }
                 busy = true;
                 steps[next++](form.Controls.OfType<XSDataGridView>().FirstOrDefault());
                 busy = false;
@@ -60,6 +66,17 @@ namespace Tests
         static Action<XSDataGridView> Click(Form form, string button) => grid => ((Button)form.Controls.Find(button, true)[0]).PerformClick();
 
         static Action<XSDataGridView> Set(int row, int column, string value) => grid => grid.Rows[row].Cells[column].Value = value;
+
+        /// <summary>
+        /// Types into a cell and leaves it, as a user does (null: goes into the cell and out
+        /// without typing); a read-only cell takes nothing.
+        /// </summary>
+        static Action<XSDataGridView> Type(int row, int column, string text) => grid =>
+        {
+            grid.CurrentCell = grid[column, row];
+            if (grid.BeginEdit(true) && text != null) grid.EditingControl.Text = text;
+            grid.EndEdit();
+        };
 
         static MR_SingleElement Element(int no, string members, int? reference = null) => new MR_SingleElement
         {
@@ -117,7 +134,8 @@ namespace Tests
 
         /// <summary>
         /// A member number typed in fills the row from its section (WG1 of girder 3); a negative
-        /// factor is refused; OK gives the row with the edit and the site from the combo box.
+        /// factor is refused; going into the member number and out unchanged keeps the row's
+        /// edits; OK gives the row with the edit and the site from the combo box.
         /// </summary>
         [Fact]
         public void MemberForm_EditRefuseOk()
@@ -128,7 +146,8 @@ namespace Tests
                 grid => { grid.Rows.Add(); grid.Rows[0].Cells[0].Value = "3"; },
                 Set(0, 4, "-1"),
                 Click(form, "okButton"),
-                Set(0, 4, "1.2"), Set(0, 17, "屋根"),
+                Type(0, 4, "1.2"), Set(0, 17, "屋根"),
+                Type(0, 0, null),
                 Click(form, "okButton"));
             Assert.Equal(DialogResult.OK, result);
             Assert.Contains("message: データの入力に誤りがあります。正の値で入力して下さい。1行目 システム係数: -1", messages);
@@ -159,6 +178,11 @@ namespace Tests
             Assert.Equal(new[] { 1, 2, 3 }, form.MR_Members_Wood_Result.Select(x => x.MemberNumber));
         }
 
+        /// <summary>
+        /// Typed as a user does: the truss number fills the row from its section (WB1), a zero
+        /// factor is refused, and the factor typed then stays when 部材番号 is entered and left
+        /// unchanged.
+        /// </summary>
         [Fact]
         public void TrussForm_EditRefuseOk()
         {
@@ -166,14 +190,18 @@ namespace Tests
             form.SetFile(Dat(), Input());
             Assert.NotNull(form.Icon);
             var (result, messages) = Drive(form,
-                grid => { grid.Rows.Add(); grid.Rows[0].Cells[0].Value = "1"; },
-                Set(0, 3, "0"),
+                grid => { grid.Rows.Add(); },      // 行追加: Mono fills no row typed into the grid's new row
+                Type(0, 0, "1"),
+                Type(0, 3, "0"),
                 Click(form, "okButton"),
-                Set(0, 3, "0.8"),
+                Type(0, 3, "0.8"),
+                Type(0, 0, null),
                 Click(form, "okButton"));
             Assert.Equal(DialogResult.OK, result);
             Assert.Contains("システム係数: 0", messages);
-            Assert.Equal(0.8, Assert.Single(form.MR_Trusses_Wood_Result).SystemFactor);
+            MR_Truss_Wood truss = Assert.Single(form.MR_Trusses_Wood_Result);
+            Assert.Equal(1, truss.TrussNumber);
+            Assert.Equal(0.8, truss.SystemFactor);
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace PELTERA.XSection
             // 
             // 切り取りToolStripMenuItem1
             // 
-            this.切り取りToolStripMenuItem1.Name = "切り取りToolStripMenuItem1";
+            this.切り取りToolStripMenuItem1.Name = "切り取りToolStripMenuItem";
             this.切り取りToolStripMenuItem1.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
             this.切り取りToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
             this.切り取りToolStripMenuItem1.Text = "切り取り";
@@ -98,7 +98,7 @@ namespace PELTERA.XSection
             // 
             // 貼り付けToolStripMenuItem1
             // 
-            this.貼り付けToolStripMenuItem1.Name = "貼り付けToolStripMenuItem1";
+            this.貼り付けToolStripMenuItem1.Name = "貼り付けToolStripMenuItem";
             this.貼り付けToolStripMenuItem1.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.貼り付けToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
             this.貼り付けToolStripMenuItem1.Text = "貼り付け";
@@ -106,12 +106,12 @@ namespace PELTERA.XSection
             // 
             // toolStripSeparator1
             // 
-            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Name = "toolStripSeparator";
             this.toolStripSeparator1.Size = new System.Drawing.Size(149, 6);
             // 
             // 行挿入ToolStripMenuItem1
             // 
-            this.行挿入ToolStripMenuItem1.Name = "行挿入ToolStripMenuItem1";
+            this.行挿入ToolStripMenuItem1.Name = "行挿入ToolStripMenuItem";
             this.行挿入ToolStripMenuItem1.ShortcutKeys = System.Windows.Forms.Keys.F3;
             this.行挿入ToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
             this.行挿入ToolStripMenuItem1.Text = "行挿入";
@@ -119,7 +119,7 @@ namespace PELTERA.XSection
             // 
             // 行追加ToolStripMenuItem1
             // 
-            this.行追加ToolStripMenuItem1.Name = "行追加ToolStripMenuItem1";
+            this.行追加ToolStripMenuItem1.Name = "行追加ToolStripMenuItem";
             this.行追加ToolStripMenuItem1.ShortcutKeys = System.Windows.Forms.Keys.F4;
             this.行追加ToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
             this.行追加ToolStripMenuItem1.Text = "行追加";
@@ -127,7 +127,7 @@ namespace PELTERA.XSection
             // 
             // 行削除ToolStripMenuItem1
             // 
-            this.行削除ToolStripMenuItem1.Name = "行削除ToolStripMenuItem1";
+            this.行削除ToolStripMenuItem1.Name = "行削除ToolStripMenuItem";
             this.行削除ToolStripMenuItem1.ShortcutKeys = System.Windows.Forms.Keys.F5;
             this.行削除ToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
             this.行削除ToolStripMenuItem1.Text = "行削除";
@@ -155,7 +155,7 @@ namespace PELTERA.XSection
             // 
             // 切り取りToolStripMenuItem2
             // 
-            this.切り取りToolStripMenuItem2.Name = "切り取りToolStripMenuItem2";
+            this.切り取りToolStripMenuItem2.Name = "切り取りToolStripMenuItem";
             this.切り取りToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.切り取りToolStripMenuItem2.Text = "切り取り";
             this.切り取りToolStripMenuItem2.Click += new System.EventHandler(this.切り取りToolStripMenuItem_Click);
@@ -169,33 +169,33 @@ namespace PELTERA.XSection
             // 
             // 貼り付けToolStripMenuItem2
             // 
-            this.貼り付けToolStripMenuItem2.Name = "貼り付けToolStripMenuItem2";
+            this.貼り付けToolStripMenuItem2.Name = "貼り付けToolStripMenuItem";
             this.貼り付けToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.貼り付けToolStripMenuItem2.Text = "貼り付け";
             this.貼り付けToolStripMenuItem2.Click += new System.EventHandler(this.貼り付けToolStripMenuItem_Click);
             // 
             // toolStripSeparator2
             // 
-            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Name = "toolStripSeparator";
             this.toolStripSeparator2.Size = new System.Drawing.Size(149, 6);
             // 
             // 行挿入ToolStripMenuItem2
             // 
-            this.行挿入ToolStripMenuItem2.Name = "行挿入ToolStripMenuItem2";
+            this.行挿入ToolStripMenuItem2.Name = "行挿入ToolStripMenuItem";
             this.行挿入ToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.行挿入ToolStripMenuItem2.Text = "行挿入";
             this.行挿入ToolStripMenuItem2.Click += new System.EventHandler(this.行挿入ToolStripMenuItem_Click);
             // 
             // 行追加ToolStripMenuItem2
             // 
-            this.行追加ToolStripMenuItem2.Name = "行追加ToolStripMenuItem2";
+            this.行追加ToolStripMenuItem2.Name = "行追加ToolStripMenuItem";
             this.行追加ToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.行追加ToolStripMenuItem2.Text = "行追加";
             this.行追加ToolStripMenuItem2.Click += new System.EventHandler(this.行追加ToolStripMenuItem_Click);
             // 
             // 行削除ToolStripMenuItem2
             // 
-            this.行削除ToolStripMenuItem2.Name = "行削除ToolStripMenuItem2";
+            this.行削除ToolStripMenuItem2.Name = "行削除ToolStripMenuItem";
             this.行削除ToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
             this.行削除ToolStripMenuItem2.Text = "行削除";
             this.行削除ToolStripMenuItem2.Click += new System.EventHandler(this.行削除ToolStripMenuItem_Click);
@@ -253,6 +253,7 @@ namespace PELTERA.XSection
             this.dataGridView_Wood.TabIndex = 13;
             this.dataGridView_Wood.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_Wood_CellEnter);
             this.dataGridView_Wood.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_Wood_CellValueChanged);
+            this.dataGridView_Wood.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridView_Wood_CellBeginEdit);
             // 
             // Column9
             // 

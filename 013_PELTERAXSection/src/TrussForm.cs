@@ -91,6 +91,12 @@ namespace PELTERA.XSection
         {
             setDataGridView_wood();
 
+            // The designer makes every column read-only; .NET ignores that on a read-only grid, Mono
+            // keeps it.
+            foreach (DataGridViewColumn column in dataGridView_Wood.Columns)
+            {
+                column.ReadOnly = false;
+            }
             UIUtil.SetReadonlyColumn(dataGridView_Wood.Columns[1], true);
             UIUtil.SetReadonlyColumn(dataGridView_Wood.Columns[2], true);
         }
@@ -376,6 +382,13 @@ namespace PELTERA.XSection
                 }
             }
         }
+        private void dataGridView_Wood_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // The value before the edit, which CellValueChanged compares with.
+            var cell = dataGridView_Wood[e.ColumnIndex, e.RowIndex];
+            cell.Tag = cell.Value.ToStrOrEmpty();
+        }
+
         private void dataGridView_Wood_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             //部材番号に入力があった場合のみ
@@ -387,7 +400,11 @@ namespace PELTERA.XSection
             }
 
             var row = dataGridView_Wood.Rows[e.RowIndex];
-            if (string.IsNullOrEmpty(row.Cells[0].Value.ToStrOrEmpty()))
+            // Mono raises this when an edit ends even if the value stayed the same: only a changed
+            // number refills the row.
+            var valueAtEditStart = row.Cells[0].Tag as string;
+            row.Cells[0].Tag = null;
+            if (string.IsNullOrEmpty(row.Cells[0].Value.ToStrOrEmpty()) || row.Cells[0].Value.ToStrOrEmpty() == valueAtEditStart)
             {
                 return;
             }

@@ -207,7 +207,6 @@ namespace PELTERA.XSection
             this.dataGridView1.Size = new System.Drawing.Size(1076, 285);
             this.dataGridView1.TabIndex = 13;
             this.dataGridView1.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellEnter);
-            this.dataGridView1.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridView1_CellBeginEdit);
             // 
             // MemberForm
             // 

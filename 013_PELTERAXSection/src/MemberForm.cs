@@ -180,15 +180,6 @@ namespace PELTERA.XSection
             }
         }
 
-        /// <summary>
-        /// 編集前の値を残す(CellValueChangedで比べる)
-        /// </summary>
-        private void dataGridView1_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
-        {
-            var cell = dataGridView1[e.ColumnIndex, e.RowIndex];
-            cell.Tag = cell.Value.ToStrOrEmpty();
-        }
-
         private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             //部材番号に入力があった場合のみ
@@ -198,11 +189,8 @@ namespace PELTERA.XSection
             }
 
             var row = dataGridView1.Rows[e.RowIndex];
-            // Monoは値が変わらなくても編集の終わりにこのイベントを出すので、変わった時だけ初期値を入れる
-            var valueAtEditStart = row.Cells[0].Tag as string;
-            row.Cells[0].Tag = null;
             int memberNumber;
-            if (row.Cells[0].Value.ToStrOrEmpty() == valueAtEditStart || !int.TryParse(row.Cells[0].Value.ToStrOrEmpty(), out memberNumber) || !Dat_MemberDic.ContainsKey(memberNumber))
+            if (!int.TryParse(row.Cells[0].Value.ToStrOrEmpty(), out memberNumber) || !Dat_MemberDic.ContainsKey(memberNumber))
             {
                 return;
             }

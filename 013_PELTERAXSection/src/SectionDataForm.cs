@@ -33,7 +33,6 @@ namespace PELTERA.XSection
             setDataGridView_Wood();
             // 読み込んだ値を既定値で上書きしないよう、表示の後に登録する
             dataGridView_Wood.CellValueChanged += dataGridView_Wood_CellValueChanged;
-            dataGridView_Wood.CellBeginEdit += dataGridView_Wood_CellBeginEdit;
         }
 
         private void setDataGridView_Wood()
@@ -68,15 +67,6 @@ namespace PELTERA.XSection
         }
 
         /// <summary>
-        /// 編集前の値を残す(CellValueChangedで比べる)
-        /// </summary>
-        private void dataGridView_Wood_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
-        {
-            var cell = dataGridView_Wood[e.ColumnIndex, e.RowIndex];
-            cell.Tag = cell.Value.ToStrOrEmpty();
-        }
-
-        /// <summary>
         /// 断面記号を入力した行に既定値(燃え代は木質の制御値)を入れる
         /// </summary>
         private void dataGridView_Wood_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -88,10 +78,7 @@ namespace PELTERA.XSection
 
             var row = dataGridView_Wood.Rows[e.RowIndex];
             var sectionName = row.Cells[0].Value.ToStrOrEmpty();
-            // Monoは値が変わらなくても編集の終わりにこのイベントを出すので、変わった時だけ既定値を入れる
-            var valueAtEditStart = row.Cells[0].Tag as string;
-            row.Cells[0].Tag = null;
-            if (sectionName == valueAtEditStart || !DatFile.Sections.Any(x => x.断面ID == sectionName))
+            if (!DatFile.Sections.Any(x => x.断面ID == sectionName))
             {
                 return;
             }

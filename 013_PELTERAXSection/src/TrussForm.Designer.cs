@@ -253,7 +253,6 @@ namespace PELTERA.XSection
             this.dataGridView_Wood.TabIndex = 13;
             this.dataGridView_Wood.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_Wood_CellEnter);
             this.dataGridView_Wood.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_Wood_CellValueChanged);
-            this.dataGridView_Wood.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridView_Wood_CellBeginEdit);
             // 
             // Column9
             // 

@@ -382,13 +382,6 @@ namespace PELTERA.XSection
                 }
             }
         }
-        private void dataGridView_Wood_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
-        {
-            // The value before the edit, which CellValueChanged compares with.
-            var cell = dataGridView_Wood[e.ColumnIndex, e.RowIndex];
-            cell.Tag = cell.Value.ToStrOrEmpty();
-        }
-
         private void dataGridView_Wood_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             //部材番号に入力があった場合のみ
@@ -400,11 +393,7 @@ namespace PELTERA.XSection
             }
 
             var row = dataGridView_Wood.Rows[e.RowIndex];
-            // Mono raises this when an edit ends even if the value stayed the same: only a changed
-            // number refills the row.
-            var valueAtEditStart = row.Cells[0].Tag as string;
-            row.Cells[0].Tag = null;
-            if (string.IsNullOrEmpty(row.Cells[0].Value.ToStrOrEmpty()) || row.Cells[0].Value.ToStrOrEmpty() == valueAtEditStart)
+            if (string.IsNullOrEmpty(row.Cells[0].Value.ToStrOrEmpty()))
             {
                 return;
             }

@@ -16,6 +16,12 @@ namespace PELTERA.XSection
         public bool IsAutoAddRowForPaste { get; set; }
 
         /// <summary>
+        /// 編集中のセルと編集前の値(Monoは値が変わらなくても編集の終わりにCellValueChangedを出すので比べる)
+        /// </summary>
+        private DataGridViewCell editingCell;
+        private string valueAtEditStart;
+
+        /// <summary>
         /// 選択したセルの値を削除する。
         /// マルチ選択したセルも全て対象になる
         /// </summary>
@@ -395,6 +401,27 @@ namespace PELTERA.XSection
 
             // Delete clears the values before the base handler runs.
             base.OnKeyDown(e);
+        }
+
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            editingCell = this[e.ColumnIndex, e.RowIndex];
+            valueAtEditStart = editingCell.Value.ToStrOrEmpty();
+            base.OnCellBeginEdit(e);
+        }
+
+        /// <summary>
+        /// 編集で値が変わらなかった時は.NETと同じくCellValueChangedを出さない
+        /// </summary>
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            bool unchanged = e.RowIndex >= 0 && e.ColumnIndex >= 0 && this[e.ColumnIndex, e.RowIndex] == editingCell
+                && editingCell.Value.ToStrOrEmpty() == valueAtEditStart;
+            editingCell = null;
+            if (!unchanged)
+            {
+                base.OnCellValueChanged(e);
+            }
         }
 
         private void setCellValue(int col, int row, string cellStr)

@@ -179,9 +179,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// Typed as a user does: the truss number fills the row from its section (WB1), a zero
-        /// factor is refused, and the factor typed then stays when 部材番号 is entered and left
-        /// unchanged.
+        /// Typed as a user does: the truss number typed into the empty last row fills the row from
+        /// its section (WB1), a zero factor is refused, and the factor typed then stays when
+        /// 部材番号 is entered and left unchanged.
         /// </summary>
         [Fact]
         public void TrussForm_EditRefuseOk()
@@ -190,7 +190,6 @@ namespace Tests
             form.SetFile(Dat(), Input());
             Assert.NotNull(form.Icon);
             var (result, messages) = Drive(form,
-                grid => { grid.Rows.Add(); },      // 行追加: Mono fills no row typed into the grid's new row
                 Type(0, 0, "1"),
                 Type(0, 3, "0"),
                 Click(form, "okButton"),

@@ -22,6 +22,11 @@ namespace PELTERA.XSection
         private string valueAtEditStart;
 
         /// <summary>
+        /// 新しい行で編集したセル(Monoは値が入る前にCellValueChangedを出すので、行が確定してから出し直す)
+        /// </summary>
+        private DataGridViewCell newRowCell;
+
+        /// <summary>
         /// 選択したセルの値を削除する。
         /// マルチ選択したセルも全て対象になる
         /// </summary>
@@ -417,11 +422,29 @@ namespace PELTERA.XSection
         {
             bool unchanged = e.RowIndex >= 0 && e.ColumnIndex >= 0 && this[e.ColumnIndex, e.RowIndex] == editingCell
                 && editingCell.Value.ToStrOrEmpty() == valueAtEditStart;
+            if (unchanged && editingCell.OwningRow.IsNewRow)
+            {
+                newRowCell = editingCell;
+            }
             editingCell = null;
             if (!unchanged)
             {
                 base.OnCellValueChanged(e);
             }
+        }
+
+        /// <summary>
+        /// 新しい行が確定して入力した値が入った時に、そのセルのCellValueChangedを出す
+        /// </summary>
+        protected override void OnCellLeave(DataGridViewCellEventArgs e)
+        {
+            if (newRowCell != null && newRowCell.RowIndex >= 0 && !newRowCell.OwningRow.IsNewRow)
+            {
+                DataGridViewCell cell = newRowCell;
+                newRowCell = null;
+                base.OnCellValueChanged(new DataGridViewCellEventArgs(cell.ColumnIndex, cell.RowIndex));
+            }
+            base.OnCellLeave(e);
         }
 
         private void setCellValue(int col, int row, string cellStr)

@@ -347,9 +347,9 @@ namespace PELTERA.Post
             }
             else
             {
-                // In this half-plane the i-end offset uses |value| on the +90° side regardless of
-                // sign.
-                s = PolerOffset(s, Math.Abs(moments[0]) * expand, angle + Math.PI / 2.0);
+                // In this half-plane the i-end offset uses the signed value on the +90° side, so a
+                // negative value lands on the -90° side.
+                s = PolerOffset(s, moments[0] * expand, angle + Math.PI / 2.0);
                 pts.Add(s);
                 if (useCenter)
                 {
@@ -364,11 +364,11 @@ namespace PELTERA.Post
 
                     pts.Add(c);
                 }
-                // Both branches use the signed value, so a negative j moment flips direction twice
-                // and ends on the same side as a positive one.
+                // Both branches use the signed value on the -90° side, mirroring the j end of the
+                // other half-plane, so a negative j moment lands opposite a positive one.
                 if (moments[1] > 0)
                 {
-                    v = PolerOffset(v, moments[1] * expand, angle + Math.PI / 2.0);
+                    v = PolerOffset(v, moments[1] * expand, angle - Math.PI / 2.0);
                 }
                 else
                 {

@@ -424,7 +424,7 @@ namespace PELTERA.Post
                 var itemJoint1 = m_data.Nodes[n0];
                 PointF pt1;
 
-                if (!CoordOnPlotArea(itemJoint1[mapX], itemJoint1[mapY], out pt1))
+                if (!mapNodes.ContainsKey(n0) || !CoordOnPlotArea(itemJoint1[mapX], itemJoint1[mapY], out pt1))
                     continue;
                 // As in PlotValueNodes, X is taken from mapNodes rather than the plot transform.
                 pt1.X = mapNodes[n0].X;
@@ -432,7 +432,7 @@ namespace PELTERA.Post
                 var itemJoint2 = m_data.Nodes[n1];
                 PointF pt2;
 
-                if (!CoordOnPlotArea(itemJoint2[mapX], itemJoint2[mapY], out pt2))
+                if (!mapNodes.ContainsKey(n1) || !CoordOnPlotArea(itemJoint2[mapX], itemJoint2[mapY], out pt2))
                     continue;
                 pt2.X = mapNodes[n1].X;
 

@@ -211,7 +211,7 @@ namespace PELTERA.Post
                             // The result is drawn as a constant distribution along the member.
                             double value = Math.Abs(axialStresses[0]) > Math.Abs(axialStresses[1]) ?
                                            -1.0 * axialStresses[0] : axialStresses[1] ;    // NULL値以外を表示
-                            DrawValue(g, value, PolerOffset(start, dist * 0.5, angle / 180.0 * Math.PI), StringAlignment.Center, StringAlignment.Far,
+                            DrawValue(g, value, PolerOffset(start, dist * 0.5, Angle(start, end)), StringAlignment.Center, StringAlignment.Far,
                                       (float)angleDeg, FormatNumAxisForce);
                             DrawDistribution(g, start, end, new List<double>() { value, value }, AxisForceRatio, false, Pens.Orange);
                         }

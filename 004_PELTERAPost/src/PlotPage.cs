@@ -393,13 +393,13 @@ namespace PELTERA.Post
                                     SubStoryType = AxisType.X;
                                     break;
                                 }
-                            // With Dir Y, the sub-stories are filled from xs while SubStoryType is
+                            // With Dir Y, the sub-stories are filled from ys and SubStoryType is
                             // set to Y.
                             case Y:
                                 {
                                     foreach (var y in zs)
                                         m_Stories.Add(new PlotAxis(y));
-                                    foreach (var y in xs)
+                                    foreach (var y in ys)
                                         m_SubStories.Add(new PlotAxis(y));
                                     StoryType = AxisType.Z;
                                     SubStoryType = AxisType.Y;

@@ -46,11 +46,10 @@ namespace PELTERA.Post
 
                     //寸法値
                     var posValue = new PointF((Begin.X + End.X) / 2, Begin.Y);
-                    // The return value is discarded, so this call does not change the value passed
-                    // to DrawValue on the next line.
-                    UnitTypeToMM(BeginCoord - LowerCoord); // 値の単位とタオル座標系単位変換
+                    // The converted value is the one passed to DrawValue on the next line.
+                    var dimValue = UnitTypeToMM(BeginCoord - LowerCoord); // 値の単位とタオル座標系単位変換
 
-                    DrawValue(g, BeginCoord - LowerCoord, posValue, StringAlignment.Center, StringAlignment.Far);
+                    DrawValue(g, dimValue, posValue, StringAlignment.Center, StringAlignment.Far);
 
                 }
 
@@ -96,13 +95,12 @@ namespace PELTERA.Post
 
                     //寸法値
                     var posValue = new PointF(Begin.X, (Begin.Y + End.Y) / 2);
-                    // As in the horizontal pass, the result is unused and the raw difference is
-                    // what gets drawn.
-                    UnitTypeToMM(BeginCoord - LowerCoord); // 値の単位とタオル座標系単位変換
+                    // As in the horizontal pass, the converted value is what gets drawn.
+                    var dimValue = UnitTypeToMM(BeginCoord - LowerCoord); // 値の単位とタオル座標系単位変換
 
                     // The 90 rotates the vertical dimension value so it reads along the vertical
                     // dimension line.
-                    DrawValue(g, BeginCoord - LowerCoord, posValue, StringAlignment.Center, StringAlignment.Far, 90);
+                    DrawValue(g, dimValue, posValue, StringAlignment.Center, StringAlignment.Far, 90);
                 }
 
                 var s1 = offset(BasePt, PICTURE_MESURMENT_OFFSET - PICTURE_MESURMENT_STEP - PICTURE_MESURMENT_STEP, 0);

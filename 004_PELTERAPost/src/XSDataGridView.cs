@@ -44,6 +44,8 @@ namespace PELTERA.Post {
 		/// </summary>
 		public XSDataGridView() {
 			this.InitializeComponent();
+			this.EnableContextMenuStripCopy = true;
+			this.EnableContextMenuStripPaste = true;
 			this.CustomInitializeComponent();
 
 			this.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
@@ -52,9 +54,6 @@ namespace PELTERA.Post {
 			this.ContextMenuItemLinktoEventHandler();
 
 			this.m_pasteTmpValueDic = new Dictionary<ColRow, PasteTmpValue>();
-
-			this.EnableContextMenuStripCopy = true;
-			this.EnableContextMenuStripPaste = true;
 		}
 
 		private void ContextMenuItemRename() {
@@ -76,7 +75,10 @@ namespace PELTERA.Post {
 		}
 
 		public void DoCopy(object sender, EventArgs e) {
-			Clipboard.SetDataObject(this.GetClipboardContent());
+			var content = this.GetClipboardContent();
+			if (content != null) {
+				Clipboard.SetDataObject(content);
+			}
 		}
 
 		public void DoPaste(object sender, EventArgs e) {
@@ -126,7 +128,7 @@ namespace PELTERA.Post {
 		}
 		/// <summary>
 		/// A single selected cell is cleared only while the grid itself has focus. A multi-cell
-		/// range is always cleared, skipping hidden and read-only cells.
+		/// selection is always cleared, skipping hidden and read-only cells.
 		/// </summary>
 		public void DeleteSelectedCellsValue() {
 			int minCol, maxCol, minRow, maxRow;
@@ -137,6 +139,7 @@ namespace PELTERA.Post {
 					for (int c = minCol; c <= maxCol; c++) {
 						if ((this[c, r] != null) &&
 							this[c, r].Visible &&
+							this[c, r].Selected &&
 							!this[c, r].ReadOnly) {
 							this.setCellValue(c, r, string.Empty);
 						}

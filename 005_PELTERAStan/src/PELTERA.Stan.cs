@@ -609,12 +609,12 @@ namespace PELTERA.Stan
                     newData.MenberTrussType = Util.EnumParseFromStr<MemberTrussType>(wordsOri[++iWord]);
                 }
                 bool isError = false;
-                for (int j = 0; j < wordsOri.Count; j++)
+                for (int j = 0; j < PLM_COL_COUNT; j++)
                 {
                     string word = wordsOri[j];
                     double dVal = 0;
-                    // The member type field counts as well, so a row is treated as bad whenever
-                    // that field is not numeric text.
+                    // Only the number and the six values are checked; the optional member type
+                    // field is not numeric text.
                     if (string.IsNullOrEmpty(word) || string.IsNullOrWhiteSpace(word) || !double.TryParse(word, out dVal))
                     {
                         isError = true;
@@ -688,7 +688,7 @@ namespace PELTERA.Stan
                 if (!isFind)
                 {
                     bool isError = false;
-                    for (int j = 0; j < wordsBResult.Count; j++)
+                    for (int j = 0; j < PLM_COL_COUNT; j++)
                     {
                         string word = wordsBResult[j];
                         double dVal = 0;

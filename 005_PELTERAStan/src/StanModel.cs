@@ -125,14 +125,18 @@ namespace PELTERA.Stan
 
 
         /// <summary>
-        /// Returns one past the node count, which is a free number only while nodes are keyed 1..n
-        /// with no gaps. For keys 1, 2 and 5 the count is 3, so this gives 4; for keys 1, 2 and 4
-        /// it also gives 4, which is already taken, and adding it to Nodes would then throw on the
-        /// duplicate key.
+        /// Starts at one past the node count and moves up past any number already in Nodes, so the
+        /// result is always free. For keys 1, 2 and 5 the count is 3, so this gives 4; for keys
+        /// 1, 2 and 4 it skips the taken 4 and gives 5.
         /// </summary>
         public int GetNodeNo()
         {
-            return Nodes.Count + 1;
+            int no = Nodes.Count + 1;
+            while (Nodes.ContainsKey(no))
+            {
+                no++;
+            }
+            return no;
         }
 
         /// <summary>

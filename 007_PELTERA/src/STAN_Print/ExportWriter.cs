@@ -124,7 +124,7 @@ namespace PELTERA.STAN_Print
             copyData(copy, 1, m_sheetData, 1, row - 1);//これより上を使用
             // Source rows from row onward land rowCount rows lower; rows pushed past the buffer
             // bottom are dropped.
-            copyData(copy, row, m_sheetData, rowCount + 1, nRow - (row + rowCount - 1));//これより後
+            copyData(copy, row, m_sheetData, row + rowCount, nRow - (row + rowCount - 1));//これより後
         }
 
         /// 操作用プライベート変数&メソッド

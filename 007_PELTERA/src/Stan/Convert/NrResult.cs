@@ -338,9 +338,9 @@ namespace PELTERA.Stan.Convert
 
             foreach (var _stress in this.MemberStresses)
             {
-                // Here the load case is not part of the match, so every load case of the member
-                // adds an i/j pair. Two load cases give four values.
-                if (No == _stress.MemberNum)
+                // Here the load case is part of the match, so only the requested load case of the
+                // member adds an i/j pair.
+                if (No == _stress.MemberNum && loadCase == _stress.LoadCase)
                 {
                     _Val.Add(_stress.i_Shear_y);
                     _Val.Add(_stress.j_Shear_y);
@@ -360,9 +360,8 @@ namespace PELTERA.Stan.Convert
 
             foreach (var _stress in this.MemberStresses)
             {
-                // As with the y direction, every load case adds an i/j pair and loadCase has no
-                // effect.
-                if (No == _stress.MemberNum)
+                // As with the y direction, only the requested load case adds an i/j pair.
+                if (No == _stress.MemberNum && loadCase == _stress.LoadCase)
                 {
                     _Val.Add(_stress.i_Shear_z);
                     _Val.Add(_stress.j_Shear_z);
@@ -403,9 +402,9 @@ namespace PELTERA.Stan.Convert
 
             foreach (var _stress in this.MemberStresses)
             {
-                // Each matching record adds three values in i, centre, j order, for every load
-                // case. Three load cases give nine values.
-                if (No == _stress.MemberNum)
+                // Each matching record adds three values in i, centre, j order, for the requested
+                // load case only.
+                if (No == _stress.MemberNum && loadCase == _stress.LoadCase)
                 {
                     _Val.Add(_stress.i_Moment_y);
                     _Val.Add(_stress.c_Moment_y);
@@ -426,7 +425,7 @@ namespace PELTERA.Stan.Convert
 
             foreach (var _stress in this.MemberStresses)
             {
-                if (No == _stress.MemberNum)
+                if (No == _stress.MemberNum && loadCase == _stress.LoadCase)
                 {
                     _Val.Add(_stress.i_Moment_z);
                     _Val.Add(_stress.c_Moment_z);

@@ -1258,6 +1258,8 @@ namespace PELTERA.XSection
                                         strListRm.Add("-");
                                         strListRm.Add("-");
                                         strListRm.Add("-");
+                                        strListRm.Add("-");
+                                        strListRm.Add("-");
                                         rm = xDirectionGroup.Value[0].αc;
                                         strListRm.Add(rm.ToStrUnit());
                                         strListRm.Add("-");

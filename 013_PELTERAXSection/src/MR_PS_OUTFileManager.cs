@@ -44,7 +44,7 @@ namespace PELTERA.XSection
                 {
                     var items = mr_ps_outFile.FileLines[i].Split(Common.COMMA_CHAR).Select(x => x.Trim()).ToList();
 
-                    if (items.Count == 0)
+                    if (items.Count == 0 || (items.Count == 1 && items[0].Length == 0))
                         continue;
 
                     // A wrong column count stops the whole read and returns null, unlike a bad

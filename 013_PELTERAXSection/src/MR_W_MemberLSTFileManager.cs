@@ -216,7 +216,7 @@ namespace PELTERA.XSection
                 MR_W_MemberKey mr_w_memberKey = new MR_W_MemberKey(int.Parse(record[0]), Util.EnumParseFromStr<MemberTrussType>(record[1]), record[2], int.Parse(record[3]));
                 // A short row or a repeated key aborts the whole read with null rather than
                 // skipping the row; callers must check for null.
-                if (record.Count < 16 || mr_w_memberLSTFile.MR_W_MemberLSTDataDic.ContainsKey(mr_w_memberKey))
+                if (record.Count < 21 || mr_w_memberLSTFile.MR_W_MemberLSTDataDic.ContainsKey(mr_w_memberKey))
                 {
                     // 足りない行があるか、すでに一度同じ断面記号が読まれている場合はnullを返して処理終了
                     // ここで処理するのはすごく微妙
@@ -226,22 +226,22 @@ namespace PELTERA.XSection
                 {
                     MR_W_MemberLSTData mr_w_memberLSTData = new MR_W_MemberLSTData();
 
-                    // Column 3 is also the analysis case in the key; the parse offsets here do not
-                    // follow the header order written by getStrData, which places Lkx, Lky, λ and
-                    // η before σct.
-                    mr_w_memberLSTData.σct = double.Parse(record[3]);
-                    mr_w_memberLSTData.σb = double.Parse(record[4]);
-                    mr_w_memberLSTData.τ = double.Parse(record[5]);
-                    mr_w_memberLSTData.fc = double.Parse(record[6]);
-                    mr_w_memberLSTData.ft = double.Parse(record[7]);
-                    mr_w_memberLSTData.fb = double.Parse(record[8]);
-                    mr_w_memberLSTData.fs = double.Parse(record[9]);
-                    mr_w_memberLSTData.αc = double.Parse(record[10]);
-                    mr_w_memberLSTData.αt = double.Parse(record[11]);
-                    mr_w_memberLSTData.αb = double.Parse(record[12]);
-                    mr_w_memberLSTData.αs = double.Parse(record[13]);
-                    mr_w_memberLSTData.αcb = double.Parse(record[14]);
-                    mr_w_memberLSTData.αtb = double.Parse(record[15]);
+                    // Column 3 is the analysis case in the key; the parse offsets here follow the
+                    // header order written by getStrData, which places Lkx, Lky, λ and η before
+                    // σct.
+                    mr_w_memberLSTData.σct = double.Parse(record[8]);
+                    mr_w_memberLSTData.σb = double.Parse(record[9]);
+                    mr_w_memberLSTData.τ = double.Parse(record[10]);
+                    mr_w_memberLSTData.fc = double.Parse(record[11]);
+                    mr_w_memberLSTData.ft = double.Parse(record[12]);
+                    mr_w_memberLSTData.fb = double.Parse(record[13]);
+                    mr_w_memberLSTData.fs = double.Parse(record[14]);
+                    mr_w_memberLSTData.αc = double.Parse(record[15]);
+                    mr_w_memberLSTData.αt = double.Parse(record[16]);
+                    mr_w_memberLSTData.αb = double.Parse(record[17]);
+                    mr_w_memberLSTData.αs = double.Parse(record[18]);
+                    mr_w_memberLSTData.αcb = double.Parse(record[19]);
+                    mr_w_memberLSTData.αtb = double.Parse(record[20]);
 
                     mr_w_memberLSTFile.MR_W_MemberLSTDataDic.Add(mr_w_memberKey, mr_w_memberLSTData);
                 }

@@ -371,8 +371,8 @@ namespace PELTERA.XSection
                                             {
                                                 // 長期応力を取得
                                                 var longQ = longQs.Find(x => x.部材番号 == mr_loadcaseData.部材番号 && x.断面位置 == 断面位置);
-                                                var deltaQx = Qx - longQ.Qx;
-                                                var deltaQy = Qy - longQ.Qy;
+                                                var deltaQx = Qx - (longQ != null ? longQ.Qx : 0);
+                                                var deltaQy = Qy - (longQ != null ? longQ.Qy : 0);
                                                 if (断面位置 == SectionPositionType.I_Node)
                                                 {
                                                     if (dat_rigidZone.yi != null)
@@ -412,8 +412,8 @@ namespace PELTERA.XSection
 
                                             // 長期応力を取得
                                             var longQ2 = longQs.Find(x => x.部材番号 == mr_loadcaseData.部材番号 && x.断面位置 == 断面位置);
-                                            var deltaQx2 = Qx - longQ2.Qx;
-                                            var deltaQy2 = Qy - longQ2.Qy;
+                                            var deltaQx2 = Qx - (longQ2 != null ? longQ2.Qx : 0);
+                                            var deltaQy2 = Qy - (longQ2 != null ? longQ2.Qy : 0);
                                             if (断面位置 == SectionPositionType.I_Node)
                                             {
                                                 if (dat_member.M_FaceIx != null)

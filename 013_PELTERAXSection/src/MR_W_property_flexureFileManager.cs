@@ -116,11 +116,11 @@ namespace PELTERA.XSection
                             data.ReduceFactor_I = actualReduceFactor_I;
                             data.IsConsiderFlexureReduceRatio = isConsiderFlexureReduceRatio;
                             bool isSetSectionProperty = setSectionProperty(data, verificationAngleType);
-                            // A zero B or D stops the whole conversion: data collected so far is
-                            // never assigned to the file and Datas stays unset.
+                            // A zero B or D skips this row; the remaining rows are still
+                            // collected and assigned to the file.
                             if (!isSetSectionProperty)
                             {
-                                return;
+                                continue;
                             }
                             bool isSetMaterialProperty = setMaterialProperty(data, dat_material, forceFactor, lengthFactor);
                             if (!isSetMaterialProperty)

@@ -725,6 +725,11 @@ namespace PELTERA.XSection
 
             // mr_inputファイルを読み込み、MR-SECTION の内容を梁・柱のみに絞込、mr_inputファイルを上書き
             var mr_inputFile = MR_inputFileManager.ReadFile(mr_inputFilePath);
+            if (mr_inputFile == null)
+            {
+                File.Delete(mr_inputFilePath);
+                return false;
+            }
             // Sections of every other member type are dropped. The rewrite on the next line then
             // replaces the copied text with the format WriteFile produces.
             mr_inputFile.MR_Sections.RemoveAll(x => x.部材種別 != CrossSectionElementType.S_Girder && x.部材種別 != CrossSectionElementType.S_Column);

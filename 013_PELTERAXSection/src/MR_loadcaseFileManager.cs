@@ -199,16 +199,16 @@ namespace PELTERA.XSection
                     My_useY = 0;
                 }
 
-                if (pltData.MemberTruss == MemberTrussType.MEMBER && (pltData.SectionPosition == SectionPositionType.I_Node || pltData.SectionPosition == SectionPositionType.J_Node))
+                if (pltData.MemberTruss == MemberTrussType.MEMBER && mr_sectionData.TensionElement != TensionElementType.Tension && (pltData.SectionPosition == SectionPositionType.I_Node || pltData.SectionPosition == SectionPositionType.J_Node))
                 {
                     // The long-term row for the same member and end is taken from the whole list.
                     // That list holds the long case from Case1 and the short cases together, so
                     // both must have been read before this loop runs.
                     var pltData_fix = pltDatas.Find(x => x.LoadCase == LoadCaseType.L && x.MemberNo == pltData.MemberNo && x.MemberTruss == MemberTrussType.MEMBER && x.SectionPosition == pltData.SectionPosition);
-                    var fixQx = pltData_fix.Qy_useX;
-                    var fixQy = pltData_fix.Qz_useY;
-                    var fixMx = pltData_fix.Mz_useX;
-                    var fixMy = pltData_fix.My_useY;
+                    var fixQx = pltData_fix?.Qy_useX ?? 0;
+                    var fixQy = pltData_fix?.Qz_useY ?? 0;
+                    var fixMx = pltData_fix?.Mz_useX ?? 0;
+                    var fixMy = pltData_fix?.My_useY ?? 0;
 
                     double longDist_i = 0, longDist_j = 0, horizonDist_i = 0, horizonDist_j = 0;
                     int direction = pltData.SectionPosition == SectionPositionType.I_Node ? 1 : -1;

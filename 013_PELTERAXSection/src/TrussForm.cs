@@ -108,10 +108,15 @@ namespace PELTERA.XSection
             foreach (var mr_truss in MR_Trusses_Wood_Result)
             {
                 // Every entry needs its member in the dat file and its section in both section
-                // dictionaries; a missing key throws KeyNotFoundException here. Unlike read-only
-                // mode, entries are not filtered first.
-                var stan_truss = Dat_TrussDic[mr_truss.TrussNumber];
-                var stan_section = Dat_SectionDic[stan_truss.断面ID];
+                // dictionaries; entries missing any of these are skipped.
+                StanModel_Truss stan_truss;
+                StanModel_Section stan_section;
+                if (!Dat_TrussDic.TryGetValue(mr_truss.TrussNumber, out stan_truss)
+                    || !Dat_SectionDic.TryGetValue(stan_truss.断面ID, out stan_section)
+                    || !MR_SectionDic.ContainsKey(stan_truss.断面ID))
+                {
+                    continue;
+                }
                 var mr_section = MR_SectionDic[stan_truss.断面ID];
 
                 List<object> values = new List<object>();
@@ -269,6 +274,11 @@ namespace PELTERA.XSection
                     if (tmpMR_Trusses_wood.Any(x => x.TrussNumber == trussNumber))
                     {
                         strBld.AppendFormat("部材番号が重複しています。部材番号は重複しないように設定して下さい。 {0}行目" + Common.NEW_LINE, didx + 1);
+                        continue;
+                    }
+                    if (!Dat_TrussDic.ContainsKey(trussNumber))
+                    {
+                        strBld.AppendFormat("{0}に無い部材番号です。 {1}行目: {2}" + Common.NEW_LINE, Common.DAT_FILE_EXP, didx + 1, trussNumber);
                         continue;
                     }
 

@@ -90,11 +90,11 @@ namespace PELTERA.XSection {
             //返信段ときは逆数の関係
             public static void FactorToMR(UnitCombination unitCombi, out double forceFactor, out double lengthFactor, out double stressFactor) {
                 // For t-m input, forceFactor is 1/(1/9.80665/1000) = 9806.65 and lengthFactor
-                // 1/0.001 = 1000, so stressFactor is about 9.81 (t/m² to N/mm²... scaled by
-                // these).
+                // 1/0.001 = 1000, so stressFactor is about 0.0098 (t/m² to N/mm², force over
+                // length squared).
                 forceFactor = sm_MRUnit.ForceUnitValue / unitCombi.ForceUnitValue;
                 lengthFactor = sm_MRUnit.LengthUnitValue / unitCombi.LengthUnitValue;
-                stressFactor = forceFactor / lengthFactor;
+                stressFactor = forceFactor / (lengthFactor * lengthFactor);
             }
             /// <summary>
             /// Exact reciprocals of FactorToMR for the same combination, used when writing results
@@ -103,7 +103,7 @@ namespace PELTERA.XSection {
             public static void FactorFromMR(UnitCombination unitCombi, out double forceFactor, out double lengthFactor, out double stressFactor) {
                 forceFactor = unitCombi.ForceUnitValue / sm_MRUnit.ForceUnitValue;
                 lengthFactor = unitCombi.LengthUnitValue / sm_MRUnit.LengthUnitValue;
-                stressFactor = forceFactor / lengthFactor;
+                stressFactor = forceFactor / (lengthFactor * lengthFactor);
             }
             //stanModel_Controlの入出力単位からUnitの設定
             public enum InOutType {

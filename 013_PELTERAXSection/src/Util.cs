@@ -583,7 +583,7 @@ namespace PELTERA.XSection
 			Z = Ix / (H / 2);
 			i = System.Math.Sqrt(Ix / A);
 
-			Iy = b + (H / 6 - tf) * tw;
+			Iy = b + (H - 2 * tf) / 6 * tw;
 			double I = tf * B * B * B / 12;
 			ilb = System.Math.Sqrt(I / Iy);
 		}

@@ -115,8 +115,14 @@ namespace PELTERA.XSection
             dataGridView1.Rows.Clear();
             foreach (var mr_member in MR_Members_Wood_Result)
             {
-                var stan_member = Dat_MemberDic[mr_member.MemberNumber];
-                var stan_section = Dat_SectionDic[stan_member.断面ID];
+                // Entries whose member or section is missing from the dat are skipped.
+                StanModel_Member stan_member;
+                StanModel_Section stan_section;
+                if (!Dat_MemberDic.TryGetValue(mr_member.MemberNumber, out stan_member)
+                    || !Dat_SectionDic.TryGetValue(stan_member.断面ID, out stan_section))
+                {
+                    continue;
+                }
                 dataGridView1.Rows.Add(getRowValues(mr_member, stan_member, stan_section));
             }
         }

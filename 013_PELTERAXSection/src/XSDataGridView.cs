@@ -33,17 +33,17 @@ namespace PELTERA.XSection
         public void DeleteSelectedCellsValue()
         {
             GetSelectedCellsRange(out int minColumn, out int maxColumn, out int minRow, out int maxRow);
-            // A single selected cell is cleared only while the grid has focus. For a multi-cell
-            // selection the bounding rectangle is cleared whether or not the grid is focused.
+            // A single selected cell is cleared only while the grid has focus. A multi-cell
+            // selection is cleared whether or not the grid is focused.
             if (minColumn != maxColumn || minRow != maxRow || Focused == true)
             {
-                // The loop covers the whole bounding rectangle, so unselected cells inside it are
-                // cleared too. Hidden and read-only cells are skipped.
+                // The loop covers the bounding rectangle and clears only the selected cells in it.
+                // Hidden and read-only cells are skipped.
                 for (int r = minRow; r <= maxRow; r++)
                 {
                     for (int c = minColumn; c <= maxColumn; c++)
                     {
-                        if (this[c, r] != null && this[c, r].Visible && !this[c, r].ReadOnly)
+                        if (this[c, r] != null && this[c, r].Visible && this[c, r].Selected && !this[c, r].ReadOnly)
                         {
                             setCellValue(c, r, Common.EMPTY);
                         }

@@ -245,7 +245,11 @@ namespace PELTERA.XSection
 
         private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Clipboard.SetDataObject(dataGridView1.GetClipboardContent());
+            var content = dataGridView1.GetClipboardContent();
+            if (content != null)
+            {
+                Clipboard.SetDataObject(content);
+            }
         }
 
         private void 貼り付けToolStripMenuItem_Click(object sender, EventArgs e)

@@ -52,7 +52,11 @@ namespace PELTERA.XSection
 
         private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Clipboard.SetDataObject(dataGridView1.GetClipboardContent());
+            var content = dataGridView1.GetClipboardContent();
+            if (content != null)
+            {
+                Clipboard.SetDataObject(content);
+            }
         }
     }
 }

@@ -184,7 +184,11 @@ namespace PELTERA.XSection
 
         private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Clipboard.SetDataObject(dataGridView_Wood.GetClipboardContent());
+            var content = dataGridView_Wood.GetClipboardContent();
+            if (content != null)
+            {
+                Clipboard.SetDataObject(content);
+            }
         }
 
         private void 貼り付けToolStripMenuItem_Click(object sender, EventArgs e)

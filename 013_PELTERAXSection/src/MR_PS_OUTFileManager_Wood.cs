@@ -37,7 +37,7 @@ namespace PELTERA.XSection
                 {
                     var items = mr_ps_outFile_wood.FileLines[i].Split(Common.COMMA_CHAR).Select(x => x.Trim()).ToList();
 
-                    if (items.Count == 0)
+                    if (items.Count == 0 || (items.Count == 1 && items[0].Length == 0))
                         continue;
 
                     if (items.Count != MR_PS_OUTData_Wood.COLCOUNT)

@@ -38,7 +38,7 @@ namespace PELTERA.XSection
                 {
                     var items = mr_ps_out_flexureFile.FileLines[i].Split(Common.COMMA_CHAR).Select(x => x.Trim()).ToList();
 
-                    if (items.Count == 0)
+                    if (items.Count == 0 || (items.Count == 1 && items[0].Length == 0))
                         continue;
 
                     // A wrong column count aborts the whole file with null; a bad value inside a

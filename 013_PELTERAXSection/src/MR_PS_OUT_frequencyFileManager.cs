@@ -37,7 +37,7 @@ namespace PELTERA.XSection
                 {
                     var items = mr_ps_out_frequencyFile.FileLines[i].Split(Common.COMMA_CHAR).Select(x => x.Trim()).ToList();
 
-                    if (items.Count == 0)
+                    if (items.Count == 0 || (items.Count == 1 && items[0].Length == 0))
                         continue;
 
                     // A column count mismatch aborts the whole read with null rather than skipping

@@ -273,10 +273,14 @@ namespace PELTERA.Post
         /// <returns></returns>
         public int GetNodeNo()
         {
-            // This assumes nodes are numbered 1..Count without gaps. After a node is removed, or
-            // if numbering starts elsewhere, the returned number can already be a key in Nodes.
-            // For example, keys {1, 2, 4} give 4.
-            return Nodes.Count + 1;
+            // Starts at one past the node count and moves up past any number already in Nodes, so
+            // the result is always free. For example, keys {1, 2, 4} give 5.
+            int no = Nodes.Count + 1;
+            while (Nodes.ContainsKey(no))
+            {
+                no++;
+            }
+            return no;
         }
         /// <summary>
         /// X通りにある柱を取り出す

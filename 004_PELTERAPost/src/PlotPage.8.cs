@@ -211,7 +211,7 @@ namespace PELTERA.Post
                             // [30, -50] gives -50. That single value is drawn as a constant band
                             // along the member.
                             var fff = Math.Abs(forces[0]) > Math.Abs(forces[1]) ? -1 * forces[0] : forces[1];
-                            var c = PolerOffset(pt1, range * 0.5, cos / 180 * Math.PI);
+                            var c = PolerOffset(pt1, range * 0.5, theta);
                             DrawValue(g, fff, c, StringAlignment.Center, StringAlignment.Far, (float)cos, FormatNumAxisForce);
 
                             DrawDistribution(g, pt1, pt2, new List<double> { fff, fff }, AxisForceRatio, false, Pens.Orange);

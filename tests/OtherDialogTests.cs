@@ -141,7 +141,9 @@ namespace Tests
         public void MemberForm_EditRefuseOk()
         {
             var form = new MemberForm(false);
-            form.SetFile(Dat(), Input());
+            MR_inputFile input = Input();
+            input.MR_Members_Wood.Add(new MR_Member_Wood { MemberNumber = 9 });     // a member the .dat no longer holds
+            form.SetFile(Dat(), input);
             var (result, messages) = Drive(form,
                 grid => { grid.Rows.Add(); grid.Rows[0].Cells[0].Value = "3"; },
                 Set(0, 4, "-1"),
@@ -179,25 +181,32 @@ namespace Tests
         }
 
         /// <summary>
-        /// Typed as a user does: the truss number typed into the empty last row fills the row from
-        /// its section (WB1), a zero factor is refused, and the factor typed then stays when
+        /// Typed as a user does: a stored truss the .dat no longer holds is left out, the truss
+        /// number typed into the empty last row fills the row from its section (WB1), a zero
+        /// factor and a number not in the .dat are refused, and the factor typed then stays when
         /// 部材番号 is entered and left unchanged.
         /// </summary>
         [Fact]
         public void TrussForm_EditRefuseOk()
         {
             var form = new TrussForm(false);
-            form.SetFile(Dat(), Input());
+            MR_inputFile input = Input();
+            input.MR_Trusses_Wood.Add(new MR_Truss_Wood { TrussNumber = 9 });
+            form.SetFile(Dat(), input);
             Assert.NotNull(form.Icon);
             var (result, messages) = Drive(form,
                 Type(0, 0, "1"),
                 Type(0, 3, "0"),
                 Click(form, "okButton"),
+                Type(0, 0, "9"),
+                Click(form, "okButton"),
+                Type(0, 0, "1"),
                 Type(0, 3, "0.8"),
                 Type(0, 0, null),
                 Click(form, "okButton"));
             Assert.Equal(DialogResult.OK, result);
             Assert.Contains("システム係数: 0", messages);
+            Assert.Contains("解析データファイル(.dat)に無い部材番号です。 1行目: 9", messages);
             MR_Truss_Wood truss = Assert.Single(form.MR_Trusses_Wood_Result);
             Assert.Equal(1, truss.TrussNumber);
             Assert.Equal(0.8, truss.SystemFactor);

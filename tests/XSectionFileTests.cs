@@ -123,6 +123,26 @@ namespace Tests
         }
 
         /// <summary>
+        /// A tension-only girder (G1 marked so in the .dat's M-SECTION) keeps no shear or moment
+        /// at its ends, though the long-term ends are taken at the rigid zone and the horizontal
+        /// ones at the nodes.
+        /// </summary>
+        [Fact]
+        public void SteelLoadcase_TensionOnlyGirderKeepsNoMoment()
+        {
+            string dat = Copy("steel.dat", ("steel.dat", "G1,3,0,,,,,0,,,,0,,,,,0,,,1,1,0,,,,,,,,0,,,,,,,,,,,,,,,0,", "G1,3,0,,,,,0,,,,0,,,,,0,,,1,1,0,,,,,,,,0,,,,,,,,,,,,,,,1,"));
+            string b = Base(dat);
+            Assert.Equal("", Messages(() =>
+            {
+                Assert.True(MR_inputFileManager.MakeMR_inputFile(dat, b + Common.M_INPUT_EXT));
+                MR_loadcaseFileManager.WriteFile(b + Common.M_LOADCASE_EXT, MR_loadcaseFileManager.ConvertFile(DatFileManager.ReadFile(dat), MR_inputFileManager.ReadFile(b + Common.M_INPUT_EXT), PltFileManager.ReadFile(b + Common.PLT_EXT)));
+            }));
+            string[][] girder = ReadRows(b + Common.M_LOADCASE_EXT).Where(r => r[3] == "3" && r[4] == "MEMBER").ToArray();
+            Assert.Equal(2 * 5, girder.Length);
+            Assert.All(girder, r => Assert.Equal(new[] { "0", "0", "0", "0" }, r.Skip(7).Take(4)));
+        }
+
+        /// <summary>
         /// The wood allowable-stress check (and the burn-margin one) as execAllowableStressVerification
         /// runs it: property and load-case CSVs, WColumnApp, its PS_OUT read back, the LST, the
         /// member list (read again by PELTERA.Stan as the import does) and the PLM.

@@ -1021,17 +1021,17 @@ namespace PELTERA.XSection
             // pltファイルは単位組合せを参照する
             UnitUtil.UnitCombination.BuildUnitCombination(
                 datFile.Control,
-                out var unit_col_L,
-                out var unit_col_A
+                out var inputUnit,
+                out var outputUnit
             );
 
             // Only the length factor is used; it converts the node distance from dat units to the
             // unit in the L (mm) header.
             UnitUtil.UnitCombination.FactorToMR(
-                unit_col_L,
-                out var factor1,
+                inputUnit,
+                out var forceFactor,
                 out var lengthFactor,
-                out var factor3
+                out var stressFactor
             );
 
             var defaultSectionSymbol = string.Empty;

@@ -109,15 +109,15 @@ namespace PELTERA.XSection
                         out unitCombination,
                         out mrUnit);
                 }
-                double dTomF_Length, dTomF_Stress, dTomF_Moment;
+                double dTomF_Force, dTomF_Length, dTomF_Stress;
                 UnitUtil.UnitCombination.FactorToMR(
                     unitCombination,
+                    out dTomF_Force,
                     out dTomF_Length,
-                    out dTomF_Stress,
-                    out dTomF_Moment);
+                    out dTomF_Stress);
 
-                // This scales by the stress factor; the length factor computed above is not used.
-                return nodeSet.Length * dTomF_Stress;
+                // This scales by the length factor computed above.
+                return nodeSet.Length * dTomF_Length;
             }
         }
     }

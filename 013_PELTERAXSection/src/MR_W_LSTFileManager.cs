@@ -478,17 +478,17 @@ namespace PELTERA.XSection
             // not throw. Every record of a member is assumed to share the same element type and
             // number.
             NodeSet_Wood nodeSet_Wood = GetNodeSet_Wood(filter_mr_w_ps_outData.First<MR_PS_OUTData_Wood>(), datFile);
-            UnitUtil.UnitCombination source;
-            UnitUtil.UnitCombination mr_unitCombination;
-            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out source, out mr_unitCombination);
-            double num;
-            double num2;
-            double num3;
+            UnitUtil.UnitCombination inputUnit;
+            UnitUtil.UnitCombination outputUnit;
+            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out inputUnit, out outputUnit);
+            double forceFactor;
+            double lengthFactor;
+            double stressFactor;
             // Only the second factor, the length factor, is used. It converts the model length
             // into the unit of the L(mm) column. For example, with a factor of 1000, a 3.5 length
             // prints as 3500.
-            UnitUtil.UnitCombination.FactorToMR(source, out num, out num2, out num3);
-            string item2 = MR_LSTExt.ToStrUnit(nodeSet_Wood.Length * num2);
+            UnitUtil.UnitCombination.FactorToMR(inputUnit, out forceFactor, out lengthFactor, out stressFactor);
+            string item2 = MR_LSTExt.ToStrUnit(nodeSet_Wood.Length * lengthFactor);
             string text = string.Empty;
             switch (要素種別)
             {

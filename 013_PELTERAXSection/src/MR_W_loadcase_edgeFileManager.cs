@@ -15,13 +15,13 @@ namespace PELTERA.XSection
         /// </summary>
         public static MR_W_loadcase_edgeFile ConvertFile(DatFile datFile, MR_inputFile mr_inputFile, PltFile pltFile, VerificationType verificationType)
         {
-            UnitUtil.UnitCombination xUnit, yUnit;
-            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out xUnit, out yUnit);
+            UnitUtil.UnitCombination inputUnit, outputUnit;
+            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out inputUnit, out outputUnit);
 
-            double forceTonFToMR, forceTonf2ToMR, lengthToMR;
-            // Only xUnit is used to derive the factors. The second factor is passed on as the
+            double forceToMR, lengthToMR, stressToMR;
+            // Only inputUnit is used to derive the factors. The second factor is passed on as the
             // length factor for moments.
-            UnitUtil.UnitCombination.FactorToMR(xUnit, out forceTonFToMR, out forceTonf2ToMR, out lengthToMR);
+            UnitUtil.UnitCombination.FactorToMR(inputUnit, out forceToMR, out lengthToMR, out stressToMR);
 
             List<int> caseNos;
             switch (verificationType)
@@ -47,7 +47,7 @@ namespace PELTERA.XSection
             foreach (var caseNo in caseNos)
             {
                 // The longQs list is passed through, but setAnalysisCaseData adds nothing to it.
-                setAnalysisCaseData(datFile, pltFile, mr_inputFile, caseNo, forceTonFToMR, forceTonf2ToMR, datas, longQs);
+                setAnalysisCaseData(datFile, pltFile, mr_inputFile, caseNo, forceToMR, lengthToMR, datas, longQs);
             }
 
             var mr_w_loadcase_edgeFile = new MR_W_loadcase_edgeFile();

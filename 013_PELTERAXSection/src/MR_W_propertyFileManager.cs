@@ -170,10 +170,10 @@ namespace PELTERA.XSection {
 
             // Unit factors are rebuilt on every call. All rows in one run share the same model
             // control, so the factors do not change between rows.
-            UnitUtil.UnitCombination unit_KN_M, unit_KG_M;
-            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out unit_KN_M, out unit_KG_M);
-            double forceFactor, lengthFactor, temperatureFactor;
-            UnitUtil.UnitCombination.FactorToMR(unit_KN_M, out forceFactor, out lengthFactor, out temperatureFactor);
+            UnitUtil.UnitCombination inputUnit, outputUnit;
+            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out inputUnit, out outputUnit);
+            double forceFactor, lengthFactor, stressFactor;
+            UnitUtil.UnitCombination.FactorToMR(inputUnit, out forceFactor, out lengthFactor, out stressFactor);
 
 
 

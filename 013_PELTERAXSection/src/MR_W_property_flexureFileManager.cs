@@ -41,16 +41,16 @@ namespace PELTERA.XSection
             bool isConsiderFlexureReduceRatio = mr_inputFile.MR_Control_Wood.IsConsiderFlexureReduceRatio == 1;
 
             // 単位変換係数を得る
-            UnitUtil.UnitCombination landmarkUnit;
-            UnitUtil.UnitCombination fileOutputUnit;
+            UnitUtil.UnitCombination inputUnit;
+            UnitUtil.UnitCombination outputUnit;
             // Factors convert from the dat file's units to N and mm, the units in the output
             // header.
-            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out landmarkUnit, out fileOutputUnit);
+            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out inputUnit, out outputUnit);
 
             double forceFactor;
             double lengthFactor;
-            double tonneFactor;
-            UnitUtil.UnitCombination.FactorToMR(landmarkUnit, out forceFactor, out lengthFactor, out tonneFactor);
+            double stressFactor;
+            UnitUtil.UnitCombination.FactorToMR(inputUnit, out forceFactor, out lengthFactor, out stressFactor);
 
             foreach (MR_Section_Wood mr_section_wood in mr_inputFile.MR_Sections_Wood)
             {

@@ -103,10 +103,10 @@ namespace PELTERA.XSection {
             NodeSet nodeSet, VerificationAngleType 検定方向, MemberTrussType 要素種別, bool isConsiderFrequencyRatio, MR_SingleElementStress mr_singleElemStress, MR_SingleElement mr_singleElement)
         {
 
-            UnitUtil.UnitCombination unit_KN_M, unit_KG_M;
-            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out unit_KN_M, out unit_KG_M);
-            double forceFactor, lengthFactor, temperatureFactor;
-            UnitUtil.UnitCombination.FactorToMR(unit_KN_M, out forceFactor, out lengthFactor, out temperatureFactor);
+            UnitUtil.UnitCombination inputUnit, outputUnit;
+            UnitUtil.UnitCombination.BuildUnitCombination(datFile.Control, out inputUnit, out outputUnit);
+            double forceFactor, lengthFactor, stressFactor;
+            UnitUtil.UnitCombination.FactorToMR(inputUnit, out forceFactor, out lengthFactor, out stressFactor);
 
             MR_property_frequencyData mr_wood_property_frequencyData = new MR_property_frequencyData();
 

@@ -110,7 +110,7 @@ namespace PELTERA.Post
         }
 
         /// <summary>
-        /// The Z shear is taken as stored, as the member-file drawing does (PlotPage.8.cs).
+        /// The Z shear is taken as stored, as the member-file drawing does (PlotPage.MemberWallTrussValues.cs).
         /// </summary>
         public double ConvertSz(double value)
         {

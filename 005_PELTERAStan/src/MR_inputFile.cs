@@ -390,15 +390,15 @@ namespace PELTERA.Stan
         }
 
         private static NodeSet getNodeSet(
-            int nodeIIndex,
-            int nodeJIndex,
+            int nodeNoI,
+            int nodeNoJ,
             StanModel stanModel)
         {
             var stanNodes = stanModel.Nodes;
-            // The node numbers are used as list indices here, so they must match positions in
-            // Nodes.
-            var iNode = stanNodes[nodeIIndex];
-            var jNode = stanNodes[nodeJIndex];
+            // The node numbers are used as keys of Nodes here, so they must be present in
+            // that dictionary.
+            var iNode = stanNodes[nodeNoI];
+            var jNode = stanNodes[nodeNoJ];
             var length = Math.Pow(Math.Pow(iNode.X - jNode.X, 2.0)
                                           + Math.Pow(iNode.Y - jNode.Y, 2.0)
                                           + Math.Pow(iNode.Z - jNode.Z, 2.0), 0.5);

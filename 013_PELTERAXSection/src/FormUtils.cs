@@ -14,7 +14,7 @@ namespace PELTERA.XSection
 
         public static IWin32Window GetWindowFromHandle(IntPtr handle)
         {
-            IWin32Window win32Window = (IWin32Window)null;
+            IWin32Window win32Window = null;
             // A handle of zero is no parent window: no owner (Show(null) shows the form unowned).
             if (handle == IntPtr.Zero) { return win32Window; }
 
@@ -24,7 +24,7 @@ namespace PELTERA.XSection
                 // can serve as a dialog owner.
                 NativeWindow nativeWindow = new NativeWindow();
                 nativeWindow.AssignHandle(handle);
-                win32Window = (IWin32Window)nativeWindow;
+                win32Window = nativeWindow;
             }
             finally
             {

@@ -209,7 +209,7 @@ namespace PELTERA.XSection
                 {
                     var csvDatas_S_Girder = new List<List<string>>()
                     {
-                        new List<string>{"鉄骨梁部材の断面算定"},
+                        new List<string>{S_GIRDER_KEYWORD},
                         new List<string>{"断面算定方法"},
                         new List<string>{"梁", "RMX=BMY/(ZY*fbY)"},
                         new List<string>{"", "RMY=BMX/(ZX*fbX)"},
@@ -340,7 +340,7 @@ namespace PELTERA.XSection
                     // result.
                     var csvDatas_S_Column = new List<List<string>>()
                     {
-                        new List<string>{"鉄骨柱部材の断面算定"},
+                        new List<string>{S_COLUMN_KEYWORD},
                         new List<string>{"断面算定方法"},
                         new List<string>{"柱", "H形鋼強軸、H形鋼弱軸、溝形鋼、L形鋼、矩形、箱型鋼管" },
                         new List<string>{"", "RM=AF/(A*f)+BMX/(ZX*fbX)+BMY/(ZY*fbY)"},
@@ -645,8 +645,8 @@ namespace PELTERA.XSection
         {
             // Memberにはどちらかが入る
             // Trussにはどちらかが入る
-            int nodeIIndex = -1;
-            int nodeJIndex = -1;
+            int nodeNoI = -1;
+            int nodeNoJ = -1;
 
             // Uses only the first result row, so outData must not be empty; all rows are expected
             // to share the same member.
@@ -659,8 +659,8 @@ namespace PELTERA.XSection
                     {
                         if (member.部材番号 == outData[0].部材番号)
                         {
-                            nodeIIndex = member.NodeNoI;
-                            nodeJIndex = member.NodeNoJ;
+                            nodeNoI = member.NodeNoI;
+                            nodeNoJ = member.NodeNoJ;
                         }
                     }
                     break;
@@ -670,36 +670,36 @@ namespace PELTERA.XSection
                     {
                         if (truss.部材番号 == outData[0].部材番号)
                         {
-                            nodeIIndex = truss.NodeNoI;
-                            nodeJIndex = truss.NodeNoJ;
+                            nodeNoI = truss.NodeNoI;
+                            nodeNoJ = truss.NodeNoJ;
                         }
                     }
                     break;
             }
 
-            return GetNodeSet(nodeIIndex, nodeJIndex, datFile);
+            return GetNodeSet(nodeNoI, nodeNoJ, datFile);
         }
 
         public static NodeSet GetNodeSet(StanModel_Member member, DatFile datFile)
         {
-            var nodeIIndex = member.NodeNoI;
-            var nodeJIndex = member.NodeNoJ;
-            return GetNodeSet(nodeIIndex, nodeJIndex, datFile);
+            var nodeNoI = member.NodeNoI;
+            var nodeNoJ = member.NodeNoJ;
+            return GetNodeSet(nodeNoI, nodeNoJ, datFile);
         }
 
         /// <summary>
         /// 節点の関連づけを行う
         /// </summary>
-        /// <param name="nodeIIndex"></param>
-        /// <param name="nodeJIndex"></param>
+        /// <param name="nodeNoI"></param>
+        /// <param name="nodeNoJ"></param>
         /// <param name="datFile"></param>
         /// <returns></returns>
-        public static NodeSet GetNodeSet(int nodeIIndex, int nodeJIndex, DatFile datFile)
+        public static NodeSet GetNodeSet(int nodeNoI, int nodeNoJ, DatFile datFile)
         {
-            // Node numbers are used as indexes into Nodes, so a member's node numbers must be
-            // valid positions in that list.
-            var nodeI = datFile.Nodes[nodeIIndex];
-            var nodeJ = datFile.Nodes[nodeJIndex];
+            // Node numbers are used as keys of Nodes, so a member's node numbers must be
+            // present in that dictionary.
+            var nodeI = datFile.Nodes[nodeNoI];
+            var nodeJ = datFile.Nodes[nodeNoJ];
 
             // Straight-line distance between the two end nodes. Example: nodes at (0,0,0) and
             // (3,4,0) give 5, in the dat file's length unit.
@@ -877,11 +877,11 @@ namespace PELTERA.XSection
 
 
             // 鋼材の制限値
-            var fFlangeExcide40mm = p4 <= 40;
-            var fWebExcide40mm = p3 <= 40;
+            var isFlangeThin = p4 <= 40;
+            var isWebThin = p3 <= 40;
 
-            var fFlange = Util.GetFValue(flangeSteelType, fFlangeExcide40mm);
-            var fWeb = Util.GetFValue(webSteelType, fWebExcide40mm);
+            var fFlange = Util.GetFValue(flangeSteelType, isFlangeThin);
+            var fWeb = Util.GetFValue(webSteelType, isWebThin);
 
             var retLimit = true;
             var retUseflange = true;
@@ -1374,27 +1374,27 @@ namespace PELTERA.XSection
                 // position that created the entry.
                 if (sectionRmRsMaxis != null)
                 {
-                    var findIndex =
+                    var existing =
                         sectionRmRsMaxis.Find(x => x.部材種別 == 部材種別 && x.要素種別 == 要素種別 && x.部材番号 == 部材番号);
-                    if (findIndex == null)
+                    if (existing == null)
                     {
                         sectionRmRsMaxis.Add(new SectionMaxData(部材種別, 要素種別, 部材番号, defaultSectionSymbol, sectionId, x_rm, xs_rs, rm_or_rs_max));
                     }
                     else
                     {
-                        if (findIndex.RmMax < x_rm)
+                        if (existing.RmMax < x_rm)
                         {
-                            findIndex.RmMax = x_rm;
+                            existing.RmMax = x_rm;
                         }
 
-                        if (findIndex.RsMax < xs_rs)
+                        if (existing.RsMax < xs_rs)
                         {
-                            findIndex.RsMax = xs_rs;
+                            existing.RsMax = xs_rs;
                         }
 
-                        if (findIndex.RMRSMax < rm_or_rs_max)
+                        if (existing.RMRSMax < rm_or_rs_max)
                         {
-                            findIndex.RMRSMax = rm_or_rs_max;
+                            existing.RMRSMax = rm_or_rs_max;
                         }
                     }
                 }

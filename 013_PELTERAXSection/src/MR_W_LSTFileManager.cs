@@ -19,8 +19,8 @@ namespace PELTERA.XSection
                                                                                                                                                                                group x by x.部材種別).ToDictionary(xGroup => xGroup.Key, xGroup => xGroup.ToList()));
             // Maps cross-section case number to analysis case type. A repeated CrossSectionCaseNo
             // in the input cases throws here, before any output is built.
-            Dictionary<int, AnalysisCaseType> analysisCaseStrDic = (from x in mr_inputFile.MR_AnalysisCases
-                                                                    select x).ToDictionary(x => x.CrossSectionCaseNo, x => x.AnalysisCaseType);
+            Dictionary<int, AnalysisCaseType> analysisCaseTypeDic = (from x in mr_inputFile.MR_AnalysisCases
+                                                                     select x).ToDictionary(x => x.CrossSectionCaseNo, x => x.AnalysisCaseType);
             // Maps material number to name for the section tables. A repeated material No in the
             // model throws here.
             Dictionary<int, string> matNoNameDic = (from x in datFile.Materials
@@ -57,7 +57,7 @@ namespace PELTERA.XSection
                     }
                     else
                     {
-                        list.Add("木梁部材の断面算定");
+                        list.Add(W_GIRDER_KEYWORD);
                     }
                     // The formula rows match the ratio columns written per case in getCsvData.
                     list2 = new List<string> { "断面算定方法" };
@@ -165,7 +165,7 @@ namespace PELTERA.XSection
                 {
                     // Column block. It mirrors the girder block except for the title, which has no
                     // burnt-depth variant, and the section filter.
-                    List<string> list15 = new List<string> { "木柱部材の断面算定" };
+                    List<string> list15 = new List<string> { W_COLUMN_KEYWORD };
                     List<string> list16 = new List<string> { "断面算定方法" };
                     List<string> list17 = new List<string> { "", "圧縮検定比=AF/(A*fc)" };
                     List<string> list18 = new List<string> { "", "引張検定比=AF/(A*ft)" };
@@ -276,7 +276,7 @@ namespace PELTERA.XSection
                     foreach (KeyValuePair<int, List<MR_PS_OUTData_Wood>> keyValuePair3 in (from x in keyValuePair2.Value
                                                                                            group x by x.部材番号).ToDictionary(xGroup => xGroup.Key, xGroup => xGroup.ToList()))
                     {
-                        getCsvData(keyValuePair3.Key, keyValuePair3.Value, keyValuePair2.Key, datFile, keyValuePair.Key, mr_inputFile, counter, list25, analysisCaseStrDic, null);
+                        getCsvData(keyValuePair3.Key, keyValuePair3.Value, keyValuePair2.Key, datFile, keyValuePair.Key, mr_inputFile, counter, list25, analysisCaseTypeDic, null);
                     }
                 }
                 // One group per section ID. A member whose positions use different section IDs
@@ -330,7 +330,7 @@ namespace PELTERA.XSection
                         MR_propertyData_Wood mr_property_wood = mr_propertyFile_wood.Datas.Find((MR_propertyData_Wood x) => x.部材番号 == sectionElem.部材番号 && x.要素種別 == sectionElem.要素種別);
                         // Second pass with a null counter and a null list, so the members printed
                         // in full are not counted or merged a second time.
-                        List<List<string>> collection = getCsvData(sectionElem.部材番号, mr_w_ps_outDataSectionElem, sectionElem.要素種別, datFile, sectionElem.部材種別, mr_inputFile, null, null, analysisCaseStrDic, mr_property_wood);
+                        List<List<string>> collection = getCsvData(sectionElem.部材番号, mr_w_ps_outDataSectionElem, sectionElem.要素種別, datFile, sectionElem.部材種別, mr_inputFile, null, null, analysisCaseTypeDic, mr_property_wood);
                         wood.CsvDatas.AddRange(collection);
                     }
                     wood.CsvDatas.Add(Common.NEW_LINE_LIST);
@@ -391,12 +391,12 @@ namespace PELTERA.XSection
 
         /// <summary>
         /// Finds the end nodes of the member or truss with the same number. If several match, the
-        /// last match wins. If none match, both indices stay -1 and are passed on unchanged.
+        /// last match wins. If none match, both node numbers stay -1 and are passed on unchanged.
         /// </summary>
         public static NodeSet_Wood GetNodeSet_Wood(MR_PS_OUTData_Wood mr_ps_outData, DatFile datFile)
         {
-            int nodeIIndex = -1;
-            int nodeJIndex = -1;
+            int nodeNoI = -1;
+            int nodeNoJ = -1;
             MemberTrussType 要素種別 = mr_ps_outData.要素種別;
             switch (要素種別)
             {
@@ -405,8 +405,8 @@ namespace PELTERA.XSection
                     {
                         if (member.部材番号 == mr_ps_outData.部材番号)
                         {
-                            nodeIIndex = member.NodeNoI;
-                            nodeJIndex = member.NodeNoJ;
+                            nodeNoI = member.NodeNoI;
+                            nodeNoJ = member.NodeNoJ;
                         }
                     }
                     break;
@@ -415,13 +415,13 @@ namespace PELTERA.XSection
                     {
                         if (要素.部材番号 == mr_ps_outData.部材番号)
                         {
-                            nodeIIndex = 要素.NodeNoI;
-                            nodeJIndex = 要素.NodeNoJ;
+                            nodeNoI = 要素.NodeNoI;
+                            nodeNoJ = 要素.NodeNoJ;
                         }
                     }
                     break;
             }
-            return GetNodeSet_Wood(nodeIIndex, nodeJIndex, datFile);
+            return GetNodeSet_Wood(nodeNoI, nodeNoJ, datFile);
         }
 
         public static NodeSet_Wood GetNodeSet_Wood(StanModel_Member member, DatFile datFile)
@@ -432,19 +432,19 @@ namespace PELTERA.XSection
         }
 
         /// <summary>
-        /// The indices are used as positions in datFile.Nodes, while the result carries each node's
+        /// The node numbers are used as keys of datFile.Nodes, while the result carries each node's
         /// own No. The length is the straight-line distance. For example, (0,0,0) to (3,4,0) gives
         /// 5 in model units.
         /// </summary>
-        public static NodeSet_Wood GetNodeSet_Wood(int nodeIIndex, int nodeJIndex, DatFile datFile)
+        public static NodeSet_Wood GetNodeSet_Wood(int nodeNoI, int nodeNoJ, DatFile datFile)
         {
-            StanModel_Node stanModel_Node = datFile.Nodes[nodeIIndex];
-            StanModel_Node stanModel_Node2 = datFile.Nodes[nodeJIndex];
+            StanModel_Node stanModel_Node = datFile.Nodes[nodeNoI];
+            StanModel_Node stanModel_Node2 = datFile.Nodes[nodeNoJ];
             double num = Math.Pow(Math.Pow(stanModel_Node.X - stanModel_Node2.X, 2.0) + Math.Pow(stanModel_Node.Y - stanModel_Node2.Y, 2.0) + Math.Pow(stanModel_Node.Z - stanModel_Node2.Z, 2.0), 0.5);
             return new NodeSet_Wood(stanModel_Node.No, stanModel_Node2.No, num);
         }
 
-        private static List<List<string>> getCsvData(int 部材番号, List<MR_PS_OUTData_Wood> filter_mr_w_ps_outData, MemberTrussType 要素種別, DatFile datFile, CrossSectionElementType 部材種別, MR_inputFile mr_inputFile, MaxCounter maxCounter, List<SectionMaxData> sectionRmRsMaxis, Dictionary<int, AnalysisCaseType> analysisCaseStrDic, MR_propertyData_Wood mr_property_wood)
+        private static List<List<string>> getCsvData(int 部材番号, List<MR_PS_OUTData_Wood> filter_mr_w_ps_outData, MemberTrussType 要素種別, DatFile datFile, CrossSectionElementType 部材種別, MR_inputFile mr_inputFile, MaxCounter maxCounter, List<SectionMaxData> sectionRmRsMaxis, Dictionary<int, AnalysisCaseType> analysisCaseTypeDic, MR_propertyData_Wood mr_property_wood)
         {
             List<List<string>> list = new List<List<string>>();
             List<string> item = new List<string>
@@ -602,13 +602,13 @@ namespace PELTERA.XSection
                 {
                     while (enumerator2.MoveNext())
                     {
-                        KeyValuePair<int, List<MR_PS_OUTData_Wood>> crossSectionCaseNo = enumerator2.Current;
-                        using (Dictionary<VerificationAngleType, List<MR_PS_OUTData_Wood>>.Enumerator enumerator3 = (from x in crossSectionCaseNo.Value
+                        KeyValuePair<int, List<MR_PS_OUTData_Wood>> caseGroup = enumerator2.Current;
+                        using (Dictionary<VerificationAngleType, List<MR_PS_OUTData_Wood>>.Enumerator enumerator3 = (from x in caseGroup.Value
                                                                                                                     group x by x.検定方向).ToDictionary(xGroup => xGroup.Key, xGroup => xGroup.ToList()).GetEnumerator())
                         {
                             while (enumerator3.MoveNext())
                             {
-                                KeyValuePair<VerificationAngleType, List<MR_PS_OUTData_Wood>> allowableStress = enumerator3.Current;
+                                KeyValuePair<VerificationAngleType, List<MR_PS_OUTData_Wood>> directionGroup = enumerator3.Current;
 
                                 // Only the first record of each case and direction pair is printed
                                 // and counted. Any further records in that pair are ignored.
@@ -617,53 +617,53 @@ namespace PELTERA.XSection
                                 List<string> list4 = new List<string>();
                                 list4.Add("");
                                 list4.Add("");
-                                list4.Add(crossSectionCaseNo.Value[0].CrossSectionCaseNo.ToString());
-                                list4.Add(crossSectionCaseNo.Value[0].CalculationCaseNo.ToString());
+                                list4.Add(caseGroup.Value[0].CrossSectionCaseNo.ToString());
+                                list4.Add(caseGroup.Value[0].CalculationCaseNo.ToString());
                                 // Every cross-section case number in the output data must be in
                                 // the input cases, or this lookup throws.
-                                AnalysisCaseType key = analysisCaseStrDic[crossSectionCaseNo.Key];
+                                AnalysisCaseType key = analysisCaseTypeDic[caseGroup.Key];
                                 list4.Add(Common.ANALYSIS_CASE_TYPE_DIC[key]);
-                                list4.Add(Common.LOADCASE_TYPE_DIC[allowableStress.Value[0].AllowableStress]);
-                                list4.Add(allowableStress.Key.ToString());
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].N));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].M));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].Q));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].σct));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].σb));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].τ));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].fc));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].ft));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].fb));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].fs));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αc));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αt));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αb));
-                                list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αs));
+                                list4.Add(Common.LOADCASE_TYPE_DIC[directionGroup.Value[0].AllowableStress]);
+                                list4.Add(directionGroup.Key.ToString());
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].N));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].M));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].Q));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].σct));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].σb));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].τ));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].fc));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].ft));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].fb));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].fs));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αc));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αt));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αb));
+                                list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αs));
                                 // Members show the combined bending-plus-axial ratios in the last
                                 // two columns. Trusses have no bending, so they repeat the plain
                                 // compression and tension ratios there.
                                 if (要素種別 == MemberTrussType.MEMBER)
                                 {
-                                    list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αcb));
-                                    list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αtb));
+                                    list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αcb));
+                                    list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αtb));
                                 }
                                 else
                                 {
-                                    list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αc));
-                                    list4.Add(MR_LSTExt.ToStrUnit(allowableStress.Value[0].αt));
+                                    list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αc));
+                                    list4.Add(MR_LSTExt.ToStrUnit(directionGroup.Value[0].αt));
                                 }
                                 // For members, RM is the larger combined ratio. For trusses, it is
                                 // the larger axial ratio. For example, αcb 0.6, αtb 0.2 and αs 0.7
                                 // give RM 0.6, RS 0.7 and a combined maximum of 0.7.
                                 if (要素種別 == MemberTrussType.MEMBER)
                                 {
-                                    num8 = Math.Max(allowableStress.Value[0].αcb, allowableStress.Value[0].αtb);
+                                    num8 = Math.Max(directionGroup.Value[0].αcb, directionGroup.Value[0].αtb);
                                 }
                                 else
                                 {
-                                    num8 = Math.Max(allowableStress.Value[0].αc, allowableStress.Value[0].αt);
+                                    num8 = Math.Max(directionGroup.Value[0].αc, directionGroup.Value[0].αt);
                                 }
-                                num9 = allowableStress.Value[0].αs;
+                                num9 = directionGroup.Value[0].αs;
                                 // All maxima start at 0, so negative ratios never lower them and a
                                 // member whose ratios are all negative is counted as 0.
                                 if (num4 < Math.Max(num8, num9))

@@ -16,7 +16,7 @@ namespace PELTERA.XSection
         /// Writes the single-member list, two blank rows, then the deflection table. The layout is
         /// rows of cells for the caller to write out.
         /// </summary>
-        public static List<List<string>> ConvertFile(MR_inputFile mr_inputFile, MR_PS_OUT_flexureFile mr_ps_outFile_wood)
+        public static List<List<string>> ConvertFile(MR_inputFile mr_inputFile, MR_PS_OUT_flexureFile mr_ps_out_flexureFile)
         {
             var resultCsvDatas = new List<List<string>>();
 
@@ -28,7 +28,7 @@ namespace PELTERA.XSection
             resultCsvDatas.Add(Common.EMPTY_COLS);
 
             // たわみのデータ出力
-            setFlexureDatas(mr_ps_outFile_wood, resultCsvDatas);
+            setFlexureDatas(mr_ps_out_flexureFile, resultCsvDatas);
 
             return resultCsvDatas;
         }
@@ -67,7 +67,7 @@ namespace PELTERA.XSection
             }
         }
 
-        private static void setFlexureDatas(MR_PS_OUT_flexureFile mr_ps_outFile_wood, List<List<string>> resultCsvDatas)
+        private static void setFlexureDatas(MR_PS_OUT_flexureFile mr_ps_out_flexureFile, List<List<string>> resultCsvDatas)
         {
             resultCsvDatas.Add(new List<string>() { "たわみ検定" });
             resultCsvDatas.Add(new List<string>() { "①制限: 制限値1/12 ＜ ①D/L を満たさない場合、\"※\"を表記します。" });
@@ -105,7 +105,7 @@ namespace PELTERA.XSection
             var singleElementList = new List<LST_SingleElement>();
             // A single member is reported once per element number, case and direction. This relies
             // on LST_SingleElement equality, and the first matching row is the one that is kept.
-            foreach (var item in mr_ps_outFile_wood.Datas)
+            foreach (var item in mr_ps_out_flexureFile.Datas)
             {
                 if (item.IsSingleElement) // 一本部材であれば、
                 {

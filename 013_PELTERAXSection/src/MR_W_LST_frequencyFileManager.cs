@@ -21,9 +21,9 @@ namespace PELTERA.XSection
         /// <summary>
         /// MR形式データコンバート
         /// </summary>
-        /// <param name="mr_inputFile">入力データ(MRjsonData)</param>
-        /// <param name="mr_ps_outFile_wood">検定結果フォルダのMR振動数検認定post.cs出力結果ファイルのリスト(木材)(中断の場合、omnibusDataに中断データは含めない)</param>
-        public static List<List<string>> ConvertFile(MR_inputFile mr_inputFile, MR_PS_OUT_frequencyFile mr_ps_outFile_wood)
+        /// <param name="mr_inputFile">入力データ(MR_inputFile、_M_input.dam)</param>
+        /// <param name="mr_ps_out_frequencyFile">振動数検定の出力結果(MR_PS_OUT_frequencyFile、_M_W_frequency_PS_OUT.csv)</param>
+        public static List<List<string>> ConvertFile(MR_inputFile mr_inputFile, MR_PS_OUT_frequencyFile mr_ps_out_frequencyFile)
         {
             var resultCsvDatas = new List<List<string>>();
 
@@ -33,14 +33,14 @@ namespace PELTERA.XSection
             // 振動数検定
             resultCsvDatas.Add(Common.EMPTY_COLS);
             resultCsvDatas.Add(Common.EMPTY_COLS);
-            setFrequencyDatas(mr_ps_outFile_wood, resultCsvDatas);
+            setFrequencyDatas(mr_ps_out_frequencyFile, resultCsvDatas);
 
             return resultCsvDatas;
         }
 
 
         // 振動数検定
-        private static void setFrequencyDatas(MR_PS_OUT_frequencyFile mr_ps_outFile_wood, List<List<string>> resultCsvDatas)
+        private static void setFrequencyDatas(MR_PS_OUT_frequencyFile mr_ps_out_frequencyFile, List<List<string>> resultCsvDatas)
         {
             // 振動数検定
             resultCsvDatas.Add(new List<string> { "振動数検定" });
@@ -54,7 +54,7 @@ namespace PELTERA.XSection
 
             List<LST_SingleElement> singleElements = new List<LST_SingleElement>();
 
-            foreach (var data in mr_ps_outFile_wood.Datas)
+            foreach (var data in mr_ps_out_frequencyFile.Datas)
             {
                 if (data.IsSingleElement)
                 {
@@ -85,9 +85,9 @@ namespace PELTERA.XSection
                 // 振動数検定マーク
                 string mark_verificateFrequency = (data.FrequencyLimitValue <= 1 / data.T) ? Common.EMPTY : "※";
 
-                // The columns must stay in the same order as the 22 headers on line 55. The
-                // judgement marks compare unrounded values, so a displayed f can equal the
-                // displayed limit and still be marked.
+                // The columns must stay in the same order as the 22 header columns added at the
+                // start of this method. The judgement marks compare unrounded values, so a
+                // displayed f can equal the displayed limit and still be marked.
                 List<string> cols = new List<string>();
                 cols.Add(mark_MemberOrSingleElement);
                 cols.Add(memberOrSingleElementNo.ToString());

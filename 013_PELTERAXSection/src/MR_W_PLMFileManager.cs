@@ -102,18 +102,18 @@ namespace PELTERA.XSection
                 foreach (MR_PS_OUTData_Wood mr_w_ps_outData in mr_w_ps_outDatas)
                 {
                     PLMData mr_plmData = getPlmData(mr_plmFile.Datas, mr_w_ps_outData, mr_w_ps_outData.部材番号);
-                    PLMData nonExpMxPlmData = new PLMData();
-                    MR_SingleElement mr_reNumberdElement = null;
+                    PLMData singleData = new PLMData();
+                    MR_SingleElement mr_singleElement = null;
                     if (memberTrussType == MemberTrussType.MEMBER && reNoDatas != null)
                     {
                         // A member belonging to a grouped element takes the middle entry of the
                         // group's non-null member numbers as representative, e.g. 5 numbers give
                         // index 2, 4 numbers give index 2.
-                        mr_reNumberdElement = mr_inputFile.MR_SingleElements.Find(x => x.部材番号list.Contains(mr_w_ps_outData.部材番号));
+                        mr_singleElement = mr_inputFile.MR_SingleElements.Find(x => x.部材番号list.Contains(mr_w_ps_outData.部材番号));
 
-                        if (mr_reNumberdElement != null)
+                        if (mr_singleElement != null)
                         {
-                            List<int> members = mr_reNumberdElement.部材番号list.FindAll(x => x != null).ConvertAll(x => (int)x);
+                            List<int> members = mr_singleElement.部材番号list.FindAll(x => x != null).ConvertAll(x => (int)x);
                             int memberIndex = members.Count / 2;
                             int reno = members[memberIndex];
                             // Non-representative members print "*" in place of ratios; the string
@@ -130,7 +130,7 @@ namespace PELTERA.XSection
                             }
 
 
-                            nonExpMxPlmData = getPlmData(reNoDatas, mr_w_ps_outData, reno);
+                            singleData = getPlmData(reNoDatas, mr_w_ps_outData, reno);
                         }
                     }
 
@@ -196,40 +196,40 @@ namespace PELTERA.XSection
 
                         // The same maximum is also folded into the representative entry so the
                         // group shows the worst value over all its members.
-                        if (mr_reNumberdElement != null)
+                        if (mr_singleElement != null)
                         {
                             switch (mr_analysisCase.AnalysisCaseType)
                             {
                                 case AnalysisCaseType.Long:
-                                    if (nonExpMxPlmData.LongM < αc)
+                                    if (singleData.LongM < αc)
                                     {
-                                        nonExpMxPlmData.LongM = αc;
+                                        singleData.LongM = αc;
                                     }
-                                    if (nonExpMxPlmData.LongQ < αs)
+                                    if (singleData.LongQ < αs)
                                     {
-                                        nonExpMxPlmData.LongQ = αs;
+                                        singleData.LongQ = αs;
                                     }
                                     break;
                                 case AnalysisCaseType.ShortXPlus:
                                 case AnalysisCaseType.ShortXMinus:
-                                    if (nonExpMxPlmData.ShortX_M < αc)
+                                    if (singleData.ShortX_M < αc)
                                     {
-                                        nonExpMxPlmData.ShortX_M = αc;
+                                        singleData.ShortX_M = αc;
                                     }
-                                    if (nonExpMxPlmData.ShortX_Q < αs)
+                                    if (singleData.ShortX_Q < αs)
                                     {
-                                        nonExpMxPlmData.ShortX_Q = αs;
+                                        singleData.ShortX_Q = αs;
                                     }
                                     break;
                                 case AnalysisCaseType.ShortYPlus:
                                 case AnalysisCaseType.ShortYMinus:
-                                    if (nonExpMxPlmData.ShortY_M < αc)
+                                    if (singleData.ShortY_M < αc)
                                     {
-                                        nonExpMxPlmData.ShortY_M = αc;
+                                        singleData.ShortY_M = αc;
                                     }
-                                    if (nonExpMxPlmData.ShortY_Q < αs)
+                                    if (singleData.ShortY_Q < αs)
                                     {
-                                        nonExpMxPlmData.ShortY_Q = αs;
+                                        singleData.ShortY_Q = αs;
                                     }
 
                                     break;

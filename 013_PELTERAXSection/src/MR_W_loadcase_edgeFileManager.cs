@@ -201,9 +201,9 @@ namespace PELTERA.XSection
 
                         data.crossSectionCaseNo = crossSectionCaseNo;
                         data.calculationCaseNo = calculationCaseNo;
-                        // Long analysis cases map to load type value 0. Every other case type
-                        // maps to 1.
-                        data.荷重種別 = (LoadCaseType)(analysisCase.AnalysisCaseType == AnalysisCaseType.Long ? 0 : 1);
+                        // Long analysis cases map to load type L. Every other case type maps
+                        // to S.
+                        data.荷重種別 = analysisCase.AnalysisCaseType == AnalysisCaseType.Long ? LoadCaseType.L : LoadCaseType.S;
                         data.許容応力度種別 = MR_W_loadcaseFileManager.GetAllowableStressType(analysisCase_Wood.SnowStressAdoption, data.荷重種別, false);
                         data.部材番号 = 部材番号;
 

@@ -269,10 +269,10 @@ namespace PELTERA.XSection {
 
 
             // 寸法
-            mr_wood_property_Data.B = mr_section_wood.IsRewriteProportion == 0 ? dat_section.P1 *lengthFactor : mr_section_wood.B;
+            mr_wood_property_Data.B = mr_section_wood.IsRewriteProportion == IsRewriteProportionType.応力解析時断面と同じ ? dat_section.P1 *lengthFactor : mr_section_wood.B;
             // Same dimension rule as the frequency file: model P1/P2 scaled by lengthFactor unless
             // the section overwrites them.
-            mr_wood_property_Data.D = mr_section_wood.IsRewriteProportion == 0 ? dat_section.P2 * lengthFactor : mr_section_wood.D;
+            mr_wood_property_Data.D = mr_section_wood.IsRewriteProportion == IsRewriteProportionType.応力解析時断面と同じ ? dat_section.P2 * lengthFactor : mr_section_wood.D;
 
 
 
@@ -329,7 +329,7 @@ namespace PELTERA.XSection {
         /// lateral-buckling lengths, slenderness, Cs and the default scale factor. Returns false
         /// for a zero dimension or for a section that the char consumes entirely.
         /// </summary>
-        public static bool setSectionProperty(MR_propertyData_Wood property, double lenghFactor, VerificationAngleType 検定方向, double length, bool isCalcBurn, MR_SingleElementStress mr_singleElemStress)
+        public static bool setSectionProperty(MR_propertyData_Wood property, double lengthFactor, VerificationAngleType 検定方向, double length, bool isCalcBurn, MR_SingleElementStress mr_singleElemStress)
         {
             double B = property.B;
             double D = property.D;
@@ -407,8 +407,8 @@ namespace PELTERA.XSection {
             }
             else
             {
-                property.Lk = length * lenghFactor * 座屈横倍率;
-                property.Le = (横拘束 == 0) ? length * lenghFactor * 横拘束倍率 : 横拘束 * 横拘束倍率;
+                property.Lk = length * lengthFactor * 座屈横倍率;
+                property.Le = (横拘束 == 0) ? length * lengthFactor * 横拘束倍率 : 横拘束 * 横拘束倍率;
 
             }
 
@@ -428,8 +428,8 @@ namespace PELTERA.XSection {
             }
             else
             {
-                property.Lk_orthogonal = length * lenghFactor * 座屈縦倍率;
-                property.Le_orthogonal = (縦拘束 == 0) ? length * lenghFactor * 縦拘束倍率 : 縦拘束 * 縦拘束倍率;
+                property.Lk_orthogonal = length * lengthFactor * 座屈縦倍率;
+                property.Le_orthogonal = (縦拘束 == 0) ? length * lengthFactor * 縦拘束倍率 : 縦拘束 * 縦拘束倍率;
             }
 
 

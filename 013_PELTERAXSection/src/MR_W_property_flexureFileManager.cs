@@ -4,17 +4,17 @@ using PELTERA.Stan;
 namespace PELTERA.XSection
 {
     /// <summary>
-    /// property_flexture_w.csvを作成する
+    /// _M_W_flexure_property.csv（Common.M_W_flexure_PROPERTY_EXT）の内容を作成する
     /// </summary>
     public static class MR_W_property_flexureFileManager
     {
         /// <summary>
-        /// すべてのデータの数値のみをtxtファイルに変更する処理を行い、変換
+        /// dat・plt・入力ファイルのデータを_M_W_flexure_property.csvの内容に変換する
         /// </summary>
         /// <param name="datFile">dat形式のデータ</param>
         /// <param name="pltFile">plt形式のデータ</param>
         /// <param name="mr_inputFile">入力ファイルのデータ</param>
-        /// <returns>.txtファイルの中身</returns>
+        /// <returns>_M_W_flexure_property.csvの中身</returns>
         public static MR_W_property_flexureFile ConvertFile(DatFile datFile, PltFile pltFile, MR_inputFile mr_inputFile)
         {
             MR_W_property_flexureFile mr_w_property_flexurefile = new MR_W_property_flexureFile();
@@ -66,8 +66,8 @@ namespace PELTERA.XSection
                     // With IsRewriteProportion 0 the dimensions come from the dat section, P1 as B
                     // and P2 as D, scaled to mm; otherwise the input B and D are used as given,
                     // already in mm.
-                    double actualB = ((int)mr_section_wood.IsRewriteProportion == 0) ? dat_section.P1 * lengthFactor : mr_section_wood.B;
-                    double actualJ = ((int)mr_section_wood.IsRewriteProportion == 0) ? dat_section.P2 * lengthFactor : mr_section_wood.D;
+                    double actualB = (mr_section_wood.IsRewriteProportion == IsRewriteProportionType.応力解析時断面と同じ) ? dat_section.P1 * lengthFactor : mr_section_wood.B;
+                    double actualD = (mr_section_wood.IsRewriteProportion == IsRewriteProportionType.応力解析時断面と同じ) ? dat_section.P2 * lengthFactor : mr_section_wood.D;
                     StanModel_Material dat_material = datFile.Materials.Find(x => x.No == dat_section.MaterialNo);
                     foreach (StanModel_Member dat_member in memberBy部材種別)
                     {
@@ -92,14 +92,14 @@ namespace PELTERA.XSection
                             actualSiteType = mr_section_wood.Site;
                         }
 
-                        MR_SingleElement mr_reNumberdElement = mr_inputFile.MR_SingleElements.Find(x => x.部材番号list.Contains(dat_member.部材番号));
+                        MR_SingleElement mr_singleElement = mr_inputFile.MR_SingleElements.Find(x => x.部材番号list.Contains(dat_member.部材番号));
                         MR_SingleElementStress mr_singleElementStress = null;
-                        if (mr_reNumberdElement != null)
+                        if (mr_singleElement != null)
                         {
                             // For a grouped element, length and reference come from the group
                             // stress object, which spans the whole group rather than this one
                             // member.
-                            mr_singleElementStress = new MR_SingleElementStress(mr_reNumberdElement.部材番号list, mr_reNumberdElement.ReferenceSettingNum, datFile, pltFile.Frames, 1);
+                            mr_singleElementStress = new MR_SingleElementStress(mr_singleElement.部材番号list, mr_singleElement.ReferenceSettingNum, datFile, pltFile.Frames, 1);
                         }
 
                         // 部材部位に応じて兩方の軸に対して剛性のデータを作成する
@@ -112,7 +112,7 @@ namespace PELTERA.XSection
                             data.VerificationAngle = verificationAngleType;
                             data.IsRewriteProportion = mr_section_wood.IsRewriteProportion;
                             data.B = actualB;
-                            data.D = actualJ;
+                            data.D = actualD;
                             data.ReduceFactor_I = actualReduceFactor_I;
                             data.IsConsiderFlexureReduceRatio = isConsiderFlexureReduceRatio;
                             bool isSetSectionProperty = setSectionProperty(data, verificationAngleType);
@@ -131,7 +131,7 @@ namespace PELTERA.XSection
                             if (mr_singleElementStress != null)
                             {
                                 data.IsSingleElement = true;
-                                data.SingleElementNumber = mr_reNumberdElement.SingleElementNumber;
+                                data.SingleElementNumber = mr_singleElement.SingleElementNumber;
                                 data.ReferenceSettingNum = mr_singleElementStress.ReferenceSettingNumber;
                                 data.L = mr_singleElementStress.Length;
                             }
@@ -167,18 +167,18 @@ namespace PELTERA.XSection
             }
 
             double widthB; // 断面２次モーメントを求めるときに必要な幅
-            double widthH; // 断面２次モーメントを求めるときに必要な高さ  math.pow(height, 3)で使用
+            double height; // 断面２次モーメントを求めるときに必要な高さ  math.pow(height, 3)で使用
 
             // 面内方向曲げモーメントの値 I を計算する
             switch (verificationAngleType)
             {
                 case VerificationAngleType.X:
                     widthB = D;
-                    widthH = B;
+                    height = B;
                     break;
                 case VerificationAngleType.Y:
                     widthB = B;
-                    widthH = D;
+                    height = D;
                     break;
                 default:
                     throw new System.Exception("規定外のデータです。");
@@ -186,11 +186,11 @@ namespace PELTERA.XSection
 
             if (property.IsConsiderFlexureReduceRatio)
             {
-                property.I = widthB * System.Math.Pow(widthH, 3) / 12.0 * property.ReduceFactor_I;
+                property.I = widthB * System.Math.Pow(height, 3) / 12.0 * property.ReduceFactor_I;
             }
             else
             {
-                property.I = widthB * System.Math.Pow(widthH, 3) / 12.0;
+                property.I = widthB * System.Math.Pow(height, 3) / 12.0;
             }
             return true;
         }

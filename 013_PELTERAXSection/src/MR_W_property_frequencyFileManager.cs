@@ -125,10 +125,10 @@ namespace PELTERA.XSection {
             mr_wood_property_frequencyData.ReferenceSettingNum = null;
 
             // 寸法
-            mr_wood_property_frequencyData.B = mr_section_wood.IsRewriteProportion == 0 ? dat_section.P1 * lengthFactor : mr_section_wood.B;
+            mr_wood_property_frequencyData.B = mr_section_wood.IsRewriteProportion == IsRewriteProportionType.応力解析時断面と同じ ? dat_section.P1 * lengthFactor : mr_section_wood.B;
             // With IsRewriteProportion 0, the model's P1/P2 are scaled by lengthFactor. Otherwise
             // the section's own B/D are used as given, with no scaling.
-            mr_wood_property_frequencyData.D = mr_section_wood.IsRewriteProportion == 0 ? dat_section.P2 * lengthFactor : mr_section_wood.D;
+            mr_wood_property_frequencyData.D = mr_section_wood.IsRewriteProportion == IsRewriteProportionType.応力解析時断面と同じ ? dat_section.P2 * lengthFactor : mr_section_wood.D;
 
             if (mr_singleElemStress != null)
             {

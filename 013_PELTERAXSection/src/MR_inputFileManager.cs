@@ -423,8 +423,9 @@ namespace PELTERA.XSection
                         section.Prop18 = Util.ParseDoubleOrNull(lineArr[++i]);
                         section.Prop19 = Util.ParseDoubleOrNull(lineArr[++i]);
                         // In sections, a steel type that cannot be parsed falls back to
-                        // SteelType.共通. The shape on 370 and the tension element on 393 may be
-                        // null, and WriteFile writes a null there as an empty field.
+                        // SteelType.共通. The shape (断面形状) and the tension element
+                        // (TensionElement) may be null, and WriteFile writes a null there as an
+                        // empty field.
                         section.フランジ鋼材種別 = Util.EnumParseFromIntStr<SteelType>(lineArr[++i], SteelType.共通);
                         section.ウェブ鋼材種別 = Util.EnumParseFromIntStr<SteelType>(lineArr[++i], SteelType.共通);
                         section.断面形状 = Util.EnumParseOrNullFromIntStr<mr_input_SectionProportionType>(lineArr[++i]);

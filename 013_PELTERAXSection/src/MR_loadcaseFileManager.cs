@@ -210,7 +210,7 @@ namespace PELTERA.XSection
                     var fixMx = pltData_fix?.Mz_useX ?? 0;
                     var fixMy = pltData_fix?.My_useY ?? 0;
 
-                    double longDist_i = 0, longDist_j = 0, horizonDist_i = 0, horizonDist_j = 0;
+                    double longDistX = 0, horizonDistX = 0, longDistY = 0, horizonDistY = 0;
                     int direction = pltData.SectionPosition == SectionPositionType.I_Node ? 1 : -1;
                     // The long-term and horizontal cases each choose their own end position. Under
                     // 端部 the distances stay 0, so the moments are not shifted.
@@ -220,8 +220,8 @@ namespace PELTERA.XSection
                             var rigidZone = datFile.RigidZones.Find(x => x.剛域番号 == dat_member.RigidNo);
                             if (rigidZone != null)
                             {
-                                longDist_i = getJudgePosition(rigidZone.yi, rigidZone.yj, pltData.SectionPosition, lengthFactor);
-                                horizonDist_i = getJudgePosition(rigidZone.zi, rigidZone.zj, pltData.SectionPosition, lengthFactor);
+                                longDistX = getJudgePosition(rigidZone.yi, rigidZone.yj, pltData.SectionPosition, lengthFactor);
+                                longDistY = getJudgePosition(rigidZone.zi, rigidZone.zj, pltData.SectionPosition, lengthFactor);
                             }
                             break;
                         case EdgeStressType.端部:
@@ -231,8 +231,8 @@ namespace PELTERA.XSection
                             UIUtil.ShowMessageBox("規定されていないデータです 長期荷重時端部応力採用位置:{0}, ", mr_inputFile.MR_Control.長期荷重時端部応力採用位置);
                             break;
                     }
-                    var longM_i = getFixMoment(fixQx * direction, fixMx, longDist_i);
-                    var longM_j = getFixMoment(fixQy * -direction, fixMy, horizonDist_i);
+                    var longMx = getFixMoment(fixQx * direction, fixMx, longDistX);
+                    var longMy = getFixMoment(fixQy * -direction, fixMy, longDistY);
                     getHorizonStress(fixQx, fixMx, Qy_useX, Mz_useX, out var horizonQ_x, out var horizonM_x);
                     getHorizonStress(fixQy, fixMy, Qz_useY, My_useY, out var horizonQ_y, out var horizonM_y);
 
@@ -242,16 +242,16 @@ namespace PELTERA.XSection
                             var rigidZone = datFile.RigidZones.Find(x => x.剛域番号 == dat_member.RigidNo);
                             if (rigidZone != null)
                             {
-                                longDist_j = getJudgePosition(rigidZone.yi, rigidZone.yj, pltData.SectionPosition, lengthFactor);
-                                horizonDist_j = getJudgePosition(rigidZone.zi, rigidZone.zj, pltData.SectionPosition, lengthFactor);
+                                horizonDistX = getJudgePosition(rigidZone.yi, rigidZone.yj, pltData.SectionPosition, lengthFactor);
+                                horizonDistY = getJudgePosition(rigidZone.zi, rigidZone.zj, pltData.SectionPosition, lengthFactor);
                             }
                             break;
                         case EdgeStressType.フェイス:
                             // Face distances are offered only for the horizontal case. For the
                             // long-term case, フェイス falls into the message branch and keeps a zero
                             // distance.
-                            longDist_j = getJudgePosition(dat_member.M_FaceIx, dat_member.M_FaceJx, pltData.SectionPosition, lengthFactor);
-                            horizonDist_j = getJudgePosition(dat_member.M_FaceIy, dat_member.M_FaceJy, pltData.SectionPosition, lengthFactor);
+                            horizonDistX = getJudgePosition(dat_member.M_FaceIx, dat_member.M_FaceJx, pltData.SectionPosition, lengthFactor);
+                            horizonDistY = getJudgePosition(dat_member.M_FaceIy, dat_member.M_FaceJy, pltData.SectionPosition, lengthFactor);
                             break;
                         case EdgeStressType.端部:
                             break;
@@ -259,13 +259,13 @@ namespace PELTERA.XSection
                             UIUtil.ShowMessageBox("規定されていないデータです 水平荷重時端部応力採用位置:{0}, ", mr_inputFile.MR_Control.水平荷重時端部応力採用位置);
                             break;
                     }
-                    var shortM_i = getFixMoment(horizonQ_x * direction, horizonM_x, longDist_j);
-                    var shortM_j = getFixMoment(horizonQ_y * -direction, horizonM_y, horizonDist_j);
+                    var horizonMx = getFixMoment(horizonQ_x * direction, horizonM_x, horizonDistX);
+                    var horizonMy = getFixMoment(horizonQ_y * -direction, horizonM_y, horizonDistY);
 
                     // The written end moment is the corrected long-term moment plus the corrected
                     // horizontal moment. The end moments from the short-term row are replaced.
-                    Mz_useX = longM_i + shortM_i;
-                    My_useY = longM_j + shortM_j;
+                    Mz_useX = longMx + horizonMx;
+                    My_useY = longMy + horizonMy;
                 }
 
                 var mrData = new MR_loadcaseData();

@@ -392,24 +392,23 @@ namespace PELTERA.XSection
 
                     goto case dat_SectionProportionType.DIRECT;
                 case dat_SectionProportionType.I:
-                    bool isBFlange = true;
-                    bool isHWeb = true;
-                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isBFlange, out area, out Ax, out ZX, out iX);
+                    bool isConsiderDeficit = true;
+                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out area, out Ax, out ZX, out iX);
                     // The second routine overwrites area, so the area kept is the one from this
                     // call.
-                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isBFlange, out area, out Ay, out ZY, out iY, out _);
-                    isBFlange = false;
-                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isBFlange, out noDeficitA, out _, out noDeficitZX, out noDeficitiX);
-                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isBFlange, out noDeficitA, out _, out noDeficitZY, out noDeficitiY, out _);
+                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out area, out Ay, out ZY, out iY, out _);
+                    isConsiderDeficit = false;
+                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out noDeficitA, out _, out noDeficitZX, out noDeficitiX);
+                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out noDeficitA, out _, out noDeficitZY, out noDeficitiY, out _);
                     goto case dat_SectionProportionType.DIRECT;
                 case dat_SectionProportionType.H:
-                    isHWeb = true;
-                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isHWeb, out area, out Ax, out ZX, out iX, out _);
-                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isHWeb, out area, out Ay, out ZY, out iY);
+                    isConsiderDeficit = true;
+                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out area, out Ax, out ZX, out iX, out _);
+                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out area, out Ay, out ZY, out iY);
 
-                    isHWeb = false;
-                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isHWeb, out noDeficitA, out _, out noDeficitZX, out noDeficitiX, out _);
-                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isHWeb, out noDeficitA, out _, out noDeficitZY, out noDeficitiY);
+                    isConsiderDeficit = false;
+                    Util.CalcHSteelDirectionH(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out noDeficitA, out _, out noDeficitZX, out noDeficitiX, out _);
+                    Util.CalcHSteelDirectionB(mr_control, mr_section, H, B, Tw, Tf, R, isConsiderDeficit, out noDeficitA, out _, out noDeficitZY, out noDeficitiY);
 
                     goto case dat_SectionProportionType.DIRECT;
                 case dat_SectionProportionType.C:
@@ -439,9 +438,9 @@ namespace PELTERA.XSection
             }
 
             // 一般形鋼の諸元が直接入力：断面IDに対して
-            double Area_ToMacciArea = 1e2;
-            double Z_ToMacciZ = 1e3;
-            double i_ToMacciI = 1e1;
+            double cm2ToMm2 = 1e2;
+            double cm3ToMm3 = 1e3;
+            double cmToMm = 1e1;
 
 
 
@@ -449,7 +448,7 @@ namespace PELTERA.XSection
             // below always come from the geometric calculation.
             if (mr_section.直接入力_A != null)
             {
-                mr_propertyData.A = (double)mr_section.直接入力_A * Area_ToMacciArea;
+                mr_propertyData.A = (double)mr_section.直接入力_A * cm2ToMm2;
             }
             else
             {
@@ -457,7 +456,7 @@ namespace PELTERA.XSection
             }
             if (mr_section.直接入力_AsX != null)
             {
-                mr_propertyData.AsX = (double)mr_section.直接入力_AsX * Area_ToMacciArea;
+                mr_propertyData.AsX = (double)mr_section.直接入力_AsX * cm2ToMm2;
             }
             else
             {
@@ -467,7 +466,7 @@ namespace PELTERA.XSection
             // As and i keep their own axis.
             if (mr_section.直接入力_ZY != null)
             {
-                mr_propertyData.ZX = (double)mr_section.直接入力_ZY * Z_ToMacciZ;
+                mr_propertyData.ZX = (double)mr_section.直接入力_ZY * cm3ToMm3;
             }
             else
             {
@@ -475,7 +474,7 @@ namespace PELTERA.XSection
             }
             if (mr_section.直接入力_iX != null)
             {
-                mr_propertyData.iX = (double)mr_section.直接入力_iX * i_ToMacciI;
+                mr_propertyData.iX = (double)mr_section.直接入力_iX * cmToMm;
             }
             else
             {
@@ -483,7 +482,7 @@ namespace PELTERA.XSection
             }
             if (mr_section.直接入力_AsY != null)
             {
-                mr_propertyData.AsY = (double)mr_section.直接入力_AsY * Area_ToMacciArea;
+                mr_propertyData.AsY = (double)mr_section.直接入力_AsY * cm2ToMm2;
             }
             else
             {
@@ -491,7 +490,7 @@ namespace PELTERA.XSection
             }
             if (mr_section.直接入力_ZX != null)
             {
-                mr_propertyData.ZY = (double)mr_section.直接入力_ZX * Z_ToMacciZ;
+                mr_propertyData.ZY = (double)mr_section.直接入力_ZX * cm3ToMm3;
             }
             else
             {
@@ -499,7 +498,7 @@ namespace PELTERA.XSection
             }
             if (mr_section.直接入力_iY != null)
             {
-                mr_propertyData.iY = (double)mr_section.直接入力_iY * i_ToMacciI;
+                mr_propertyData.iY = (double)mr_section.直接入力_iY * cmToMm;
             }
             else
             {
@@ -925,7 +924,7 @@ namespace PELTERA.XSection
                 return;
             }
 
-            Util.CalcFcFtParameter((double)mr_propertyData.H, (double)mr_propertyData.B, (double)mr_propertyData.Tw, (double)mr_propertyData.Tf, (double)mr_propertyData.R, (double)mr_propertyData.FFlange,
+            Util.CalcFcFtParameter((double)mr_propertyData.H, (double)mr_propertyData.B, (double)mr_propertyData.Tw, (double)mr_propertyData.Tf, (double)mr_propertyData.R, mr_propertyData.FFlange,
                 mr_propertyData.断面形状, NoDeficitA, NoDeficitZ, NoDeficiti, Aw, mr_propertyData.Lb, out Myield, out hoWoTf, out ji, out maxji_MePerC);
             mr_propertyData.Myield = Myield;
             // The hoWoTf result is stored in Iw and ji in J, and these fill the Iw and J columns.

@@ -322,11 +322,11 @@ namespace PELTERA.XSection
 
                     //座屈長倍率
                     columnNo++;
-                    var bucklingLengthX = double.Parse(row.Cells[columnNo].Value.ToStrOrEmpty());
+                    var bucklingMagnificationX = double.Parse(row.Cells[columnNo].Value.ToStrOrEmpty());
 
                     //座屈長倍率
                     columnNo++;
-                    var bucklingLengthY = double.Parse(row.Cells[columnNo].Value.ToStrOrEmpty());
+                    var bucklingMagnificationY = double.Parse(row.Cells[columnNo].Value.ToStrOrEmpty());
 
                     //0＜入力OK
                     if (!UIUtil.CheckPlusDoubleNotZero(systemFactor, strBld, didx, "システム係数")) continue;
@@ -338,8 +338,8 @@ namespace PELTERA.XSection
                     //０以上＜入力OK
                     if (!UIUtil.CheckPlusDouble(burnMarginX, strBld, didx, "燃え代X(mm)")) continue;
                     if (!UIUtil.CheckPlusDouble(burnMarginY, strBld, didx, "燃え代Y(mm)")) continue;
-                    if (!UIUtil.CheckPlusDouble(bucklingLengthX, strBld, didx, "座屈長倍率X")) continue;
-                    if (!UIUtil.CheckPlusDouble(bucklingLengthY, strBld, didx, "座屈長倍率Y")) continue;
+                    if (!UIUtil.CheckPlusDouble(bucklingMagnificationX, strBld, didx, "座屈長倍率X")) continue;
+                    if (!UIUtil.CheckPlusDouble(bucklingMagnificationY, strBld, didx, "座屈長倍率Y")) continue;
 
                     // Fields are set only after every check passes, so the list holds only fully
                     // valid rows.
@@ -349,8 +349,8 @@ namespace PELTERA.XSection
                     mr_truss.ReduceFactor_A = reductionFactorA;
                     mr_truss.BurnMargin_X = burnMarginX;
                     mr_truss.BurnMargin_Y = burnMarginY;
-                    mr_truss.BucklingLengthMagnification_X = bucklingLengthX;
-                    mr_truss.BucklingLengthMagnification_Y = bucklingLengthY;
+                    mr_truss.BucklingLengthMagnification_X = bucklingMagnificationX;
+                    mr_truss.BucklingLengthMagnification_Y = bucklingMagnificationY;
 
                     tmpMR_Trusses_wood.Add(mr_truss);
                 }

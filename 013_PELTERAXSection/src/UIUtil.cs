@@ -58,8 +58,8 @@ namespace PELTERA.XSection
                 return new ENUM();
             }
 
-            int tmp;
-            if (!int.TryParse(s, out tmp))
+            int value;
+            if (!int.TryParse(s, out value))
             {
                 sb.AppendFormat("整数ではありません。: {0} {1}行目 {2}" + Common.NEW_LINE, s, rowi + 1, header);
                 return new ENUM();
@@ -67,13 +67,13 @@ namespace PELTERA.XSection
 
             // A number that parses but is not a defined member of ENUM is rejected, e.g. 7 for an
             // enum that only defines 0 to 3.
-            if (!Enum.IsDefined(typeof(ENUM), tmp))
+            if (!Enum.IsDefined(typeof(ENUM), value))
             {
                 sb.AppendFormat("範囲外の整数です。: {0} {1}行目 {2}" + Common.NEW_LINE, s, rowi + 1, header);
                 return new ENUM();
             }
 
-            return (ENUM)Enum.ToObject(typeof(ENUM), tmp);
+            return (ENUM)Enum.ToObject(typeof(ENUM), value);
         }
 
 
@@ -90,8 +90,8 @@ namespace PELTERA.XSection
                 return null;
             }
 
-            int tmp;
-            if (!int.TryParse(s, out tmp))
+            int value;
+            if (!int.TryParse(s, out value))
             {
                 sb.AppendFormat("整数ではありません。: {0} {1}行目 {2}" + Common.NEW_LINE, s, rowi + 1, header);
                 // A null return can mean either blank input or a rejected value, and only sb tells
@@ -99,13 +99,13 @@ namespace PELTERA.XSection
                 return null;
             }
 
-            if (!Enum.IsDefined(typeof(ENUM), tmp))
+            if (!Enum.IsDefined(typeof(ENUM), value))
             {
                 sb.AppendFormat("範囲外の整数です。: {0} {1}行目 {2}" + Common.NEW_LINE, s, rowi + 1, header);
                 return null;
             }
 
-            return (ENUM)Enum.ToObject(typeof(ENUM), tmp);
+            return (ENUM)Enum.ToObject(typeof(ENUM), value);
         }
 
         /// <summary>
@@ -252,9 +252,8 @@ namespace PELTERA.XSection
             {
                 return;
             }
-            DataGridViewComboBoxCell combobox = cell;
-            combobox.Items.Clear();
-            combobox.Items.AddRange(arr);
+            cell.Items.Clear();
+            cell.Items.AddRange(arr);
         }
 
         public static SiteType GetSiteType(DataGridViewCell cell)

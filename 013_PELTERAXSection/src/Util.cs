@@ -387,7 +387,6 @@ namespace PELTERA.XSection
 			}
 			else
 			{
-				// proc 51-3-4
 				/* r=0ではありません。 */
 				A = 2 * t1 * (B + D - 4 * r) + Math.PI * t1 * (2 * r - t1);
 				AsX = 2 * (B - 2 * r) * t1;
@@ -548,10 +547,10 @@ namespace PELTERA.XSection
 			A = rf * 2 * b + rw * w;
 			As = rw * w;
 
-			double Ix;//addedByPro51 : 単位　mm4
+			double Ix;// 単位　mm4
 			double Ix_strong, Ix_weak;
 
-			double Iy;//addedByPro51 : 単位　mm4
+			double areaForIlb;// 単位　mm2
 
 			// The flange term is scaled only by the bolt-hole factor rf.
 			Ix_strong = (rf * B * System.Math.Pow(H, 3) - rf * B * System.Math.Pow(H - 2 * tf, 3)) / 12.0;
@@ -570,7 +569,6 @@ namespace PELTERA.XSection
 
 			if (r > 0)
 			{
-				// proc 51-3-2
 				double FilletArea = 0.214602 * System.Math.Pow(r, 2);
 				double FilletI = 0.00754511 * System.Math.Pow(r, 4);
 				double FilletY = 0.5 * H - tf - 0.223368 * r;
@@ -583,9 +581,9 @@ namespace PELTERA.XSection
 			Z = Ix / (H / 2);
 			i = System.Math.Sqrt(Ix / A);
 
-			Iy = b + (H - 2 * tf) / 6 * tw;
+			areaForIlb = b + (H - 2 * tf) / 6 * tw;
 			double I = tf * B * B * B / 12;
-			ilb = System.Math.Sqrt(I / Iy);
+			ilb = System.Math.Sqrt(I / areaForIlb);
 		}
 
 		public static void CalcHSteelDirectionB(
@@ -660,7 +658,7 @@ namespace PELTERA.XSection
 			// The weak-axis shear area is 2/3 of the two flanges and is not reduced.
 			As = 2 * b * 2 / 3;
 
-			double Iy; //addedByPro51 : 単位　mm4
+			double Iy; // 単位　mm4
 			double Iy_strong, Iy_weak;
 
 			Iy_strong = 2 * tf * System.Math.Pow(B, 3) / 12;
@@ -802,23 +800,23 @@ namespace PELTERA.XSection
 				double AreaMomentX = area0x * B + area1x * tw + area2x * B;
 
 				// The area used here is the sharp-corner area, taken before the fillets are added.
-				double x_stick = 0.5 * AreaMomentX / areaA;  // キーワード「reviewC語ファイル」
+				double x_stick = 0.5 * AreaMomentX / areaA;
 
 				double max_side = System.Math.Max(x_stick, System.Math.Abs(B - x_stick));
 
 				double TT = H / 2D - tf - 0.223368 * r;  // Y成分の位置
 				double UU = x_stick - tw - 0.223368 * r; // X成分の位置
 
-				// proc 51-3-2 (重ね合わせます)
+				// 重ね合わせます
 				A = A + 2 * areaAs;
-				IX += 2 * areaI + 2 * areaAs * UU * UU;  // X成分の重心からの距離 pro51
+				IX += 2 * areaI + 2 * areaAs * UU * UU;  // X成分の重心からの距離
 				ZX = IX / max_side;
 				iX = System.Math.Sqrt(IX / A);
 				IY += 2 * areaI + 2 * areaAs * TT * TT;
 				ZY = IY / (H / 2);
 				iY = System.Math.Sqrt(IY / A);
 			}
-		}//end of proc 51-3-2
+		}
 
 		/// <summary>
 		///
@@ -877,7 +875,6 @@ namespace PELTERA.XSection
 			double rY2 = H * t1 * t1 * t1 / 12 + areaX2 * mainPlate_right_side * mainPlate_right_side;
 			double rYY = rY1 + rY2;
 
-			// proc 51-3-5
 			if (r > 0)
 			{
 				double areaA = 0.214602 * System.Math.Pow(r, 2);
@@ -885,7 +882,7 @@ namespace PELTERA.XSection
 				double cX = x_stick - t1 - 0.223368 * r; // 二番目の四角〖横穴分〗の重心位置求める
 				double cY = y_stick - t2 - 0.223368 * r;
 
-				// proc 51-3-2 (重ね合わせの開始)
+				// 重ね合わせの開始
 				double rYY1 = rYY + areaI + areaA * cX * cX;
 				double rXX1 = rXX + areaI + areaA * cY * cY;
 				A = A + areaA;
@@ -903,7 +900,7 @@ namespace PELTERA.XSection
 				ZY = rXX / subPlate_max_side;
 				iY = System.Math.Sqrt(rXX / A);
 			}
-		}//end of proc 51-3-5
+		}
 
 		/// <summary>
 		///
@@ -927,7 +924,7 @@ namespace PELTERA.XSection
 
 			Z = I1 / System.Math.Max(distanceOfCoG, cB3);
 			i = System.Math.Sqrt(I1 / A);
-		}//////////end of proc 51-3-6
+		}
 
 		/// <summary>
 		///
@@ -964,7 +961,7 @@ namespace PELTERA.XSection
 				// 断面性能Do_kei_nouriku.c
 				if (sectionProportion == dat_SectionProportionType.H)
 				{
-					my = fflange * weakZ; //22.12.20　強軸を弱軸に変更
+					my = fflange * weakZ; // 弱軸の断面係数を使う
 
 					iw = cA1v * System.Math.Pow(cD1x, 2) / 4;
 
@@ -1012,9 +1009,9 @@ namespace PELTERA.XSection
 			return 考慮可否 == STANEnableType.考慮する;
 		}
 
-		public static STANEnableType CheckedStatus(bool checkedStatud)
+		public static STANEnableType CheckedStatus(bool checkedStatus)
 		{
-			return checkedStatud ? STANEnableType.考慮する : STANEnableType.考慮しない;
+			return checkedStatus ? STANEnableType.考慮する : STANEnableType.考慮しない;
 		}
 
 		public static bool HasAnyValue(params object[] objs)
@@ -1054,14 +1051,14 @@ namespace PELTERA.XSection
 		/// </summary>
 		/// <param name="m1"></param>
 		/// <param name="m2"></param>
-		/// <param name="memberLenght"></param>
+		/// <param name="memberLength"></param>
 		/// <param name="distance"></param>
-		public static void SetEditM(ref double m1, double m2, double memberLenght, double distance)
+		public static void SetEditM(ref double m1, double m2, double memberLength, double distance)
 		{
 			// Linear interpolation from m1 toward m2 at the given distance. It overwrites m1, and
-			// memberLenght must be nonzero. Example: m1=10, m2=20, length 4, distance 1 gives
+			// memberLength must be nonzero. Example: m1=10, m2=20, length 4, distance 1 gives
 			// 12.5.
-			double delta = (m2 - m1) / memberLenght;
+			double delta = (m2 - m1) / memberLength;
 			m1 = m1 + delta * distance;
 		}
 

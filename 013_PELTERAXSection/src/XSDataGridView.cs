@@ -246,7 +246,7 @@ namespace PELTERA.XSection
             foreach (string rowData in list)
             {
                 //何列名に貼り付けるか
-                int pasteColumn_lyrX = pasteColumn;
+                int currColumn = pasteColumn;
                 //何行名に貼り付けるか  
                 if (pasteRow + currRowIdx > this.RowCount - 1)
                 {
@@ -254,7 +254,7 @@ namespace PELTERA.XSection
                 }
                 // Rows whose starting cell is hidden are skipped, and pasting continues in the
                 // next visible row.
-                while (this[pasteColumn_lyrX, pasteRow + currRowIdx].Visible == false)
+                while (this[currColumn, pasteRow + currRowIdx].Visible == false)
                 {
                     currRowIdx++;
 
@@ -275,22 +275,22 @@ namespace PELTERA.XSection
                 {
                     // Hidden columns are skipped. Values that run past the last column are
                     // dropped.
-                    pasteColumn_lyrX = this.GetVisibleColumn(pasteColumn_lyrX, currRow);
-                    if (pasteColumn_lyrX == -1)
+                    currColumn = this.GetVisibleColumn(currColumn, currRow);
+                    if (currColumn == -1)
                     {
                         break;
                     }
 
                     //貼り付けたセルを選択状態にする
-                    this[pasteColumn_lyrX, currRow].Selected = true;
+                    this[currColumn, currRow].Selected = true;
 
                     //貼り付け
-                    if (this[pasteColumn_lyrX, currRow] != null && !this[pasteColumn_lyrX, currRow].ReadOnly)
+                    if (this[currColumn, currRow] != null && !this[currColumn, currRow].ReadOnly)
                     {
-                        this.setCellValue(pasteColumn_lyrX, currRow, colData);
+                        this.setCellValue(currColumn, currRow, colData);
                     }
 
-                    pasteColumn_lyrX++;
+                    currColumn++;
                 }
 
                 //1行読み込み完了したので加算

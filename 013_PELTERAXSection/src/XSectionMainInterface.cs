@@ -309,11 +309,11 @@ namespace PELTERA.XSection
 			// Loop時の更新をコントロールするためのビジーフォームを開く
 			bool ret = false;
 			DuringForm frm = new DuringForm();
-			IWin32Window ioWin = FormUtils.GetWindowFromHandle(windowHandle);
+			IWin32Window ownerWindow = FormUtils.GetWindowFromHandle(windowHandle);
 			// The busy form is shown modeless so the caller keeps running while it is visible;
 			// every exit path below must close it.
 			FormUtils.CenterParent(windowHandle, frm.Handle);	// Formを親Windowの中央に配置
-			frm.Show(ioWin);
+			frm.Show(ownerWindow);
 			frm.Refresh();
 
 			try
@@ -383,11 +383,11 @@ namespace PELTERA.XSection
 				// Sets the shared folder and base name itself, so this works without an earlier
 				// setDatFile call and changes the paths later calls build.
 				BaseFileName = Path.GetFileNameWithoutExtension(datFilePath);
-				string filePath;
+				string m_LoadCasePath;
 
 				// 中間ファイルの削除
 				// 鉄骨用
-				filePath = getFilePath(Common.M_LOADCASE_EXT);
+				m_LoadCasePath = getFilePath(Common.M_LOADCASE_EXT);
 				string propertyPath = getFilePath(Common.M_PROPERTY_EXT);
 				string m_PS_OUTPath = getFilePath(Common.M_PS_OUT_EXT);
 				string plmPath = getFilePath(Common.PLM_EXT);
@@ -407,7 +407,7 @@ namespace PELTERA.XSection
 				string m_W_burn_plmPath = getFilePath(Common.PLM_burn_EXT);
 
 				// ファイル削除
-				File.Delete(filePath);
+				File.Delete(m_LoadCasePath);
 				File.Delete(propertyPath);
 				File.Delete(m_PS_OUTPath);
 				File.Delete(plmPath);
@@ -426,7 +426,7 @@ namespace PELTERA.XSection
 				File.Delete(m_W_burn_plmPath);
 
 				// ファイルのチェック
-				if (File.Exists(filePath))
+				if (File.Exists(m_LoadCasePath))
 				{
 					return false;
 				}

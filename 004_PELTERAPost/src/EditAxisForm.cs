@@ -16,12 +16,12 @@ namespace PELTERA.Post
         AxisType m_AxisType;
         int m_CurrentRow;
         int m_CurrentColumn;
-        int m_PropType;
+        int m_UnitSystem;
 
-        public EditAxisForm(AxisType axisType, int propType)
+        public EditAxisForm(AxisType axisType, int unitSystem)
         {
             m_AxisType = axisType;
-            m_PropType = propType;
+            m_UnitSystem = unitSystem;
             InitializeComponent();
             // Taken after InitializeComponent so the dialog cannot be shrunk below its designed
             // size.
@@ -97,8 +97,8 @@ namespace PELTERA.Post
             dataGridView1.Columns[3].Name = "PaperSize";
             dataGridView1.Columns[3].DataPropertyName = "PaperSize";
 
-            String lastLabel = getUnitSystem(m_PropType);
-            // File axes have no coordinate column. An unlisted propType gives an empty label, and
+            String lastLabel = getUnitSystem(m_UnitSystem);
+            // File axes have no coordinate column. An unlisted unit system gives an empty label, and
             // the header is then left as designed.
             if (lastLabel != "" && m_AxisType != AxisType.File)
                 dataGridView1.Columns[1].HeaderText = "座標 (" + lastLabel + ")";
@@ -213,18 +213,18 @@ namespace PELTERA.Post
             // types.
             if (columnName == "FilePath")
             {
-                using (OpenFileDialog selg = new OpenFileDialog())
+                using (OpenFileDialog fileDialog = new OpenFileDialog())
                 {
-                    selg.Title = "部材ファイル";
+                    fileDialog.Title = "部材ファイル";
                     string fp = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
-                    selg.FileName = fp;
-                    selg.Filter = "部材ファイル(*.mem)|*.mem|全てのファイル(*.*)|*.*";
+                    fileDialog.FileName = fp;
+                    fileDialog.Filter = "部材ファイル(*.mem)|*.mem|全てのファイル(*.*)|*.*";
 
                     // Cancelling the file dialog leaves the cell's current path unchanged.
-                    if (selg.ShowDialog() != DialogResult.OK)
+                    if (fileDialog.ShowDialog() != DialogResult.OK)
                         return;
 
-                    var filePath = selg.FileName;
+                    var filePath = fileDialog.FileName;
                     dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = filePath;
                     dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = filePath;
                     return;
@@ -515,7 +515,7 @@ namespace PELTERA.Post
         }
 
         /// <summary>
-        /// Maps the property type to a unit label for the coordinate header. Values outside 1 to 12
+        /// Maps the unit system to a unit label for the coordinate header. Values outside 1 to 12
         /// return an empty string.
         /// </summary>
         private String getUnitSystem(int type)

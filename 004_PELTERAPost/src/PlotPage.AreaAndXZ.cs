@@ -82,26 +82,26 @@ namespace PELTERA.Post
       //--------------------
       if (Setting.Type != AxisType.File)
       {
-        string ayz = "";
-        string axCap = "";
+        string vAxisLabel = "";
+        string hAxisLabel = "";
         // In elevations (Z), the horizontal axis is the sub-axis direction. Plans always use X and
         // Y.
         if (StoryType == AxisType.Z)
         {
-          ayz = "Z";
+          vAxisLabel = "Z";
           if (SubStoryType == AxisType.X)
           {
-            axCap = "X";
+            hAxisLabel = "X";
           }
           else
           {
-            axCap = "Y";
+            hAxisLabel = "Y";
           }
         }
         else
         {
-          ayz = "Y";
-          axCap = "X";
+          vAxisLabel = "Y";
+          hAxisLabel = "X";
         }
         // The axis arrows start 60 left of and 50 above the title start.
         PointF offpoint = new PointF(pt.X - 60, pt.Y - 50);
@@ -123,7 +123,7 @@ namespace PELTERA.Post
           {
             sformat.Alignment = StringAlignment.Near;
             sformat.LineAlignment = StringAlignment.Center;
-            g.DrawString(axCap, fblack, Brushes.Black, pt_a90_t, sformat);
+            g.DrawString(hAxisLabel, fblack, Brushes.Black, pt_a90_t, sformat);
           }
         }
         var pt_a180_t = PolerOffset(pt_a180, 2.5, 90.0 / 180 * Math.PI);
@@ -136,7 +136,7 @@ namespace PELTERA.Post
           {
             sformat.Alignment = StringAlignment.Center;
             sformat.LineAlignment = StringAlignment.Far;
-            g.DrawString(ayz, fblack, Brushes.Black, pt_a180_t, sformat);
+            g.DrawString(vAxisLabel, fblack, Brushes.Black, pt_a180_t, sformat);
           }
         }
       }

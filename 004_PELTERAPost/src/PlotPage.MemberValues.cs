@@ -229,13 +229,13 @@ namespace PELTERA.Post
                             //部材力データの取得
                             List<double> shearValues = null;
                             string ComponentDir = "";
-                            // GetMemberComponent fills in the component direction, sign, unit
-                            // length and swap flag. The argument order here is sign, then
-                            // unitLength, which differs from the bending case below.
+                            // GetMemberComponent fills in the component direction, shear sign,
+                            // moment sign and swap flag. Here the shear sign goes to
+                            // shearForce.sign and the moment sign is not used.
                             shearForce.sign = 1.0;
-                            double unitLength = 1.0;
+                            double momentSign = 1.0;
                             bool swap = false;
-                            if (GetMemberComponent(m_data.MemberComponents[member], ref ComponentDir, ref shearForce.sign, ref unitLength, ref swap))
+                            if (GetMemberComponent(m_data.MemberComponents[member], ref ComponentDir, ref shearForce.sign, ref momentSign, ref swap))
                             {
                                 if (ComponentDir == "Y" && m_data.MemberShearForceSys.ContainsKey(loadcase))
                                 {
@@ -288,12 +288,12 @@ namespace PELTERA.Post
                             List<double> bendingValues = null;
 
                             string ComponentDir = "";
-                            double unitLength = 1.0;
+                            double shearSign = 1.0;
                             bending.signM = 1.0;
                             bool swap = false;
-                            // Here unitLength is passed before signM, the reverse of the shear
-                            // call. Which slot receives the sign depends on GetMemberComponent.
-                            if (GetMemberComponent(m_data.MemberComponents[member], ref ComponentDir, ref unitLength, ref bending.signM, ref swap))
+                            // Here the moment sign goes to bending.signM and the shear sign
+                            // is not used.
+                            if (GetMemberComponent(m_data.MemberComponents[member], ref ComponentDir, ref shearSign, ref bending.signM, ref swap))
                             {
                                 // A Y component reads the Mz moments and a Z component reads the
                                 // My moments, each passed through its own converter.

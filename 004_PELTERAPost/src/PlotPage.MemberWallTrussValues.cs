@@ -210,11 +210,11 @@ namespace PELTERA.Post
                             // i-end value is negated first. For example, [-120, 80] gives 120, and
                             // [30, -50] gives -50. That single value is drawn as a constant band
                             // along the member.
-                            var fff = Math.Abs(forces[0]) > Math.Abs(forces[1]) ? -1 * forces[0] : forces[1];
+                            var axialForce = Math.Abs(forces[0]) > Math.Abs(forces[1]) ? -1 * forces[0] : forces[1];
                             var c = PolerOffset(pt1, range * 0.5, theta);
-                            DrawValue(g, fff, c, StringAlignment.Center, StringAlignment.Far, (float)cos, FormatNumAxisForce);
+                            DrawValue(g, axialForce, c, StringAlignment.Center, StringAlignment.Far, (float)cos, FormatNumAxisForce);
 
-                            DrawDistribution(g, pt1, pt2, new List<double> { fff, fff }, AxisForceRatio, false, Pens.Orange);
+                            DrawDistribution(g, pt1, pt2, new List<double> { axialForce, axialForce }, AxisForceRatio, false, Pens.Orange);
                             break;
 
                         case PlotKind.ShearForce:
@@ -230,14 +230,14 @@ namespace PELTERA.Post
                             List<double> forces2 = null;
                             string forcesComponent = "";
                             double forcesSign = 1.0;
-                            double tempSW = 1;
-                            bool tempB = false;
+                            double momentSign = 1;
+                            bool swap = false;
 
-                            // GetMemberComponent returns the local axis ("Y" or "Z"), two scale
-                            // values and a reverse flag. Shear uses the value in the third
-                            // argument as its sign, while bending uses the fourth. The argument
-                            // order in the two calls must stay as it is.
-                            if (GetMemberComponent(m_data.MemberComponents[No], ref forcesComponent, ref forcesSign, ref tempSW, ref tempB))
+                            // GetMemberComponent returns the local axis ("Y" or "Z"), the shear
+                            // sign, the moment sign and a reverse flag. Shear uses the value in
+                            // the third argument as its sign, while bending uses the fourth. The
+                            // argument order in the two calls must stay as it is.
+                            if (GetMemberComponent(m_data.MemberComponents[No], ref forcesComponent, ref forcesSign, ref momentSign, ref swap))
                             {
                                 d1 = PolerOffset(pt1, range / 5, cos / 180 * Math.PI);
                                 d2 = PolerOffset(pt2, -range / 5, cos / 180 * Math.PI);
@@ -257,7 +257,7 @@ namespace PELTERA.Post
                                 // Swapping the ends and reversing the values together keeps
                                 // forces2[0] drawn at pt1. Without both, the labels would land on
                                 // the wrong ends.
-                                if (tempB)
+                                if (swap)
                                 {
                                     Swap(ref pt1, ref pt2);
                                     d1 = PolerOffset(pt1, 10, cos / 180 * Math.PI);
@@ -287,10 +287,10 @@ namespace PELTERA.Post
 
                             string forcesComponent2 = "";
                             double signM = 1;
-                            double tempA = 1;
+                            double shearSign = 1;
                             bool reverse = false;
 
-                            if (GetMemberComponent(m_data.MemberComponents[No], ref forcesComponent2, ref tempA, ref signM, ref reverse))
+                            if (GetMemberComponent(m_data.MemberComponents[No], ref forcesComponent2, ref shearSign, ref signM, ref reverse))
                             {
                                 if (forcesComponent2 == "Y")
                                 {
@@ -511,19 +511,19 @@ namespace PELTERA.Post
                             {
                                 top = true;
                             }
-                            var weiMian = forces3[2];
-                            var yingMian = forces3[3];
+                            var upperMoment = forces3[2];
+                            var lowerMoment = forces3[3];
                             var force3 = 0.0;
                             var force4 = 0.0;
                             if (top)
                             {
-                                force3 = yingMian;
-                                force4 = weiMian;
+                                force3 = lowerMoment;
+                                force4 = upperMoment;
                             }
                             else
                             {
-                                force3 = weiMian;
-                                force4 = yingMian;
+                                force3 = upperMoment;
+                                force4 = lowerMoment;
                             }
                             var pt1a = new PointF(CX, minY + tempY);
                             var pt1b = new PointF(CX, maxY - tempY);

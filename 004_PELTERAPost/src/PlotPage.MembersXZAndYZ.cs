@@ -66,11 +66,11 @@ namespace PELTERA.Post {
             // The frame line runs from the smallest to the largest plan coordinate of the group;
             // its direction gives the rotation angle.
             var mCoord = getMinCoord(memData);
-            var xxx = getMaxCoord(memData);
+            var maxCoord = getMaxCoord(memData);
 
-            var dx = xxx[0] - mCoord[0];
-            var dy = xxx[1] - mCoord[1];
-            var PointPoint = new PointF((float)mCoord[0], (float)mCoord[1]);
+            var dx = maxCoord[0] - mCoord[0];
+            var dy = maxCoord[1] - mCoord[1];
+            var pivot = new PointF((float)mCoord[0], (float)mCoord[1]);
             // Negated atan2 turns the frame line onto the horizontal axis, e.g. dx = 3, dy = 4
             // gives about -53 degrees, so an inclined frame plots as a flat elevation.
             var angle = -Math.Atan2(dy, dx);
@@ -79,7 +79,7 @@ namespace PELTERA.Post {
 
             foreach (var kv in refNodeDatas) {
                 var add = kv.Key;
-                var addData = Rotate(angle, PointPoint, kv.Value);
+                var addData = Rotate(angle, pivot, kv.Value);
                 added.Add(add, addData);
             }
 
@@ -481,7 +481,7 @@ namespace PELTERA.Post {
 
             var dx = maxCoord[0] - mCoord[0];
             var dy = maxCoord[1] - mCoord[1];
-            var PointPoint = new PointF((float)maxCoord[0], (float)maxCoord[1]);
+            var pivot = new PointF((float)maxCoord[0], (float)maxCoord[1]);
             // Negating dx and dy measures the angle from the max point back toward the min, so
             // rotating about the max keeps it fixed.
             var angle = -Math.Atan2(-dy, -dx);
@@ -490,7 +490,7 @@ namespace PELTERA.Post {
 
             foreach (var kv in refNodeDatas) {
                 var add = kv.Key;
-                var addData = Rotate(angle, PointPoint, kv.Value);
+                var addData = Rotate(angle, pivot, kv.Value);
                 refNodeDatas2.Add(add, addData);
             }
 

@@ -149,10 +149,10 @@ namespace PELTERA.Post
                 if (!mapNodes.ContainsKey(memNode))
                     continue;
 
-                List<double> arrSntz = m_data.Nodes[memNode];
+                List<double> nodeCoord = m_data.Nodes[memNode];
 
                 PointF pt;
-                if (!CoordOnPlotArea(arrSntz[mapX], arrSntz[mapY], out pt))
+                if (!CoordOnPlotArea(nodeCoord[mapX], nodeCoord[mapY], out pt))
                     continue;
 
                 pt.X = mapNodes[memNode].X;
@@ -165,8 +165,8 @@ namespace PELTERA.Post
 
                 if (m_data.Boundaries.ContainsKey(memNode))
                 {
-                    List<int> tempGkjn = m_data.Boundaries[memNode];
-                    int mark = GetSupportMark(tempGkjn);
+                    List<int> boundary = m_data.Boundaries[memNode];
+                    int mark = GetSupportMark(boundary);
 
                     // Marks 1 to 5 each draw one symbol, and mark 6 draws both bar triangles at
                     // the point. Any other mark leaves only the dot.

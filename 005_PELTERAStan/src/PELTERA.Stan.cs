@@ -558,7 +558,7 @@ namespace PELTERA.Stan
             return getPLMFile(filePath);
         }
 
-        public static bool Read_BurnFile(string filePath, ref PLMFile pmlFile)
+        public static bool Read_BurnFile(string filePath, ref PLMFile plmFile)
         {
             // Returns false when the file is missing or any line is too short; rows read before
             // that point have already been merged.
@@ -566,7 +566,7 @@ namespace PELTERA.Stan
             {
                 return false;
             }
-            return set_BurnPLMFile(filePath, ref pmlFile);
+            return set_BurnPLMFile(filePath, ref plmFile);
         }
 
         private static PLMFile getPLMFile(string filePath)
@@ -742,8 +742,8 @@ namespace PELTERA.Stan
         public PltFile ReadFile(string filePath)
         {
             PltFile.CommandType sectionType = PltFile.CommandType.NOSET;
-            int Line_CaseSum = 0;
-            int Line_Com = -1;
+            int caseCount = 0;
+            int caseNo = -1;
             if (!File.Exists(filePath))
             {
                 return null;
@@ -767,7 +767,7 @@ namespace PELTERA.Stan
                             {
                                 // The second field of a section header is the case number; rows
                                 // that follow are filed under it until the next header.
-                                Line_Com = int.Parse(val);
+                                caseNo = int.Parse(val);
                             }
                             catch (Exception)
                             {
@@ -775,40 +775,40 @@ namespace PELTERA.Stan
                             }
                             // The header's position in COMMAND_TYPE_STR is cast straight to
                             // CommandType, so that array and the enum must stay in the same order.
-                            int cnt = Array.IndexOf(PltFile.COMMAND_TYPE_STR, head);
-                            if (cnt != -1)
+                            int commandIndex = Array.IndexOf(PltFile.COMMAND_TYPE_STR, head);
+                            if (commandIndex != -1)
                             {
-                                sectionType = (PltFile.CommandType)cnt;
+                                sectionType = (PltFile.CommandType)commandIndex;
                                 switch (sectionType)
                                 {
                                     case PltFile.CommandType.IN_NODAL:
-                                        if (!pltFile.Nodes.ContainsKey(Line_Com))
+                                        if (!pltFile.Nodes.ContainsKey(caseNo))
                                         {
-                                            pltFile.Nodes.Add(Line_Com, new List<List<double>>());
+                                            pltFile.Nodes.Add(caseNo, new List<List<double>>());
                                         }
                                         break;
                                     case PltFile.CommandType.IN_FRAME:
-                                        if (!pltFile.Frames.ContainsKey(Line_Com))
+                                        if (!pltFile.Frames.ContainsKey(caseNo))
                                         {
-                                            pltFile.Frames.Add(Line_Com, new List<List<double>>());
+                                            pltFile.Frames.Add(caseNo, new List<List<double>>());
                                         }
                                         break;
                                     case PltFile.CommandType.IN_TRUSS:
-                                        if (!pltFile.Trusses.ContainsKey(Line_Com))
+                                        if (!pltFile.Trusses.ContainsKey(caseNo))
                                         {
-                                            pltFile.Trusses.Add(Line_Com, new List<List<double>>());
+                                            pltFile.Trusses.Add(caseNo, new List<List<double>>());
                                         }
                                         break;
                                     case PltFile.CommandType.IN_WALL:
-                                        if (!pltFile.Walls.ContainsKey(Line_Com))
+                                        if (!pltFile.Walls.ContainsKey(caseNo))
                                         {
-                                            pltFile.Walls.Add(Line_Com, new List<List<double>>());
+                                            pltFile.Walls.Add(caseNo, new List<List<double>>());
                                         }
                                         break;
                                     case PltFile.CommandType.IN_FULCRUM:
-                                        if (!pltFile.Reactions.ContainsKey(Line_Com))
+                                        if (!pltFile.Reactions.ContainsKey(caseNo))
                                         {
-                                            pltFile.Reactions.Add(Line_Com, new List<List<double>>());
+                                            pltFile.Reactions.Add(caseNo, new List<List<double>>());
                                         }
                                         break;
                                     default:
@@ -829,7 +829,7 @@ namespace PELTERA.Stan
                             {
                                 try
                                 {
-                                    Line_CaseSum = int.Parse(val);
+                                    caseCount = int.Parse(val);
                                 }
                                 catch (Exception)
                                 {
@@ -893,19 +893,19 @@ namespace PELTERA.Stan
                                 switch (sectionType)
                                 {
                                     case PltFile.CommandType.IN_NODAL:
-                                        pltFile.Nodes[Line_Com].Add(adds);
+                                        pltFile.Nodes[caseNo].Add(adds);
                                         break;
                                     case PltFile.CommandType.IN_FRAME:
-                                        pltFile.Frames[Line_Com].Add(adds);
+                                        pltFile.Frames[caseNo].Add(adds);
                                         break;
                                     case PltFile.CommandType.IN_TRUSS:
-                                        pltFile.Trusses[Line_Com].Add(adds);
+                                        pltFile.Trusses[caseNo].Add(adds);
                                         break;
                                     case PltFile.CommandType.IN_WALL:
-                                        pltFile.Walls[Line_Com].Add(adds);
+                                        pltFile.Walls[caseNo].Add(adds);
                                         break;
                                     case PltFile.CommandType.IN_FULCRUM:
-                                        pltFile.Reactions[Line_Com].Add(adds);
+                                        pltFile.Reactions[caseNo].Add(adds);
                                         break;
                                     default:
                                         break;
@@ -917,7 +917,7 @@ namespace PELTERA.Stan
                 // The last section header read must carry the same number as the CASE_SUM value,
                 // otherwise the whole read yields null; so the file's final section number has to
                 // equal the declared case total.
-                if (Line_Com != Line_CaseSum)
+                if (caseNo != caseCount)
                 {
                     return null;
                 }

@@ -444,7 +444,7 @@ namespace PELTERA.STAN_Print
       object objRange = excel.GetRange(objSheet, excel.GetCell(excel.GetCells(objSheet), rowStart, 1), excel.GetCell(excel.GetCells(objSheet), rowEnd, 1));
       // Compares the total height of column A across the rows against pageHeight; when it is
       // larger, the rows do not fit on one page.
-      double height = (double)excel.GetHeightRange(objRange);
+      double height = excel.GetHeightRange(objRange);
       ExcelWrapper.ReleaseComObject(objRange);
 
       if (pageHeight < height)

@@ -138,7 +138,7 @@ namespace PELTERA.STAN_Print
 
                 // The burn PLM file sits beside the model as <base>_burn.PLM, for example
                 // C:\w\model_burn.PLM.
-                if (File.Exists(Path.ChangeExtension(stanPath + "_burn", ".PLM")))
+                if (File.Exists(Path.ChangeExtension(stanPath + "_burn", Common.PLM_EXT)))
                 {
                     action4.burnPlmExist = true;
                     if (manager.AppMode == Common.AppMode.PrintTestValue)

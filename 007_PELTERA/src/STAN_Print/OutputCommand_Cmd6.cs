@@ -22,7 +22,7 @@ namespace PELTERA.STAN_Print
 		public override bool Do()
 		{
 			var manager = Manager.GetInstance();
-			var printTarget = manager.StanModel.Control.Prop4;
+			var unitSystem = manager.StanModel.Control.Prop4;
 			NrPost post = NrPost.GetInstance();
 
 			List<AxisItem> items = new List<AxisItem>();
@@ -34,7 +34,7 @@ namespace PELTERA.STAN_Print
 			}
 
 
-			using (EditAxisForm frm = new EditAxisForm(AxisType.Y, printTarget))
+			using (EditAxisForm frm = new EditAxisForm(AxisType.Y, unitSystem))
 			{
 				frm.SetAxes(items);
 				if (frm.ShowDialog() == DialogResult.OK)
@@ -72,7 +72,7 @@ namespace PELTERA.STAN_Print
 						item.ConsiderRange = editAxis.ConsiderRange;
 					}
 
-					// fLev請求に合わせてリセット
+					// ストリートリストをクリアする
 					post.StressStreets = new List<NrStreetPrint>();
 					post.TestStreets = new List<NrStreetPrint>();
 
@@ -92,8 +92,6 @@ namespace PELTERA.STAN_Print
 			// When the dialog is cancelled, this traces the unedited copies.
 			foreach (var item in items)
 			{
-				var t = item.Name;
-				var p = item.PaperSize;
 				System.Diagnostics.Trace.WriteLine(item.dump());
 			}
 

@@ -22,7 +22,7 @@ namespace PELTERA.STAN_Print
 		public override bool Do()
 		{
 			var manager = Manager.GetInstance();
-			var printTarget = manager.StanModel.Control.Prop4;
+			var unitSystem = manager.StanModel.Control.Prop4;
 			NrPost post = NrPost.GetInstance();
 
 			List<AxisItem> items = new List<AxisItem>();
@@ -32,7 +32,7 @@ namespace PELTERA.STAN_Print
 				items.Add(new AxisItem(AxisType.Z, item.No, item.Text, item.Coord, item.IsPrint, item.PaperSize, item.ConsiderRange));
 			}
 
-			using (EditAxisForm frm = new EditAxisForm(AxisType.Z, printTarget))
+			using (EditAxisForm frm = new EditAxisForm(AxisType.Z, unitSystem))
 			{
 				frm.SetAxes(items);
 				if (frm.ShowDialog() == DialogResult.OK)
@@ -69,7 +69,7 @@ namespace PELTERA.STAN_Print
 						item.ConsiderRange = editAxis.ConsiderRange;
 					}
 
-					// fLev請求に合わせてリセット
+					// ストリートリストをクリアする
 					post.StressStreets = new List<NrStreetPrint>();
 					post.TestStreets = new List<NrStreetPrint>();
 
@@ -89,8 +89,6 @@ namespace PELTERA.STAN_Print
 			// When the dialog is cancelled, this traces the unedited copies.
 			foreach (var item in items)
 			{
-				var t = item.Name;
-				var p = item.PaperSize;
 				System.Diagnostics.Trace.WriteLine(item.dump());
 			}
 

@@ -31,8 +31,8 @@ namespace PELTERA.STAN_Print
                 MessageBox.Show("STANデータインポートする必要があります。処理を中止します");
                 return false;
             }
-            //印刷サイズ
-            int papersize = man.StanModel.Control.Prop4;
+            //単位系
+            int unitSystem = man.StanModel.Control.Prop4;
 
 
             // Entries are renumbered in list order, for example three entries get 1, 2 and 3, so
@@ -53,7 +53,7 @@ namespace PELTERA.STAN_Print
 
             }
 
-            using (var dlg = new EditAxisForm(AxisType.File, papersize))
+            using (var dlg = new EditAxisForm(AxisType.File, unitSystem))
             {
                 dlg.SetAxes(axes);
 
@@ -171,8 +171,6 @@ namespace PELTERA.STAN_Print
             //デバグ出力
             foreach (var item in axes)
             {
-                var name = item.Name;
-                var papersize2 = item.PaperSize;
                 // Axes are dumped even when the dialog is cancelled, in which case they are the
                 // values built before the dialog.
                 System.Diagnostics.Trace.WriteLine(item.dump());

@@ -75,36 +75,36 @@ namespace PELTERA.STAN_Print
                 // keeps its minus sign.
                 double sigma_c = 0.0 <= data.σct ? data.σct : 0.0;
                 double sigma_t = 0.0 > data.σct ? data.σct : 0.0;
-                NrSectionVerification memberStress
+                NrSectionVerification verification
                     = new NrSectionVerification();
 
-                memberStress.MemberNum = key.MemberNo;
-                memberStress.LoadCase = loadCase;
-                memberStress.Lkx = data.Lk;
-                memberStress.Lky = data.Lk_orthogonal;
-                memberStress.Lambdax = data.λ;
-                memberStress.Etax = data.η;
+                verification.MemberNum = key.MemberNo;
+                verification.LoadCase = loadCase;
+                verification.Lkx = data.Lk;
+                verification.Lky = data.Lk_orthogonal;
+                verification.Lambdax = data.λ;
+                verification.Etax = data.η;
 
-                memberStress.Sigma_c = sigma_c;
-                memberStress._f_c = data.fc;
-                memberStress.Ratio_c = data.αc;
+                verification.Sigma_c = sigma_c;
+                verification._f_c = data.fc;
+                verification.Ratio_c = data.αc;
 
-                memberStress.Sigma_t = sigma_t;
-                memberStress._f_t = data.ft;
-                memberStress.Ratio_t = data.αt;
+                verification.Sigma_t = sigma_t;
+                verification._f_t = data.ft;
+                verification.Ratio_t = data.αt;
 
-                memberStress.Sigma_b = data.σb;
-                memberStress._f_b = data.fb;
-                memberStress.Ratio_b = data.αb;
+                verification.Sigma_b = data.σb;
+                verification._f_b = data.fb;
+                verification.Ratio_b = data.αb;
 
-                memberStress.Sigma_s = data.τ;
-                memberStress._f_s = data.fs;
-                memberStress.Ratio_s = data.αs;
+                verification.Sigma_s = data.τ;
+                verification._f_s = data.fs;
+                verification.Ratio_s = data.αs;
 
-                memberStress.Ratio_b_c = data.αcb;
-                memberStress.Ratio_b_t = data.αtb;
+                verification.Ratio_b_c = data.αcb;
+                verification.Ratio_b_t = data.αtb;
 
-                nrResult.SectionVerificationts.Add(memberStress);
+                nrResult.SectionVerificationts.Add(verification);
             }
         }
     }

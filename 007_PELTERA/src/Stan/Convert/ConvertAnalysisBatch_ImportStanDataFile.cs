@@ -14,7 +14,7 @@ namespace PELTERA.Stan.Convert
             bool _rtn = false;
             try
             {
-                string _FileName = stanDataFilePath + ".dat";
+                string _FileName = stanDataFilePath + Common.DAT_EXT;
 
                 if (!System.IO.File.Exists(_FileName))
                 {

@@ -24,7 +24,7 @@ namespace PELTERA.Stan.Convert
  
                 PltFile pltFile = new PltFile();
 
-                string _FileName = stanDataFilePath + ".plt";
+                string _FileName = stanDataFilePath + Common.PLT_EXT;
 
                 if (!System.IO.File.Exists(_FileName))
                 {

@@ -239,14 +239,14 @@ namespace PELTERA.Stan.Convert
         /// <summary>
         /// 高さ(b)補正後の値
         /// </summary>
-        double _B;
+        double _Nw;
         /// <summary>
-        /// Nw reads and writes the field _B, which is the value after the height correction for b.
+        /// Nw reads and writes the field _Nw, which is the value after the height correction for b.
         /// </summary>
         public double Nw
         {
-            get { return this._B; }
-            set { this._B = value; }
+            get { return this._Nw; }
+            set { this._Nw = value; }
         }
 
         double _SigmaQaHjBj;

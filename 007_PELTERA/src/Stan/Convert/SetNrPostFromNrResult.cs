@@ -136,8 +136,8 @@ namespace PELTERA.Stan.Convert
                         {
                             break;
                         }
-                        if (sec.P1.HasValue) size.Add((double)sec.P1.Value);
-                        if (sec.P2.HasValue) size.Add((double)sec.P2.Value);
+                        if (sec.P1.HasValue) size.Add(sec.P1.Value);
+                        if (sec.P2.HasValue) size.Add(sec.P2.Value);
                         break;
                     }
                 }
@@ -605,7 +605,7 @@ namespace PELTERA.Stan.Convert
                 // 選択的編集ファイルを二貫に取り込んだ際に破断のエラーが出る為、入っていた場合は除外する。
                 if (!string.IsNullOrEmpty(jVerification.MetalName) && !string.IsNullOrWhiteSpace(jVerification.MetalName))
                 {
-                    //　選択的編集で接合部チェックが行われた部材が二貫に読み込んだ際に接合部チェックが行われないバグへの対応
+                    // 部材番号がまだ無ければ追加する（既にあれば飛ばす）
                     if (!post.JointVerificationts.ContainsKey(jVerification.MemberNum))
                     {
                         post.JointVerificationts.Add(jVerification.MemberNum, new Dictionary<int, string>());
@@ -619,7 +619,7 @@ namespace PELTERA.Stan.Convert
                     {
                         iNodeNum = GetMemberJtanNodeNum(jVerification.MemberNum);
                     }
-                    //　選択的編集で接合部チェックが行われた部材が二貫に読み込んだ際に接合部チェックが行われないバグへの対応
+                    // 同じ節点が既にあれば飛ばす
                     if (!post.JointVerificationts[jVerification.MemberNum].ContainsKey(iNodeNum))
                     {
                         post.JointVerificationts[jVerification.MemberNum].Add(iNodeNum, jVerification.MetalName);

@@ -9,13 +9,13 @@ public static class Program
   {
     // The first argument is the property file and the second is the load-case file. With fewer
     // than two arguments this throws before any file is read.
-    string item1 = argv[0];
-    string item2 = argv[1];
-    W_frequency.tProperty[] p = RunUtils.properties<W_frequency.tProperty>(new Program.PropertyFactory(), item1);
-    W_frequency.tLoadCase[] loadCases = RunUtils.loadCases<W_frequency.tLoadCase>(new Program.LoadCaseFactory(), item2);
+    string propertyPath = argv[0];
+    string loadCasePath = argv[1];
+    W_frequency.tProperty[] properties = RunUtils.properties<W_frequency.tProperty>(new Program.PropertyFactory(), propertyPath);
+    W_frequency.tLoadCase[] loadCases = RunUtils.loadCases<W_frequency.tLoadCase>(new Program.LoadCaseFactory(), loadCasePath);
     // The fixed header names 18 input columns in the same order that InputColumns emits them. Add,
     // remove or reorder a column in both places together, or the labels shift against the data.
-    RunUtils.dumpResults<W_frequency.tOutput, FSharpList<string>>("断面検定ケース,解析ケース,部材番号,部材種別,要素種別,断面記号,材料番号,荷重種別,検定方向,断面寸法上書き,低減係数考慮,低減係数_I,一本部材指定,一本部材番号,設定参照部材,B,D,振動数制限", new Program.OutputHeader(), new Program.OutputFormatter(), RunUtils.getResults<W_frequency.tProperty, FSharpOption<string>, W_frequency.tLoadCase, W_frequency.tOutput>(new Program.PropertyKey(), new Program.LoadCaseKey(), new Program.InputColumns(), new Program.Calculation(), p, loadCases));
+    RunUtils.dumpResults<W_frequency.tOutput, FSharpList<string>>("断面検定ケース,解析ケース,部材番号,部材種別,要素種別,断面記号,材料番号,荷重種別,検定方向,断面寸法上書き,低減係数考慮,低減係数_I,一本部材指定,一本部材番号,設定参照部材,B,D,振動数制限", new Program.OutputHeader(), new Program.OutputFormatter(), RunUtils.getResults<W_frequency.tProperty, FSharpOption<string>, W_frequency.tLoadCase, W_frequency.tOutput>(new Program.PropertyKey(), new Program.LoadCaseKey(), new Program.InputColumns(), new Program.Calculation(), properties, loadCases));
     // Reaching this line always returns 0. Failures surface only as exceptions.
     return 0;
   }

@@ -13,7 +13,7 @@ public static class Main
         // perpendicular-direction step sees whatever the checked-direction step returned.
         ListModule.Fold<Tuple<FSharpFunc<tOutput, FSharpOption<tOutput>>, string>, Tuple<tOutput, FSharpList<string>>>(new FoldStep(), new Tuple<tOutput, FSharpList<string>>(SColumn.createOutput(), FSharpList<string>.Empty), source);
     }
-    internal static void hi(tLoadCase[] loadCases, tProperty prop)
+    internal static void runLoadCases(tLoadCase[] loadCases, tProperty prop)
     {
         if (loadCases == null)
         {
@@ -55,7 +55,7 @@ public static class Main
         // give 12 runs.
         for (int index = 0; index < properties.Length; index++)
         {
-            hi(loadCases, properties[index]);
+            runLoadCases(loadCases, properties[index]);
         }
     }
     [Serializable]

@@ -245,11 +245,7 @@ namespace PELTERA.XSection
 
         private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var content = dataGridView1.GetClipboardContent();
-            if (content != null)
-            {
-                Clipboard.SetDataObject(content);
-            }
+            dataGridView1.DoCopy();
         }
 
         private void 貼り付けToolStripMenuItem_Click(object sender, EventArgs e)

@@ -184,11 +184,7 @@ namespace PELTERA.XSection
 
         private void コピーToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var content = dataGridView_Wood.GetClipboardContent();
-            if (content != null)
-            {
-                Clipboard.SetDataObject(content);
-            }
+            dataGridView_Wood.DoCopy();
         }
 
         private void 貼り付けToolStripMenuItem_Click(object sender, EventArgs e)

@@ -27,6 +27,18 @@ namespace PELTERA.XSection
         private DataGridViewCell newRowCell;
 
         /// <summary>
+        /// 選択したセルをクリップボードにコピーする。選択が無ければ何もしない
+        /// </summary>
+        public void DoCopy()
+        {
+            var content = GetClipboardContent();
+            if (content != null)
+            {
+                Clipboard.SetDataObject(content);
+            }
+        }
+
+        /// <summary>
         /// 選択したセルの値を削除する。
         /// マルチ選択したセルも全て対象になる
         /// </summary>

@@ -243,6 +243,35 @@ namespace Tests
             Assert.NotEqual(above(true, 20), above(true, -20));
         }
 
+        /// <summary>
+        /// A member-layout file of the portal's frame (3 m wide) split over two pages across: the
+        /// second page shows the right half, so its column lands at the right of the drawing
+        /// area, not in the middle as the whole width would put it.
+        /// </summary>
+        [Fact]
+        public void DrawMemberXZ_SplitPageShowsItsHalfOfTheFrame()
+        {
+            var area = Import(false);
+            var mem = new NrMemFileData { No = 1, Text = "F", Dir = eDirection.X };
+            mem.MemDatas.AddRange(new[] { 1, 2, 3 }.Select(n => new NrMemData(eElementType.Member, n)));
+            NrPost.GetInstance().memDatas.Add(mem);
+            var file = new AxisItem(AxisType.File, mem);
+            var page = new PlotPage(file, PlotKind.NodeNumber, "", null) { Scale = 0.01f, PageH = 2, PageHCount = 2 };
+            Assert.True(page.SetStory(file, area, 1, 1, 1, 1));
+            var bound = new Rectangle(0, 0, 420, 1000);
+            using (var bmp = new Bitmap(500, 1000))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    page.GetPlotArea(g, bound);
+                    page.DrawMemberXZ(g, bound);
+                }
+                // the drawing area runs from the left margin 40 to 420 - 80
+                Assert.Contains(Enumerable.Range(300, 40), x => Enumerable.Range(0, 1000).Any(y => bmp.GetPixel(x, y).GetBrightness() < 0.5f));
+            }
+        }
+
         [Theory]
         [InlineData(new double[] { 0, 4, 10 }, 2, 2)]
         [InlineData(new double[] { 0 }, 1, 1)]

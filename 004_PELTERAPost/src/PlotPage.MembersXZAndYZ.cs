@@ -99,17 +99,16 @@ namespace PELTERA.Post {
             SubStoryMax = mmax;
             SubStoryWidth = SubStoryMax - SubStoryMin;
 
+            // This check can never fire, because the width was just set to mmax - mmin.
+            if (SubStoryWidth < mmax - mmin) {
+                SubStoryWidth = mmax - mmin;
+            }
+
             // When the frame is split across several pages, each page shows one equal slice, e.g.
             // width 30 over 3 pages gives 10 per page and page 2 starts at min + 10.
             if (PageHCount != 1) {
                 SubStoryWidth = SubStoryWidth / PageHCount;
                 SubStoryMin += SubStoryWidth * (PageH - 1);
-            }
-
-            // This widens the slice back to the whole range, so a split frame is drawn at full
-            // width and every page shows the same span.
-            if (SubStoryWidth < mmax - mmin) {
-                SubStoryWidth = mmax - mmin;
             }
 
             StoryWidth = StoryMax - StoryMin;
@@ -506,14 +505,12 @@ namespace PELTERA.Post {
             SubStoryMax = mmax;
             SubStoryWidth = SubStoryMax - SubStoryMin;
 
-            // This check can never fire, because the width was just set to mmax - mmin. Here the
-            // page slicing below takes effect.
+            // This check can never fire, because the width was just set to mmax - mmin.
             if (SubStoryWidth < mmax - mmin) {
                 SubStoryWidth = mmax - mmin;
             }
 
-            // Here the width is split per page after the check, so each page shows only its own
-            // slice, unlike DrawMemberXZ.
+            // The width is split per page after the check, so each page shows only its own slice.
             if (PageHCount != 1) {
                 SubStoryWidth = SubStoryWidth / PageHCount;
                 SubStoryMin = SubStoryMin + SubStoryWidth * (PageH - 1);

@@ -196,5 +196,15 @@ namespace Tests
             Assert.Equal(5, plm.Datas.Count);
             Assert.Null(plm.Datas[4]);
         }
+
+        /// <summary>
+        /// G is E / 15 rounded up to one digit, away from zero on either side.
+        /// </summary>
+        [Fact]
+        public void CalcG_RoundsUpToOneDigit()
+        {
+            Assert.Equal(66.7, PELTERA.Stan.Convert.NrCalcUtility.Calc_G(1000, 0.3), 9);
+            Assert.Equal(-1.3, PELTERA.Stan.Convert.NrCalcUtility.ToRoundUp(-1.21, 1), 9);
+        }
     }
 }

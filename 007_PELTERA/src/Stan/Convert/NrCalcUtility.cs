@@ -99,9 +99,9 @@ namespace PELTERA.Stan.Convert
         {
             var pow = Math.Pow(10, digits);
             if (val < 0)
-                return Math.Ceiling(val * pow) / pow;
-            else
                 return Math.Floor(val * pow) / pow;
+            else
+                return Math.Ceiling(val * pow) / pow;
         }
 
         /// <summary>

@@ -52,10 +52,8 @@ namespace PELTERA.STAN_Print
 
         public void SetValueRelative(int row, int column, object value)
         {
-            // Relative coordinates are offset by the current sheet top; SetValue subtracts it
-            // instead, taking absolute sheet coordinates.
-            row += nSheetTop[0];
-            column += nSheetTop[1];
+            // Relative coordinates count from the current sheet top, so they index the buffer as
+            // they are; SetValue subtracts the sheet top, taking absolute sheet coordinates.
             // 検査
             if (row < 1 || row > nSize[0] || column < 1 || column > nSize[1])
             {
